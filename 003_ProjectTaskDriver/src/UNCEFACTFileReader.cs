@@ -186,6 +186,9 @@ namespace ProjectTaskDriver
             data.ActualFinish = project.DescendantAnyNS("ActualPlanProjectPeriod.EndDateTime", ElementIssue).ValueLI();
             data.ReportingStart = project.DescendantAnyNS("ReportingPlanProjectPeriod.StartDateTime", ElementIssue).ValueLI();
             data.ReportingFinish = project.DescendantAnyNS("ReportingPlanProjectPeriod.EndDateTime", ElementIssue).ValueLI();
+            data.EstimatedStart = project.DescendantAnyNS("EstimatedPlanProjectPeriod.StartDateTime").ValueLI();
+            data.EstimatedFinish = project.DescendantAnyNS("EstimatedPlanProjectPeriod.EndDateTime").ValueLI();
+            data.HoursPerDay = project.ElementAnyNS("DayDurationMeasure").DurationString();
 
             IEnumerable<XElement> subprojects = project.ElementsAnyNS("SubProjectID");
             StringBuilder projIDs = new StringBuilder();

@@ -361,13 +361,13 @@ namespace ProjectTaskDriver
                 }
                 else
                 {
-                    task.ExternalTask = projectData.ID.raw().Trim().Equals(ufTask.ProjectID.raw().Trim());
+                    task.ExternalTask = !projectData.ID.raw().Trim().Equals(ufTask.ProjectID.raw().Trim());
                 }
 
                 // This reads the raw current early dates rather than task.EarlyStart, so Start and
                 // Finish are not changed by the actual-date override above.
                 task.Start = firstValidOrMinValue(ufTask.CurrentStartEarly.raw(), ufTask.BaselineStartEarly.raw());
-                task.Finish = firstValidOrMinValue(ufTask.CurrentFinishEarly.raw(), ufTask.EstimatedFinish, ufTask.BaselineFinishEarly.raw());
+                task.Finish = firstValidOrMinValue(ufTask.CurrentFinishEarly.raw(), ufTask.EstimatedFinish.raw(), ufTask.BaselineFinishEarly.raw());
 
                 if (string.IsNullOrEmpty(ufTask.FreeFloat))
                 {
@@ -514,7 +514,7 @@ namespace ProjectTaskDriver
                     }
                 }
 
-                task.OutlineNumber = ufTask.ScheduleLevel;
+                task.OutlineNumber = ufTask.ScheduleLevel.raw();
 
                 string parentOutlineNumber = outlineParent(task.OutlineNumber.raw());
 

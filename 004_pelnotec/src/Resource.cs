@@ -1,0 +1,9 @@
+namespace pelnotec
+{
+    /// <summary>
+    /// A resource of a project.
+    /// </summary>
+    public class Resource
+    {
+    }
+}

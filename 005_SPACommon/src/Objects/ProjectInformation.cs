@@ -1,0 +1,35 @@
+using System;
+
+namespace SPACommon.Objects
+{
+    /// <summary>
+    /// Project-level values read by a provider. Dates of DateTime.MinValue stand for no date;
+    /// durations are in minutes and DayDuration in hours.
+    /// </summary>
+    public class ProjectInformation
+    {
+        public ITaskProvider TaskProvider { get; set; }
+
+        public string ProjectName { get; set; }
+
+        public DateTime StartDate { get; set; }
+
+        public DateTime FinishDate { get; set; }
+
+        public DateTime StatusDate { get; set; }
+
+        public DateTime BaselineStartDate { get; set; }
+
+        public DateTime BaselineFinishDate { get; set; }
+
+        public DateTime LastModificationDate { get; set; }
+
+        public double Duration { get; set; }
+
+        public double BaselineDuration { get; set; }
+
+        public double DayDuration { get; set; }
+
+        public bool NewTasksCreatedAsManual { get; set; }
+    }
+}
