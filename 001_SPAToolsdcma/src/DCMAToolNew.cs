@@ -1,7 +1,7 @@
-using SPA.SPACommon;
-using SPA.SPACommon.Objects;
-using SPA.SPAInternal;
-using SPA.SPAInternal.Objects;
+using SPACommon;
+using SPACommon.Objects;
+using SPAInternal;
+using SPAInternal.Objects;
 using pculib;
 using Microsoft.Office.Interop.MSProject;
 using System;
@@ -354,7 +354,7 @@ namespace SPA.Tools.dcma
 
         #region TaskExtractorEvent Handlers
 
-        private void TaskExtractionUpdate(object sender, SPA.SPACommon.Objects.TaskExtractionArgs e)
+        private void TaskExtractionUpdate(object sender, SPACommon.Objects.TaskExtractionArgs e)
         {
             if (e.TaskExtracted)
             {

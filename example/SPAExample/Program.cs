@@ -4,13 +4,19 @@ using System.Linq;
 using SPACommon;
 using SPACommon.Objects;
 using SPAInternal;
+using SPA.Tools.dcma;
+using pculib;
 
 namespace SPAExample
 {
     /// <summary>
-    /// Does the host's part: picks a task provider, initializes it with the settings given, and
-    /// prints the project information and the tasks that it reads from one project.
+    /// Does the host's part: picks a task provider, initializes it with the settings given, prints
+    /// the project information and the tasks that it reads from one project, then runs the DCMA
+    /// 14-point assessment on the project and prints its figures.
     /// Usage: SPAExample.exe &lt;provider name or Id&gt; &lt;file or project&gt; [key=value ...]
+    /// The DCMA settings come as loeField=&lt;field&gt; loeValue=&lt;value&gt;, loeFilter=&lt;filter&gt;,
+    /// detailPeriod=none|sixMonths|&lt;date&gt;, ignoreConstraints=true, autoCPLI=true; every other
+    /// pair is a setting of the provider.
     /// </summary>
     public static class Program
     {
@@ -31,10 +37,12 @@ namespace SPAExample
             }
 
             Dictionary<string, string> settings = provider.HasDefaultSettings ? provider.GetDefaultSettings() : new Dictionary<string, string>();
+            var dcmaSettings = new Dictionary<string, string>();
             foreach (string argument in args.Skip(2))
             {
                 int equals = argument.IndexOf('=');
-                settings[argument.Substring(0, equals)] = argument.Substring(equals + 1);
+                string key = argument.Substring(0, equals);
+                (DcmaKeys.Contains(key) ? dcmaSettings : settings)[key] = argument.Substring(equals + 1);
             }
 
             if (!provider.IsConfigured(settings) || !provider.Initialize(settings))
@@ -77,7 +85,88 @@ namespace SPAExample
                 }
             }
 
-            return 0;
+            return RunDCMA(provider, projectSet, dcmaSettings);
+        }
+
+        private static readonly string[] DcmaKeys = { "loeField", "loeValue", "loeFilter", "detailPeriod", "ignoreConstraints", "autoCPLI" };
+
+        private static int RunDCMA(ITaskProvider provider, ProjectSetItem projectSet, Dictionary<string, string> options)
+        {
+            var settings = new DCMASettings { ProjectItem = projectSet, PlanningPeriod = DetailPlanningPeriod.NoPlanningPeriod };
+            string value;
+            if (options.TryGetValue("loeField", out value))
+            {
+                settings.LOEMappingRelationship = MappingRelationship.TaskField;
+                settings.LOEFieldDefinition = provider.GetCustomFields().FirstOrDefault(f => f.Name == value)
+                    ?? new CriteriaFieldDefinition((CriteriaFieldType)Enum.Parse(typeof(CriteriaFieldType), value), CriteriaInputType.Text, CriteriaFieldDesignation.StandardField, value);
+                options.TryGetValue("loeValue", out value);
+                settings.LOEFieldValue = value;
+            }
+            else if (options.TryGetValue("loeFilter", out value))
+            {
+                settings.LOEMappingRelationship = MappingRelationship.TaskFilter;
+                settings.LOEFilterName = value;
+            }
+
+            if (options.TryGetValue("detailPeriod", out value) && value != "none")
+            {
+                settings.PlanningPeriod = value == "sixMonths" ? DetailPlanningPeriod.SixMonthsFromStatus : DetailPlanningPeriod.SpecifiedDate;
+                settings.DetailPeriodEndDate = value == "sixMonths" ? DateTime.MinValue : DateTime.Parse(value);
+            }
+
+            settings.IgnoreConstraints = options.TryGetValue("ignoreConstraints", out value) && bool.Parse(value);
+            settings.AutoCalculateCPLI = options.TryGetValue("autoCPLI", out value) && bool.Parse(value);
+
+            var worker = new BackgroundWorkerEx();
+            worker.ProgressChanged += (sender, e) => Console.Error.WriteLine("  " + e.ProgressPercentage + "% " + e.UserState);
+            var tool = new DCMAToolNew();
+            bool calculated = tool.Calculate(settings, worker);
+
+            Console.WriteLine();
+            Console.WriteLine("DCMA 14-point assessment" + (calculated ? "" : " not calculated"));
+            if (calculated)
+            {
+                PrintFigures(tool);
+            }
+
+            foreach (string message in tool.Messages)
+            {
+                Console.WriteLine("Message: " + message);
+            }
+
+            if (!string.IsNullOrEmpty(tool.LastError))
+            {
+                Console.WriteLine("Error: " + tool.LastError);
+            }
+
+            return calculated ? 0 : 1;
+        }
+
+        private static void PrintFigures(DCMAToolNew tool)
+        {
+            Console.WriteLine("Total tasks:             " + tool.TotalTaskCount + " (complete " + tool.CompleteTaskCount + ", incomplete " + tool.IncompleteTaskCount + ")");
+            Console.WriteLine(" 1 Missing logic:        " + tool.MissingLogicCount + Score(tool.MissingLogicScore));
+            Console.WriteLine(" 2 Leads:                " + tool.HaveLeadCount + " tasks, " + tool.TotalLeadCount + " leads" + Score(tool.HaveLeadScore));
+            Console.WriteLine(" 3 Lags:                 " + tool.HaveLagCount + " tasks, " + tool.TotalLagCount + " lags" + Score(tool.HaveLagScore));
+            Console.WriteLine(" 4 Relationship types:   " + tool.TotalLinks + " links: FS " + tool.GetLinkCountByType("FS") + Score(tool.FSScore) + ", SS " + tool.GetLinkCountByType("SS") + Score(tool.SSScore)
+                + ", FF " + tool.GetLinkCountByType("FF") + Score(tool.FFScore) + ", SF " + tool.GetLinkCountByType("SF") + Score(tool.SFScore) + "; FF+SS" + Score(tool.FFSSScore) + "; tasks with other than FS " + tool.RelTypeTaskCount);
+            Console.WriteLine(" 5 Hard constraints:     " + tool.HardConstraintCount + Score(tool.HardConstraintScore) + ": MSO " + tool.GetConstraintCountByType(ConstraintType.MustStartOn) + ", MFO " + tool.GetConstraintCountByType(ConstraintType.MustFinishOn)
+                + ", SNLT " + tool.GetConstraintCountByType(ConstraintType.StartNoLaterThan) + ", FNLT " + tool.GetConstraintCountByType(ConstraintType.FinishNoLaterThan));
+            Console.WriteLine(" 6 High float:           " + tool.HighFloatCount + Score(tool.HighFloatScore));
+            Console.WriteLine(" 7 Negative float:       " + tool.NegativeFloatCount + Score(tool.NegativeFloatScore));
+            Console.WriteLine(" 8 High duration:        " + tool.HighDurationCount + Score(tool.HighDurationScore));
+            Console.WriteLine(" 9 Invalid actual dates: " + tool.InvalidActualDatesCount + Score(tool.InvalidActualDatesScore) + ", invalid forecast dates: " + tool.InvalidForecastDatesCount + Score(tool.InvalidForecastDatesScore));
+            Console.WriteLine("10 No resources:         " + tool.NoAssignedResourcesCount + Score(tool.NoAssignedResourcesScore));
+            Console.WriteLine("11 Missed tasks:         " + tool.MissedTasksCount + " of " + tool.BaselinedAsCompleteCount + " baselined as complete" + Score(tool.MissedTasksScore));
+            Console.WriteLine("13 CPLI:                 " + (tool.CPLIErrorText ?? tool.CPLIScore + " (length " + tool.CPLILengthInDays + " days, float " + tool.CPLIFloatInDays + " days)"));
+            Console.WriteLine("   Latest finish:        " + Date(tool.LatestFinish) + (tool.LatestFinishTask == null ? "" : " (" + tool.LatestFinishTask.Name + ")"));
+            Console.WriteLine("14 BEI:                  traditional " + tool.TraditionalBEIScore + " (" + tool.TraditionalBEICount + " tasks), revised " + tool.RevisedBEIScore + " (" + tool.RevisedBEICount + " tasks, " + tool.BEIBaselineCount + " baselined)");
+            Console.WriteLine("   Missing baseline:     " + tool.MissingBaselineCount);
+        }
+
+        private static string Score(float score)
+        {
+            return " (" + score.ToString("0.#") + "%)";
         }
 
         private static string Date(DateTime date)
