@@ -944,8 +944,8 @@ namespace ProjectTaskDriver
             // A date is copied only when the constraint object carries one. Otherwise
             // constraintDate keeps its previous value, which is default(DateTime) on a fresh
             // instance. ConstraintType2 and ConstraintDate2 are not filled here.
-            if (constraintType != ConstraintType.As_Soon_As_Possible && pelnotecTask.Constraint.Value is pelnotec.constraint.ConstraintWithDate)
-                constraintDate = (pelnotecTask.Constraint.Value as pelnotec.constraint.ConstraintWithDate).ConstraintDate.Value;
+            if (constraintType != ConstraintType.As_Soon_As_Possible && pelnotecTask.Constraint.Value is pelnotec.ConstraintWithDate)
+                constraintDate = (pelnotecTask.Constraint.Value as pelnotec.ConstraintWithDate).ConstraintDate.Value;
             cost = pelnotecTask.Cost == null ? 0 : pelnotecTask.Cost.Value;
             cost1 = pelnotecTask.Cost1 == null ? 0 : pelnotecTask.Cost1.Value;
             cost2 = pelnotecTask.Cost2 == null ? 0 : pelnotecTask.Cost2.Value;
@@ -1314,11 +1314,11 @@ namespace ProjectTaskDriver
                 // finish-to-start.
                 if (rel.Type != null && rel.Type.Value != null)
                 {
-                    if (rel.Type.Value is pelnotec.relationtype.StartToStart)
+                    if (rel.Type.Value is pelnotec.StartToStart)
                         rt += "SS";
-                    else if (rel.Type.Value is pelnotec.relationtype.StartToFinish)
+                    else if (rel.Type.Value is pelnotec.StartToFinish)
                         rt += "SF";
-                    else if (rel.Type.Value is pelnotec.relationtype.FinishToFinish)
+                    else if (rel.Type.Value is pelnotec.FinishToFinish)
                         rt += "FF";
                 }
                 if(rel.Lag != null)
@@ -1358,21 +1358,21 @@ namespace ProjectTaskDriver
         {
             ConstraintType constraintType = ConstraintType.None;
 
-            if (taskConstraint.Value.GetType() == typeof(pelnotec.constraint.FinishNoEarlierThan))
+            if (taskConstraint.Value.GetType() == typeof(pelnotec.FinishNoEarlierThan))
                 constraintType = ConstraintType.FinishNoEarlierThan;
-            if (taskConstraint.Value.GetType() == typeof(pelnotec.constraint.FinishNoLaterThan))
+            if (taskConstraint.Value.GetType() == typeof(pelnotec.FinishNoLaterThan))
                 constraintType = ConstraintType.FinishNoLaterThan;
-            if (taskConstraint.Value.GetType() == typeof(pelnotec.constraint.MustStartOn ))
+            if (taskConstraint.Value.GetType() == typeof(pelnotec.MustStartOn ))
                 constraintType = ConstraintType.MustStartOn;
-            if (taskConstraint.Value.GetType() == typeof(pelnotec.constraint.MustFinishOn))
+            if (taskConstraint.Value.GetType() == typeof(pelnotec.MustFinishOn))
                 constraintType = ConstraintType.MustFinishOn;
-            if (taskConstraint.Value.GetType() == typeof(pelnotec.constraint.AsSoonAsPossible))
+            if (taskConstraint.Value.GetType() == typeof(pelnotec.AsSoonAsPossible))
                 constraintType = ConstraintType.As_Soon_As_Possible;
-            if (taskConstraint.Value.GetType() == typeof(pelnotec.constraint.AsLateAsPossible))
+            if (taskConstraint.Value.GetType() == typeof(pelnotec.AsLateAsPossible))
                 constraintType = ConstraintType.AsLateAsPossible;
-            if (taskConstraint.Value.GetType() == typeof(pelnotec.constraint.StartNoEarlierThan))
+            if (taskConstraint.Value.GetType() == typeof(pelnotec.StartNoEarlierThan))
                 constraintType = ConstraintType.StartNoEarlierThan;
-            if (taskConstraint.Value.GetType() == typeof(pelnotec.constraint.StartNoLaterThan))
+            if (taskConstraint.Value.GetType() == typeof(pelnotec.StartNoLaterThan))
                 constraintType = ConstraintType.StartNoLaterThan;
             
             return constraintType;
@@ -1380,18 +1380,17 @@ namespace ProjectTaskDriver
 
         /// <summary>
         /// Codes are 1 for Start, 2 for Prorated and 3 for End, and 0 for anything else. The
-        /// argument's own runtime type is compared here, not a wrapped Value as in
-        /// ConvertConstraintType.
+        /// wrapped kind's exact runtime type is compared, as in ConvertConstraintType.
         /// </summary>
         int ConvertFixedCostAccrual(pelnotec.TaskFixedCostAccrual taskFixedCostAccrual)
         {
             int value = 0;
 
-            if (taskFixedCostAccrual.GetType() == typeof(pelnotec.fixedcostaccrual.Start))
+            if (taskFixedCostAccrual.Value.GetType() == typeof(pelnotec.StartFixedCostAccrual))
                 value = 1;
-            if (taskFixedCostAccrual.GetType() == typeof(pelnotec.fixedcostaccrual.Prorated))
+            if (taskFixedCostAccrual.Value.GetType() == typeof(pelnotec.ProratedFixedCostAccrual))
                 value = 2;
-            if (taskFixedCostAccrual.GetType() == typeof(pelnotec.fixedcostaccrual.End))
+            if (taskFixedCostAccrual.Value.GetType() == typeof(pelnotec.EndFixedCostAccrual))
                 value = 3;
 
             return value;

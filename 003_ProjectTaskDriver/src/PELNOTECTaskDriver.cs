@@ -397,8 +397,8 @@ namespace ProjectTaskDriver
 								StatusText = convertedTask.LastMessage
 							});
 						}
-						AddToTaskDictionary(uid, convertedTask);
 					}
+					AddToTaskDictionary(uid, convertedTask);
 
 					// The raw UID was used as the dictionary key above. From here on the task
 					// carries the qualified form, e.g. qualifier "Q" and UID 12 give "Q|12". The
@@ -487,6 +487,11 @@ namespace ProjectTaskDriver
             if (project.Header.FinishDate != null)
 			{
                 result.FinishDate = project.Header.FinishDate.Value;
+			}
+
+            if (project.Header.StartDate != null)
+			{
+                result.StartDate = project.Header.StartDate.Value;
 			}
 
             if (project.Header.LastModificationDate != null)
@@ -1016,6 +1021,17 @@ namespace ProjectTaskDriver
 
         private void BuildOutlineChildren(IBelrovelTask parent, List<IBelrovelTask> list)
         {
+            // Every task after the parent, up to the next one at or above its outline level.
+            List<IBelrovelTask> childTasksFromList = list.SkipWhile(p => p.UniqueID != parent.UniqueID).Skip(1).TakeWhile(p => p.OutlineLevel > parent.OutlineLevel).ToList();
+            foreach (var task in childTasksFromList)
+            {
+                if (parent.OutlineChildren.Where(p => p.UniqueID == task.UniqueID).Count() == 0)
+                {
+                    parent.OutlineChildren.Add(task);
+                }
+
+                BuildOutlineChildren(task, childTasksFromList);
+            }
         }
 
 		private void AddToTaskDictionary(string projectUniqueId, IBelrovelTask convertedTask)

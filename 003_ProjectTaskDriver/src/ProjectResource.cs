@@ -16,6 +16,7 @@ using SPAInternal;
 public class ProjectResource: IResource {
 	public ProjectResource(Microsoft.Office.Interop.MSProject.Resource resource) {
 		this.resource = resource;
+		Convert(resource);
 	}
 
 	/// <summary>

@@ -54,6 +54,10 @@ namespace ProjectTaskDriver
                 // hours per day, 1 month gives 9600 minutes.
                 num *= ((hoursPerDay * 60.0) * 5.0) * 4.0;
             }
+            if (timeValue.GetType() == typeof(ElapsedHour))
+            {
+                num *= 60.0;
+            }
             if (timeValue.GetType() == typeof(ElapsedDay))
             {
                 num *= num2;

@@ -54,7 +54,7 @@ public class PELNOTECPayrate : SPACommon.IPayRate
 
 	public bool CanConvert(object o)
 	{
-		if (o is pelnotec.Resource)
+		if (o is pelnotec.CostRate)
 		{
 			return true;
 		}

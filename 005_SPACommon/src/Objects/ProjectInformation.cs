@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace SPACommon.Objects
 {
@@ -8,6 +9,16 @@ namespace SPACommon.Objects
     /// </summary>
     public class ProjectInformation
     {
+        public ProjectInformation()
+        {
+            ResourceList = new List<IResource>();
+        }
+
+        /// <summary>
+        /// The resources of the project.
+        /// </summary>
+        public List<IResource> ResourceList { get; private set; }
+
         public ITaskProvider TaskProvider { get; set; }
 
         public string ProjectName { get; set; }

@@ -1,6 +1,5 @@
 using System;
-using System.Collections;
-using System.Globalization;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 
@@ -36,18 +35,17 @@ namespace SPAInternal
             return new string(value.Where(c => !Path.GetInvalidPathChars().Contains(c)).ToArray());
         }
 
-        public static bool IsNullOrEmpty(this IEnumerable items)
+        public static bool IsNullOrEmpty<T>(this IEnumerable<T> items)
         {
-            return items == null || !items.GetEnumerator().MoveNext();
+            return items == null || !items.Any();
         }
 
         /// <summary>
-        /// True when the text reads as a number in the current culture.
+        /// True when the value is a number: neither NaN nor infinite.
         /// </summary>
-        public static bool IsANumber(this string value)
+        public static bool IsANumber(this double value)
         {
-            double number;
-            return double.TryParse(value, NumberStyles.Any, CultureInfo.CurrentCulture, out number);
+            return !double.IsNaN(value) && !double.IsInfinity(value);
         }
     }
 }

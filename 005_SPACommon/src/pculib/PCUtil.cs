@@ -4,12 +4,32 @@ namespace pculib
 {
     public class PCUtil
     {
+        private static _MSProject instance;
+        private static readonly object sync = new object();
+
         /// <summary>
-        /// Starts Microsoft Project and hands back its application object.
+        /// The running Microsoft Project, started when it is not running yet.
+        /// </summary>
+        public static _MSProject EnsureValidInstance()
+        {
+            lock (sync)
+            {
+                if (instance == null)
+                {
+                    instance = new ApplicationClass();
+                }
+
+                return instance;
+            }
+        }
+
+        /// <summary>
+        /// Starts Microsoft Project, when it is not running yet, and hands back its application
+        /// object.
         /// </summary>
         public Application LaunchProject()
         {
-            return new ApplicationClass();
+            return (Application)EnsureValidInstance();
         }
     }
 }
