@@ -15,8 +15,9 @@ namespace SPAExample
     /// 14-point assessment on the project and prints its figures.
     /// Usage: SPAExample.exe &lt;provider name or Id&gt; &lt;file or project&gt; [key=value ...]
     /// The DCMA settings come as loeField=&lt;field&gt; loeValue=&lt;value&gt;, loeFilter=&lt;filter&gt;,
-    /// detailPeriod=none|sixMonths|&lt;date&gt;, ignoreConstraints=true, autoCPLI=true; every other
-    /// pair is a setting of the provider.
+    /// detailPeriod=none|sixMonths|&lt;date&gt;, ignoreConstraints=true, autoCPLI=true; a prefilter as
+    /// spaFilter=&lt;saved SPA filter&gt; (from filterFile=&lt;file&gt;), projectFilter=&lt;filter&gt; or
+    /// quickFilter=&lt;field&gt;|&lt;operator&gt;|&lt;value&gt;; every other pair is a setting of the provider.
     /// </summary>
     public static class Program
     {
@@ -52,7 +53,7 @@ namespace SPAExample
             }
 
             var projectSet = new ProjectSetItem { Name = args[1], TaskProviderId = provider.Id };
-            projectSet.ProjectFiles.Add(new ProjectFileSet { FileName = args[1] });
+            projectSet.ProjectFiles.Add(Prefiltered(new ProjectFileSet { FileName = args[1] }, dcmaSettings));
 
             var abstracter = new TaskAbstracter();
             abstracter.TaskExtractionEvent += (sender, e) => Console.Error.WriteLine("  " + e.StatusText);
@@ -88,7 +89,33 @@ namespace SPAExample
             return RunDCMA(provider, projectSet, dcmaSettings);
         }
 
-        private static readonly string[] DcmaKeys = { "loeField", "loeValue", "loeFilter", "detailPeriod", "ignoreConstraints", "autoCPLI" };
+        private static readonly string[] DcmaKeys = { "loeField", "loeValue", "loeFilter", "detailPeriod", "ignoreConstraints", "autoCPLI", "spaFilter", "projectFilter", "quickFilter", "filterFile" };
+
+        private static ProjectFileSet Prefiltered(ProjectFileSet projectFile, Dictionary<string, string> options)
+        {
+            string value;
+            if (options.TryGetValue("filterFile", out value))
+            {
+                SPAInternal.Objects.FilterItemManager.FilterFile = value;
+            }
+
+            if (options.TryGetValue("spaFilter", out value) || options.TryGetValue("projectFilter", out value))
+            {
+                projectFile.UsingPrefilter = true;
+                projectFile.UseSPAFilter = options.ContainsKey("spaFilter");
+                projectFile.CustomFilterName = value;
+            }
+            else if (options.TryGetValue("quickFilter", out value))
+            {
+                string[] parts = value.Split('|');
+                projectFile.UsingPrefilter = projectFile.UseQuickFilter = true;
+                projectFile.QuickFilterName = parts[0];
+                projectFile.OperatorType = parts[1];
+                projectFile.QuickFilterValue = parts[2];
+            }
+
+            return projectFile;
+        }
 
         private static int RunDCMA(ITaskProvider provider, ProjectSetItem projectSet, Dictionary<string, string> options)
         {

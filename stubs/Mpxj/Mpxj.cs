@@ -405,7 +405,8 @@ namespace net.sf.mpxj.mspdi
             }
 
             var resources = new Dictionary<int, Resource>();
-            foreach (MspdiRecord record in mspdi.Resources)
+            // Unique ID 0 is the blank row of unassigned work, no resource of the project.
+            foreach (MspdiRecord record in mspdi.Resources.Where(r => r.Int("UID") != 0))
             {
                 var resource = new Resource { Record = record };
                 resources[record.Int("UID")] = resource;

@@ -22,7 +22,8 @@ namespace SPAInternal
 
         /// <summary>
         /// The information of each project of the set, by file name; null when the provider is
-        /// not found or a project cannot be read.
+        /// not found or a project cannot be read (the provider's error, or the exception it threw,
+        /// goes into ErrorList).
         /// </summary>
         public Dictionary<string, ProjectInformation> GetProjectInformation(ProjectSetItem projectSetItem)
         {
@@ -35,7 +36,17 @@ namespace SPAInternal
             var result = new Dictionary<string, ProjectInformation>();
             foreach (ProjectFileSet projectFile in projectSetItem.ProjectFiles)
             {
-                ProjectInformation info = provider.GetProjectInformation(projectFile.CreateProjectItemData());
+                ProjectInformation info;
+                try
+                {
+                    info = provider.GetProjectInformation(projectFile.CreateProjectItemData());
+                }
+                catch (Exception ex)
+                {
+                    ErrorList.Add(ex.Message);
+                    return null;
+                }
+
                 if (info == null)
                 {
                     ErrorList.Add(provider.LastError);
