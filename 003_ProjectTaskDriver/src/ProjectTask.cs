@@ -2096,31 +2096,34 @@ namespace ProjectTaskDriver
             calendar = task.Calendar;
             constraintType = ConstraintType.AsSoonAsPossible;
             constraintType2 = ConstraintType.AsSoonAsPossible;
-            // ConstraintType codes 1 through 7 map one to one onto the enum members named in the
-            // cases. Any other value leaves the AsSoonAsPossible default set just above.
+            // Project's ConstraintType codes 0 through 7 map one to one onto the enum members named
+            // in the cases. Any other value leaves the AsSoonAsPossible default set just above.
             // constraintType2 is always AsSoonAsPossible after Convert.
             switch (temp)
             {
-                case 1:
+                case 0:
                     constraintType = ConstraintType.ASAP;
                     break;
-                case 2:
+                case 1:
                     constraintType = ConstraintType.ALAP;
                     break;
+                case 2:
+                    constraintType = ConstraintType.MSO;
+                    break;
                 case 3:
-                    constraintType = ConstraintType.SNLT;
+                    constraintType = ConstraintType.MFO;
                     break;
                 case 4:
                     constraintType = ConstraintType.SNET;
                     break;
                 case 5:
-                    constraintType = ConstraintType.FNLT;
+                    constraintType = ConstraintType.SNLT;
                     break;
                 case 6:
-                    constraintType = ConstraintType.MSO;
+                    constraintType = ConstraintType.FNET;
                     break;
                 case 7:
-                    constraintType = ConstraintType.MFO;
+                    constraintType = ConstraintType.FNLT;
                     break;
             }
             constraintDate = SPAInternal.ProjectUtils.ParseProjectDate(task.ConstraintDate);

@@ -246,6 +246,7 @@ namespace ProjectTaskDriver
                             if (!string.IsNullOrEmpty(filterResult))
                             {
                                 this.HadError = true;
+                                this.LastError = filterResult;
                                 returnValue = true;
                                 return false;
                             }
@@ -644,7 +645,7 @@ namespace ProjectTaskDriver
                     // Runs after calculation is restored: All Tasks is applied first, then the
                     // marked-task filter, then Project is brought to the foreground.
                     this.ApplyAllTasksFilter();
-                    ProjectUtils.RunMarkedTaskFilter(false);
+                    ProjectUtils.RunMarkedTaskFilter(highlightTasks);
                     OfficeUtils.ForceProjectToForeground((Microsoft.Office.Interop.MSProject.Application)project);
                 }
             }

@@ -46,7 +46,9 @@ namespace SPAExample
                 (DcmaKeys.Contains(key) ? dcmaSettings : settings)[key] = argument.Substring(equals + 1);
             }
 
-            if (!provider.IsConfigured(settings) || !provider.Initialize(settings))
+            // A provider without settings has nothing to initialize and may say so with false.
+            bool initialized = provider.Initialize(settings);
+            if (!provider.IsConfigured(settings) || (!initialized && (provider.HasCustomSettings || provider.HasDefaultSettings)))
             {
                 Console.Error.WriteLine(provider.ProviderName + " is not configured: " + provider.LastError);
                 return 1;

@@ -20,6 +20,7 @@ namespace Microsoft.Office.Interop.MSProject
 
     public interface _MSProject
     {
+        Application Application { get; }
         Project ActiveProject { get; }
         Projects Projects { get; }
         Selection ActiveSelection { get; }
@@ -72,6 +73,11 @@ namespace Microsoft.Office.Interop.MSProject
             get { return projects; }
         }
 
+        public Application Application
+        {
+            get { return this; }
+        }
+
         /// <summary>
         /// The version of Project that the stand-in answers as: 2010.
         /// </summary>
@@ -110,12 +116,13 @@ namespace Microsoft.Office.Interop.MSProject
         }
 
         /// <summary>
-        /// Activates the window of the open project with that full name or name.
+        /// Activates the window of the open project with that full name, file name or path.
         /// </summary>
         public bool WindowActivate(object WindowName, object DialogID, object TopPane)
         {
             string name = Convert.ToString(WindowName);
-            Project project = projects.Items.FirstOrDefault(p => string.Equals(p.FullName, name, StringComparison.OrdinalIgnoreCase) || string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase));
+            Project project = projects.Items.FirstOrDefault(p => string.Equals(p.FullName, name, StringComparison.OrdinalIgnoreCase) || string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(p.FullName, Path.GetFullPath(name), StringComparison.OrdinalIgnoreCase));
             if (project == null)
             {
                 throw new COMException("There is no window named \"" + name + "\".");
@@ -211,7 +218,7 @@ namespace Microsoft.Office.Interop.MSProject
             return filters.Keys.ToArray();
         }
 
-        private void Activate(Project project)
+        internal void Activate(Project project)
         {
             ActiveProject = project;
             ActiveSelection = null;

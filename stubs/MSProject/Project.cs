@@ -112,9 +112,17 @@ namespace Microsoft.Office.Interop.MSProject
         /// <summary>
         /// The names of the task filters of the application that the project is open in.
         /// </summary>
-        public object TaskFilterList
+        public string[] TaskFilterList
         {
             get { return Application.FilterNames(); }
+        }
+
+        /// <summary>
+        /// Makes this the active project of its application.
+        /// </summary>
+        public void Activate()
+        {
+            Application.Activate(this);
         }
 
         internal ApplicationClass Application;

@@ -8,10 +8,10 @@ namespace SPAInternal
     public static class ExtensionMethods
     {
         /// <summary>
-        /// The exception's type and message, then those of each inner exception, then the stack
-        /// trace.
+        /// The exception's type and message, then those of each inner exception, then, unless
+        /// left out, the stack trace.
         /// </summary>
-        public static string ToFormattedExceptionString(this Exception exception)
+        public static string ToFormattedExceptionString(this Exception exception, bool includeStackTrace = true)
         {
             string result = exception.GetType().Name + ": " + exception.Message;
             for (Exception inner = exception.InnerException; inner != null; inner = inner.InnerException)
@@ -19,7 +19,7 @@ namespace SPAInternal
                 result += "\n" + inner.GetType().Name + ": " + inner.Message;
             }
 
-            return result + "\n" + exception.StackTrace;
+            return includeStackTrace ? result + "\n" + exception.StackTrace : result;
         }
 
         /// <summary>

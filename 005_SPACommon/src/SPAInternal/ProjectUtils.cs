@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -112,7 +111,7 @@ namespace SPAInternal
         public static bool FilterExists(string filterName)
         {
             Project project = TryGetActiveProject();
-            return project != null && ((IEnumerable)project.TaskFilterList).Cast<string>().Contains(filterName);
+            return project != null && project.TaskFilterList.Contains(filterName);
         }
 
         public static Project TryGetActiveProject()

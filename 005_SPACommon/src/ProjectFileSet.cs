@@ -1,4 +1,4 @@
-namespace SPACommon.Objects
+namespace SPACommon
 {
     /// <summary>
     /// One project of a project set, with the prefilter chosen for it: a saved SPA filter, a
@@ -25,9 +25,9 @@ namespace SPACommon.Objects
 
         public string QuickFilterValue { get; set; }
 
-        public ProjectItemData CreateProjectItemData()
+        public Objects.ProjectItemData CreateProjectItemData()
         {
-            return new ProjectItemData { Name = FileName, ProjectData = Identifier };
+            return new Objects.ProjectItemData { Name = FileName, ProjectData = Identifier };
         }
     }
 }

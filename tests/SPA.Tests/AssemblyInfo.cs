@@ -1,0 +1,4 @@
+using Xunit;
+
+// The providers share the running Microsoft Project stand-in and the saved filter file.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
