@@ -942,10 +942,11 @@ namespace ProjectTaskDriver
                 {
                     ProjectTask taskConverted = new ProjectTask(false);
                     taskConverted.Initialize();
-                    // The result of Convert is ignored. The task is added even when conversion
-                    // fails, and the converter itself is added, not a copy.
-                    taskConverted.Convert(task, projectItemData.Name, 0, null, false);
-                    tasks.Add(taskConverted);
+                    // A task is added only when it converts, and as a copy of the converter.
+                    if (taskConverted.Convert(task, projectItemData.Name, 0, null, false))
+                    {
+                        tasks.Add(taskConverted.Copy());
+                    }
                 }
             }
 
@@ -1100,6 +1101,7 @@ namespace ProjectTaskDriver
 
         public bool Initialize(Dictionary<string, string> settings)
         {
+            loggedIn = false;
             if (settings.ContainsKey("UserName"))
             {
                 UserName = settings["UserName"];
@@ -1197,9 +1199,8 @@ namespace ProjectTaskDriver
             info.FinishDate = ds.Project[0].IsPROJ_INFO_FINISH_DATENull() ? DateTime.MinValue : ds.Project[0].PROJ_INFO_FINISH_DATE;
             info.StartDate = ds.Project[0].IsPROJ_INFO_START_DATENull() ? DateTime.MinValue : ds.Project[0].PROJ_INFO_START_DATE;
             info.StatusDate = ds.Project[0].IsPROJ_INFO_STATUS_DATENull() ? DateTime.MinValue : ds.Project[0].PROJ_INFO_STATUS_DATE;
-            // The value is converted to whole hours by integer division. For example, 480 minutes
-            // gives 8 and 450 gives 7.
-            info.DayDuration = ds.Project[0].PROJ_OPT_MINUTES_PER_DAY / 60;
+            // Minutes become hours. For example, 480 minutes gives 8 and 450 gives 7.5.
+            info.DayDuration = ds.Project[0].PROJ_OPT_MINUTES_PER_DAY / 60.0;
             info.ProjectName = ds.Project[0].PROJ_NAME;
             info.LastModificationDate = ds.Project[0].IsPROJ_LAST_SAVEDNull() ? DateTime.MinValue: ds.Project[0].PROJ_LAST_SAVED;
             info.BaselineStartDate = DateTime.MinValue;
@@ -1281,9 +1282,8 @@ namespace ProjectTaskDriver
             CustomFieldDataSet.CustomFieldsRow cfRow = null;
             foreach (CustomFieldDataSet.CustomFieldsRow row in cfds.CustomFields)
             {
-                // The stored name is lower-cased before the compare, so a definition name that
-                // contains capitals never matches.
-                if (row["MD_PROP_NAME"].ToString().ToLower() == fieldDefinition.Name)
+                // Both names are lower-cased before the compare, so case does not matter.
+                if (row["MD_PROP_NAME"].ToString().ToLower() == fieldDefinition.Name.ToLower())
                 {
                     cfRow = row;
                     break;
@@ -1499,16 +1499,16 @@ namespace ProjectTaskDriver
             switch (relationshipInteger)
             {
                 case 0:
-                    result = TaskRelationship.StartFinish;
+                    result = TaskRelationship.FinishFinish;
                     break;
                 case 1:
                     result = TaskRelationship.FinishStart;
                     break;
                 case 2:
-                    result = TaskRelationship.StartStart;
+                    result = TaskRelationship.StartFinish;
                     break;
                 case 3:
-                    result = TaskRelationship.FinishFinish;
+                    result = TaskRelationship.StartStart;
                     break;
             }
 
@@ -1522,8 +1522,7 @@ namespace ProjectTaskDriver
         }
 
         /// <summary>
-        /// Logs in only once per driver instance. No line sets loggedIn, so as shown this check
-        /// always passes and every call repeats the login.
+        /// Logs in once, and again only after Initialize has taken new settings.
         /// </summary>
         private bool DoLogin()
         {
@@ -1558,12 +1557,16 @@ namespace ProjectTaskDriver
                         {
                             projectClient.Credentials = CredentialCache.DefaultCredentials;
                             customFieldsService.Credentials = CredentialCache.DefaultCredentials;
+                            calendarService.Credentials = CredentialCache.DefaultCredentials;
                         }
                         else
                         {
                             projectClient.CookieContainer = cookies;
                             customFieldsService.CookieContainer = cookies;
+                            calendarService.CookieContainer = cookies;
                         }
+
+                        loggedIn = true;
                     }
                     else
                     {

@@ -204,10 +204,11 @@ namespace ProjectTaskDriver {
 		private double work;
 		private double workVariance;
 		/// <summary>
-		/// Only stores the row. Every other field keeps its CLR default until Convert runs.
+		/// Stores the row and converts it at once.
 		/// </summary>
 		public ProjectServerResource (PDS.ProjectResourceRow resource) {
 			this.resource = resource;
+			Convert(resource);
 		}
 		/// <summary>
 		/// This is a plain type test. A null argument returns false, because `is` never matches

@@ -33,8 +33,13 @@ namespace ProjectTaskDriver
             // DataContext is set before InitializeComponent so bindings resolve against the view
             // model when the XAML loads.
             DataContext = vm;
-            Owner = App.Current.MainWindow;
+            Owner = Application.Current.MainWindow;
             InitializeComponent();
+        }
+
+        private void projectList_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            vm.SelectedProjects = new System.Collections.ObjectModel.ObservableCollection<ProjectDataSet.ProjectRow>(projectList.SelectedItems.Cast<ProjectDataSet.ProjectRow>());
         }
 
         private void buttonOK_Click(object sender, RoutedEventArgs e)

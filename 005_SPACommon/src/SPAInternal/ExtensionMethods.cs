@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 
@@ -46,6 +47,11 @@ namespace SPAInternal
         public static bool IsANumber(this double value)
         {
             return !double.IsNaN(value) && !double.IsInfinity(value);
+        }
+
+        public static ObservableCollection<T> ToObservableCollection<T>(this IEnumerable<T> items)
+        {
+            return new ObservableCollection<T>(items);
         }
     }
 }
