@@ -246,14 +246,10 @@ namespace ProjectTaskDriver
                         // The project identifier is upper-cased before this lookup. The matching
                         // lookup for external projects passes the identifier unchanged.
                         var ids = client.GetPublishedUid(projectItem.Identifier.ToUpper(), dataStore == DataStoreEnum.PublishedStore).ToList();
-                        foreach (ProjectDataSet.TaskRow row in rows)
-                        {
-                            // Each server task row has its UID swapped in place for the matching
-                            // published UID from the extension service. A row with no match gets
-                            // Guid.Empty, so every later lookup keyed on TASK_UID uses the swapped
-                            // values, not the original ones.
-                            row.TASK_UID = ids.Where(p => new Guid(p.TaskUid) == row.TASK_UID).Select(p => new Guid(p.PublishedUid)).FirstOrDefault();
-                        }
+                        // Every task UID of the dataset is swapped in place for the matching
+                        // published UID from the extension service, so every later lookup keyed
+                        // on a task UID uses the swapped values, not the original ones.
+                        RewriteTaskUids(ds, ids);
                     }
                     catch (Exception e)
                     {
@@ -263,9 +259,10 @@ namespace ProjectTaskDriver
                     }
                     finally
                     {
-                        // This runs on every exit from the try block. If CreateServiceClient
-                        // threw, client is still null at this point.
-                        client.Close();
+                        // This runs on every exit from the try block; the client is null when
+                        // CreateServiceClient threw.
+                        if (client != null)
+                            client.Close();
                     }
 
                     string error;
@@ -405,14 +402,10 @@ namespace ProjectTaskDriver
                         try
                         {
                             client = CreateServiceClient();
-                            // Published UIDs here are looked up with the outer project's
-                            // identifier, not with the external project's.
-                            var ids = client.GetPublishedUid(projectItem.Identifier, dataStore == DataStoreEnum.PublishedStore).ToList();
-                            List<ProjectDataSet.TaskRow> exRows = externalDs.Task.ToList();
-                            foreach (ProjectDataSet.TaskRow row in exRows)
-                            {
-                                row.TASK_UID = ids.Where(p => new Guid(p.TaskUid) == row.TASK_UID).Select(p => new Guid(p.PublishedUid)).FirstOrDefault();
-                            }
+                            // Published UIDs here are looked up with the external project's
+                            // identifier.
+                            var ids = client.GetPublishedUid(externalProjectUid, dataStore == DataStoreEnum.PublishedStore).ToList();
+                            RewriteTaskUids(externalDs, ids);
                         }
                         catch (Exception e)
                         {
@@ -422,7 +415,8 @@ namespace ProjectTaskDriver
                         }
                         finally
                         {
-                            client.Close();
+                            if (client != null)
+                                client.Close();
                         }
 
                         foreach (ProjectDataSet.TaskRow task in externalDs.Task)
@@ -480,6 +474,34 @@ namespace ProjectTaskDriver
         }
 
         /// <summary>
+        /// Swaps every task UID of the dataset (of the tasks, their parents, links, assignments
+        /// and custom field values) for the published UID that the extension service gives; a UID
+        /// it does not know becomes Guid.Empty.
+        /// </summary>
+        private static void RewriteTaskUids(ProjectDataSet ds, List<SPAPSIExtensionServer.PSITaskId> ids)
+        {
+            Func<Guid, Guid> published = uid => ids.Where(p => new Guid(p.TaskUid) == uid).Select(p => new Guid(p.PublishedUid)).FirstOrDefault();
+            foreach (ProjectDataSet.TaskRow row in ds.Task)
+            {
+                row.TASK_UID = published(row.TASK_UID);
+                if (!row.IsTASK_PARENT_UIDNull())
+                    row.TASK_PARENT_UID = published(row.TASK_PARENT_UID);
+            }
+
+            foreach (ProjectDataSet.DependencyRow row in ds.Dependency)
+            {
+                row.LINK_PRED_UID = published(row.LINK_PRED_UID);
+                row.LINK_SUCC_UID = published(row.LINK_SUCC_UID);
+            }
+
+            foreach (ProjectDataSet.AssignmentRow row in ds.Assignment)
+                row.TASK_UID = published(row.TASK_UID);
+
+            foreach (ProjectDataSet.TaskCustomFieldsRow row in ds.TaskCustomFields)
+                row.TASK_UID = published(row.TASK_UID);
+        }
+
+        /// <summary>
         /// Rebuilds the calendar UID-to-name map from the server on every call. A duplicate CAL_UID
         /// would make Add throw.
         /// </summary>
@@ -512,6 +534,7 @@ namespace ProjectTaskDriver
                         ExtractionUpdate(this, new TaskExtractionArgs { ProjectName = RenderItemShortName(projectItem.CreateProjectItemData()), StatusText = "Loading from Project Server. (Note: This may take a few minutes on larger projects)", TaskExtracted = false, NewFile = true });
 
                     ExtractedTaskInformation information = ExtractedTaskInformation.FromProject(projectItem, Id, true);
+                    information.ProjectInformation = GetProjectInformation(projectItem.CreateProjectItemData());
                     Dictionary<string, string> filteredTasks = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
                     ProjectDataSet ds = projectClient.ReadProject(new Guid(projectItem.Identifier), dataStore);

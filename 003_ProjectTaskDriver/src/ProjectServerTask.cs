@@ -74,7 +74,9 @@ namespace ProjectTaskDriver
             Milestone = !row.IsTASK_IS_MILESTONENull() && row.TASK_IS_MILESTONE;
             Critical = !row.IsTASK_IS_CRITICALNull() && row.TASK_IS_CRITICAL;
             ExternalTask = !row.IsTASK_IS_EXTERNALNull() && row.TASK_IS_EXTERNAL;
-            Subproject = row.IsTASK_EXT_PROJ_UIDNull() ? "" : row.TASK_EXT_PROJ_UID.ToString();
+            // A bare row comes from an inserted project; a row of the project itself may stand
+            // for one (TASK_EXT_PROJ_UID).
+            Subproject = data == null ? row.PROJ_UID.ToString() : row.IsTASK_EXT_PROJ_UIDNull() ? "" : row.TASK_EXT_PROJ_UID.ToString();
             Priority = row.IsTASK_PRIORITYNull() ? 0 : row.TASK_PRIORITY;
             Calendar = !row.IsTASK_CAL_UIDNull() && calendarNamesByUid != null && calendarNamesByUid.ContainsKey(row.TASK_CAL_UID) ? calendarNamesByUid[row.TASK_CAL_UID] : "";
 

@@ -24,8 +24,13 @@ namespace SPAPSIExtensionServer
 /// </summary>
 public class SPAServiceClient : ClientBase<ISPAService>, ISPAService
 {
+    /// <summary>
+    /// The caller's account name goes along for the transport's Windows authentication; where
+    /// Windows supplies the logged-on account itself it is not used.
+    /// </summary>
     public SPAServiceClient(Binding binding, EndpointAddress remoteAddress) : base(binding, remoteAddress)
     {
+        ClientCredentials.UserName.UserName = System.Environment.UserName;
     }
 
     public string Ping()

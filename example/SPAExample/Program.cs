@@ -17,7 +17,8 @@ namespace SPAExample
     /// The DCMA settings come as loeField=&lt;field&gt; loeValue=&lt;value&gt;, loeFilter=&lt;filter&gt;,
     /// detailPeriod=none|sixMonths|&lt;date&gt;, ignoreConstraints=true, autoCPLI=true; a prefilter as
     /// spaFilter=&lt;saved SPA filter&gt; (from filterFile=&lt;file&gt;), projectFilter=&lt;filter&gt; or
-    /// quickFilter=&lt;field&gt;|&lt;operator&gt;|&lt;value&gt;; every other pair is a setting of the provider.
+    /// quickFilter=&lt;field&gt;|&lt;operator&gt;|&lt;value&gt;; a server project's unique ID as identifier=&lt;uid&gt;;
+    /// every other pair is a setting of the provider.
     /// </summary>
     public static class Program
     {
@@ -38,12 +39,12 @@ namespace SPAExample
             }
 
             Dictionary<string, string> settings = provider.HasDefaultSettings ? provider.GetDefaultSettings() : new Dictionary<string, string>();
-            var dcmaSettings = new Dictionary<string, string>();
+            var startSettings = new Dictionary<string, string>();
             foreach (string argument in args.Skip(2))
             {
                 int equals = argument.IndexOf('=');
                 string key = argument.Substring(0, equals);
-                (DcmaKeys.Contains(key) ? dcmaSettings : settings)[key] = argument.Substring(equals + 1);
+                (StartKeys.Contains(key) ? startSettings : settings)[key] = argument.Substring(equals + 1);
             }
 
             // A provider without settings has nothing to initialize and may say so with false.
@@ -55,7 +56,9 @@ namespace SPAExample
             }
 
             var projectSet = new ProjectSetItem { Name = args[1], TaskProviderId = provider.Id };
-            projectSet.ProjectFiles.Add(Prefiltered(new ProjectFileSet { FileName = args[1] }, dcmaSettings));
+            string identifier;
+            startSettings.TryGetValue("identifier", out identifier);
+            projectSet.ProjectFiles.Add(Prefiltered(new ProjectFileSet { FileName = args[1], Identifier = identifier }, startSettings));
 
             var abstracter = new TaskAbstracter();
             abstracter.TaskExtractionEvent += (sender, e) => Console.Error.WriteLine("  " + e.StatusText);
@@ -88,10 +91,10 @@ namespace SPAExample
                 }
             }
 
-            return RunDCMA(provider, projectSet, dcmaSettings);
+            return RunDCMA(provider, projectSet, startSettings);
         }
 
-        private static readonly string[] DcmaKeys = { "loeField", "loeValue", "loeFilter", "detailPeriod", "ignoreConstraints", "autoCPLI", "spaFilter", "projectFilter", "quickFilter", "filterFile" };
+        private static readonly string[] StartKeys = { "loeField", "loeValue", "loeFilter", "detailPeriod", "ignoreConstraints", "autoCPLI", "spaFilter", "projectFilter", "quickFilter", "filterFile", "identifier" };
 
         private static ProjectFileSet Prefiltered(ProjectFileSet projectFile, Dictionary<string, string> options)
         {

@@ -94,20 +94,26 @@ namespace Microsoft.Office.Interop.MSProject
         }
 
         /// <summary>
-        /// Opens a Microsoft Project XML file, or activates it when it is open already.
+        /// Opens a Microsoft Project XML file, or activates it when it is open already. A name of
+        /// the form "&lt;&gt;\Name" is a project of the Project Server that Project is connected to:
+        /// the file Name.xml in the folder that the environment variable MSPROJECT_SERVER_FOLDER
+        /// names.
         /// </summary>
         public bool FileOpenEx(object Name, object ReadOnly)
         {
-            string fullName = Path.GetFullPath(Convert.ToString(Name));
+            string name = Convert.ToString(Name);
+            bool onServer = name.StartsWith(@"<>\");
+            string fullName = onServer ? name : Path.GetFullPath(name);
+            string file = onServer ? Path.Combine(Environment.GetEnvironmentVariable("MSPROJECT_SERVER_FOLDER") ?? "", name.Substring(3) + ".xml") : fullName;
             Project open = projects.Items.FirstOrDefault(p => string.Equals(p.FullName, fullName, StringComparison.OrdinalIgnoreCase));
             if (open == null)
             {
-                if (!File.Exists(fullName))
+                if (!File.Exists(file))
                 {
                     throw new COMException("The file \"" + Name + "\" was not found.");
                 }
 
-                open = new Project(MspdiFile.Load(fullName), fullName, ReadOnly is bool && (bool)ReadOnly) { Application = this };
+                open = new Project(MspdiFile.Load(file), fullName, onServer ? name.Substring(3) : Path.GetFileName(fullName), ReadOnly is bool && (bool)ReadOnly) { Application = this };
                 projects.Items.Add(open);
             }
 

@@ -18,12 +18,12 @@ namespace Microsoft.Office.Interop.MSProject
         internal double MinutesPerDay;
         private readonly MspdiRecord header;
 
-        internal Project(MspdiFile file, string fullName, bool readOnly)
+        internal Project(MspdiFile file, string fullName, string name, bool readOnly)
         {
             header = file.Header;
             FullName = fullName;
             ReadOnly = readOnly;
-            Name = System.IO.Path.GetFileName(fullName);
+            Name = name;
             MinutesPerDay = header["MinutesPerDay"] == null ? 480 : header.Number("MinutesPerDay");
             MspdiRecord summary = file.Tasks.FirstOrDefault(t => t.Int("UID") == 0);
             MspdiRecord baseline = summary != null && summary.Baselines.ContainsKey(0) ? summary.Baselines[0] : null;

@@ -80,6 +80,12 @@ namespace Mspdi
         public List<MspdiRecord> Tasks = new List<MspdiRecord>();
         public List<MspdiRecord> Resources = new List<MspdiRecord>();
         public List<MspdiRecord> Assignments = new List<MspdiRecord>();
+        public List<MspdiRecord> Calendars = new List<MspdiRecord>();
+
+        /// <summary>
+        /// The definitions of the extended attributes (custom fields): FieldID, FieldName, Alias.
+        /// </summary>
+        public List<MspdiRecord> ExtendedAttributes = new List<MspdiRecord>();
 
         public static MspdiFile Load(string fileName)
         {
@@ -91,8 +97,9 @@ namespace Mspdi
 
             var file = new MspdiFile { FileName = fileName };
             Fill(file.Header, root);
-            var fieldNames = Children(root, "ExtendedAttributes").SelectMany(e => Children(e, "ExtendedAttribute"))
-                .ToDictionary(e => Text(e, "FieldID"), e => Text(e, "FieldName"));
+            file.ExtendedAttributes = Children(root, "ExtendedAttributes").SelectMany(e => Children(e, "ExtendedAttribute")).Select(e => Fill(new MspdiRecord(), e)).ToList();
+            var fieldNames = file.ExtendedAttributes.ToDictionary(e => e["FieldID"], e => e["FieldName"]);
+            file.Calendars = Children(root, "Calendars").SelectMany(e => Children(e, "Calendar")).Select(e => Fill(new MspdiRecord(), e)).ToList();
 
             foreach (XElement element in Children(root, "Tasks").SelectMany(e => Children(e, "Task")))
             {
