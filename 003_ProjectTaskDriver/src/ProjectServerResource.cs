@@ -564,6 +564,8 @@ namespace ProjectTaskDriver {
 			} else {
 				standardRate = res.RES_STD_RATE;
 			}
+			// The row carries one set of rates, which becomes the resource's only pay rate.
+			payRates = new List<IPayRate> { new ProjectServerPayRate().Convert(res) };
 			start1 = DateTime.MinValue;
 			start10 = DateTime.MinValue;
 			start2 = DateTime.MinValue;

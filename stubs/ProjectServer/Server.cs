@@ -95,7 +95,7 @@ namespace ProjectServer
             }
             else if (path.EndsWith("/project.asmx") && method == "ReadProject")
             {
-                result = Result(method, "Project/", DataSetXml(ReadProject(Projects().FirstOrDefault(p => p.Key == new Guid(arg("projectUid"))))));
+                result = Result(method, "Project/", DataSetXml(ReadProject(Projects().FirstOrDefault(p => p.Key == new Guid(arg("projectUid"))), arg("dataStore") == "PublishedStore")));
             }
             else if (path.EndsWith("/project.asmx") && method == "ReadProjectStatus")
             {
@@ -126,7 +126,8 @@ namespace ProjectServer
         }
 
         /// <summary>
-        /// The extension service: the published unique ID of every task of a project.
+        /// The extension service: the published unique ID of every task of a project, beside the
+        /// unique ID that ReadProject gives the task in the working or the published store.
         /// </summary>
         private static XElement Extension(string method, Func<string, string> arg)
         {
@@ -147,7 +148,7 @@ namespace ProjectServer
                 {
                     result.Add(new XElement(contract + "PSITaskId",
                         new XElement(contract + "PublishedUid", TaskUid(project.Key, task, true)),
-                        new XElement(contract + "TaskUid", TaskUid(project.Key, task, false))));
+                        new XElement(contract + "TaskUid", TaskUid(project.Key, task, arg("published") == "true"))));
                 }
             }
             else
@@ -163,7 +164,11 @@ namespace ProjectServer
             return Directory.GetFiles(folder, "*.xml").ToDictionary(f => Uid(Path.GetFileNameWithoutExtension(f).ToLowerInvariant()), MspdiFile.Load);
         }
 
-        private static DataSet ReadProject(KeyValuePair<Guid, MspdiFile> project)
+        /// <summary>
+        /// A project with its tasks, links, resources, assignments and custom field values; the
+        /// tasks carry the unique IDs of the store read.
+        /// </summary>
+        private static DataSet ReadProject(KeyValuePair<Guid, MspdiFile> project, bool published)
         {
             if (project.Value == null)
             {
@@ -186,8 +191,8 @@ namespace ProjectServer
                 MspdiRecord baseline = task.Baselines.ContainsKey(0) ? task.Baselines[0] : null;
                 string subproject = task["SubprojectName"] == null ? null : Path.GetFileNameWithoutExtension(task["SubprojectName"].Replace('\\', '/')).ToLowerInvariant();
                 Add(ds.Tables["Task"],
-                    "TASK_UID", TaskUid(projectUid, task, false), "PROJ_UID", projectUid, "TASK_ID", task.Int("ID"), "TASK_NAME", task["Name"],
-                    "TASK_PARENT_UID", parents.Count == 0 ? null : (object)TaskUid(projectUid, parents.Last(), false),
+                    "TASK_UID", TaskUid(projectUid, task, published), "PROJ_UID", projectUid, "TASK_ID", task.Int("ID"), "TASK_NAME", task["Name"],
+                    "TASK_PARENT_UID", parents.Count == 0 ? null : (object)TaskUid(projectUid, parents.Last(), published),
                     "TASK_EXT_PROJ_UID", subproject != null && projects.ContainsKey(subproject) ? (object)projects[subproject] : null,
                     "TASK_OUTLINE_LEVEL", level, "TASK_OUTLINE_NUM", task["OutlineNumber"], "TASK_WBS", task["WBS"], "TASK_NOTES", task["Notes"],
                     "TASK_IS_SUMMARY", task.Flag("Summary"), "TASK_IS_MILESTONE", task.Flag("Milestone"), "TASK_IS_CRITICAL", task.Flag("Critical"), "TASK_IS_EXTERNAL", task.Flag("IsExternalTask"),
@@ -210,15 +215,15 @@ namespace ProjectServer
                     MspdiRecord predecessor = project.Value.Tasks.FirstOrDefault(t => t.Int("UID") == link.PredecessorUID);
                     if (predecessor != null)
                     {
-                        Add(ds.Tables["Dependency"], "LINK_UID", Uid(projectUid + "/link/" + link.PredecessorUID + "/" + task["UID"]), "LINK_PRED_UID", TaskUid(projectUid, predecessor, false),
-                            "LINK_SUCC_UID", TaskUid(projectUid, task, false), "LINK_TYPE", link.Type, "LINK_LAG", (int)link.LinkLag, "LINK_LAG_FMT", link.LagFormat);
+                        Add(ds.Tables["Dependency"], "LINK_UID", Uid(projectUid + "/link/" + link.PredecessorUID + "/" + task["UID"]), "LINK_PRED_UID", TaskUid(projectUid, predecessor, published),
+                            "LINK_SUCC_UID", TaskUid(projectUid, task, published), "LINK_TYPE", link.Type, "LINK_LAG", (int)link.LinkLag, "LINK_LAG_FMT", link.LagFormat);
                     }
                 }
 
                 foreach (KeyValuePair<string, string> field in task.Extended)
                 {
                     string kind = new string(field.Key.TakeWhile(char.IsLetter).ToArray());
-                    Add(ds.Tables["TaskCustomFields"], "CUSTOM_FIELD_UID", Uid(projectUid + "/field/" + task["UID"] + "/" + field.Key), "TASK_UID", TaskUid(projectUid, task, false),
+                    Add(ds.Tables["TaskCustomFields"], "CUSTOM_FIELD_UID", Uid(projectUid + "/field/" + task["UID"] + "/" + field.Key), "TASK_UID", TaskUid(projectUid, task, published),
                         "MD_PROP_UID", Uid("field/" + field.Key), kind == "Flag" ? "FLAG_VALUE" : kind == "Number" || kind == "Cost" ? "NUM_VALUE" : kind == "Date" ? "DATE_VALUE" : "TEXT_VALUE",
                         kind == "Flag" ? (object)(field.Value == "1") : kind == "Number" || kind == "Cost" ? (object)double.Parse(field.Value, CultureInfo.InvariantCulture) : kind == "Date" ? (object)DateTime.Parse(field.Value, CultureInfo.InvariantCulture) : field.Value);
                 }
@@ -235,7 +240,7 @@ namespace ProjectServer
 
             foreach (MspdiRecord assignment in project.Value.Assignments)
             {
-                Add(ds.Tables["Assignment"], "ASSN_UID", Uid(projectUid + "/assignment/" + assignment["UID"]), "TASK_UID", TaskUid(projectUid, project.Value.Tasks.First(t => t.Int("UID") == assignment.Int("TaskUID")), false),
+                Add(ds.Tables["Assignment"], "ASSN_UID", Uid(projectUid + "/assignment/" + assignment["UID"]), "TASK_UID", TaskUid(projectUid, project.Value.Tasks.First(t => t.Int("UID") == assignment.Int("TaskUID")), published),
                     "RES_UID", Uid(projectUid + "/resource/" + assignment["ResourceUID"]));
             }
 

@@ -1,0 +1,207 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Microsoft.Office.Interop.MSProject;
+using pculib;
+using ProjectTaskDriver;
+using ProjectTaskDriver.ProjectService;
+using SPA.Tools.dcma;
+using SPACommon;
+using SPACommon.Objects;
+using SPAInternal;
+using Xunit;
+
+namespace SPA.Tests
+{
+    /// <summary>
+    /// Starts the Project Server stand-in on a free loopback port, serving data/server (Warehouse,
+    /// which inserts Fitout as a subproject), and stops it at the end.
+    /// </summary>
+    public class ProjectServerFixture : IDisposable
+    {
+        public readonly string Address;
+        private readonly Process server;
+
+        public ProjectServerFixture()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "server");
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProjectServer.exe");
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            server = Process.Start(new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + port + " \"" + folder + "\" pm secret") { UseShellExecute = false, RedirectStandardOutput = true });
+            server.StandardOutput.ReadLine();
+            Address = "http://127.0.0.1:" + port;
+            Environment.SetEnvironmentVariable("MSPROJECT_SERVER_FOLDER", folder);
+        }
+
+        public void Dispose()
+        {
+            server.Kill();
+            server.WaitForExit();
+        }
+    }
+
+    public class ProjectServerTests : IClassFixture<ProjectServerFixture>
+    {
+        private static readonly Guid Warehouse = new Guid("dd302d37-4928-3e81-f674-855253900679");
+        private readonly ProjectServerFixture server;
+
+        public ProjectServerTests(ProjectServerFixture server)
+        {
+            this.server = server;
+        }
+
+        private ITaskProvider Provider(bool psi, string authentication = "FormsAuthentication", string password = "secret", bool published = false)
+        {
+            ITaskProvider provider = TaskProviderPluginManager.Instance.GetTaskProviderByName("Project Server 2007/2010");
+            var settings = new Dictionary<string, string>
+            {
+                { "ProjectServer", server.Address }, { "PSIAddress", server.Address }, { "UserName", "pm" }, { "Password", password },
+                { "Published", published.ToString() }, { "AuthenticationType", authentication }, { "ServerBasedExtension", psi.ToString() }
+            };
+            Assert.True(provider.IsConfigured(settings));
+            Assert.True(provider.Initialize(settings));
+            return provider;
+        }
+
+        private static ProjectSetItem ProjectSet(ITaskProvider provider, Guid project, ProjectFileSet projectFile = null)
+        {
+            projectFile = projectFile ?? new ProjectFileSet();
+            projectFile.FileName = "Warehouse";
+            projectFile.Identifier = project.ToString();
+            var projectSet = new ProjectSetItem { TaskProviderId = provider.Id };
+            projectSet.ProjectFiles.Add(projectFile);
+            return projectSet;
+        }
+
+        private static Dictionary<string, IBelrovelTask> Extract(ITaskProvider provider, ProjectFileSet projectFile = null)
+        {
+            var abstracter = new TaskAbstracter();
+            var tasksByProject = new Dictionary<ExtractedTaskInformation, List<IBelrovelTask>>();
+            Assert.True(abstracter.ExtractTasks(tasksByProject, new Dictionary<string, ProjectInformation>(), new List<ProjectSetItem> { ProjectSet(provider, Warehouse, projectFile) }), string.Join(" ", abstracter.ErrorList));
+            return tasksByProject.Values.Single().ToDictionary(t => t.Name);
+        }
+
+        private static DCMAToolNew Assess(ITaskProvider provider)
+        {
+            var tool = new DCMAToolNew();
+            Assert.True(tool.Calculate(new DCMASettings { ProjectItem = ProjectSet(provider, Warehouse), AutoCalculateCPLI = true }, null), tool.LastError);
+            return tool;
+        }
+
+        [Fact]
+        public void LoginAndTheProjectList()
+        {
+            ProjectInformation info = Provider(false, "WindowsAuthentication").GetProjectInformation(new ProjectItemData { Name = "Warehouse", ProjectData = Warehouse.ToString() });
+            Assert.Equal("Warehouse", info.ProjectName);
+            Assert.Equal(new DateTime(2026, 3, 20, 17, 0, 0), info.StatusDate);
+            Assert.Equal(8, info.DayDuration);
+
+            ITaskProvider provider = Provider(false, password: "wrong");
+            Assert.Null(provider.GetProjectInformation(new ProjectItemData { Name = "Warehouse", ProjectData = Warehouse.ToString() }));
+            Assert.Equal("Unable to login", provider.LastError);
+
+            var client = new ProjectTaskDriver.ProjectService.Project { Url = server.Address + "/_vti_bin/psi/project.asmx" };
+            var list = new ProjectDataSet();
+            list.Merge(client.ReadProjectStatus(Guid.Empty, DataStoreEnum.WorkingStore, "", 0));
+            list.Merge(client.ReadProjectStatus(Guid.Empty, DataStoreEnum.WorkingStore, "", 4));
+            Assert.Equal(new[] { "Fitout", "Warehouse" }, list.Project.Select(p => p.PROJ_NAME).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void ConvertTasksInCOMModeWithTheAssessment()
+        {
+            ITaskProvider provider = Provider(false);
+            Dictionary<string, IBelrovelTask> tasks = Extract(provider);
+
+            Assert.Equal(6, tasks.Count);
+            Assert.Equal("3SS-2h,2FF,5SF+30eh", tasks["Roof"].UniqueIDPredecessors);
+            Assert.Equal(new[] { "Foundation", "Frame" }, tasks["Build"].OutlineChildren.Select(t => t.Name));
+
+            DCMAToolNew tool = Assess(provider);
+            Assert.Equal(4, tool.TotalTaskCount);
+            Assert.Equal((7200f - 480f) / 7200f, tool.CPLIScore, 4);
+        }
+
+        [Fact]
+        public void ConvertTasksInPSIModeReadsTheServerRows()
+        {
+            ITaskProvider provider = Provider(true);
+            Dictionary<string, IBelrovelTask> tasks = Extract(provider);
+
+            Assert.Equal(8, tasks.Count);
+            IBelrovelTask roof = tasks["Roof"];
+            Assert.Equal("3SS-2hr,2FF,5SF+30ehr", roof.UniqueIDPredecessors);
+            Assert.Equal(72 * 60, roof.Duration);
+            Assert.Equal(-480, tasks["Frame"].TotalSlack);
+            Assert.Equal(ConstraintType.StartNoLaterThan, tasks["Frame"].ConstraintType);
+            Assert.Equal(new[] { "Carpenter", "Concrete" }, tasks["Foundation"].Resources.Select(r => r.Name));
+            Assert.Equal(new[] { 50.0 }, tasks["Foundation"].Resources[0].PayRates.Select(r => r.StandardRate).Take(1));
+            Assert.Equal(new[] { "Foundation", "Frame" }, tasks["Build"].OutlineChildren.Select(t => t.Name));
+            Assert.Equal("", tasks["Roof"].Subproject);
+            Assert.NotEqual("", tasks["Painting"].Subproject);
+
+            // Custom field values are read from the published store, by the published unique IDs.
+            provider = Provider(true, published: true);
+            CriteriaFieldDefinition text1 = provider.GetCustomFields().First(f => f.Name == "Text1" && f.Designation == CriteriaFieldDesignation.CustomField);
+            Assert.Equal("Steel", provider.GetFieldValue(text1, Extract(provider)["Frame"]));
+
+            DCMAToolNew tool = Assess(provider);
+            Assert.Equal(4, tool.TotalTaskCount);
+            Assert.Equal(1, tool.NegativeFloatCount);
+            Assert.Equal(15 * 480, tool.CPLILength);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void PrefiltersInBothModes(bool psi)
+        {
+            ITaskProvider provider = Provider(psi);
+            Extract(provider);
+            Assert.Equal("", ProjectUtils.TryFilterEdit("Critical only", true, true, true, false, "", "Critical", "", "equals", "Yes", "And", false, false));
+
+            var prefiltered = new ProjectFileSet { UsingPrefilter = true, CustomFilterName = "Critical only" };
+            Assert.Equal(new[] { "Foundation", "Frame" }, Extract(provider, prefiltered).Keys.Where(n => n != "Partitions" && n != "Painting"));
+        }
+
+        [Fact]
+        public void ShowingResultsInProject()
+        {
+            ITaskProvider provider = Provider(false);
+            var project = new ProjectItemData { Name = "Warehouse", ProjectData = Warehouse.ToString() };
+            Assert.True(provider.SetActiveProject(project));
+            Assert.Equal("", ProjectUtils.TryFilterEdit("Critical only", true, true, true, false, "", "Critical", "", "equals", "Yes", "And", false, false));
+
+            Assert.Contains("Critical only", provider.GetFilterList(project));
+            Assert.Equal(new[] { "Foundation", "Frame" }, provider.RunFilter(project, "Critical only").Select(t => t.Name));
+            Assert.Equal(2, provider.CountByFilter("Critical only", null));
+
+            Assert.True(provider.PerformFilterOnTasks(new List<string> { "3" }, false, ""));
+            _MSProject msp = PCUtil.EnsureValidInstance();
+            msp.SelectAll();
+            Assert.Equal(new[] { "Frame" }, msp.ActiveSelection.Tasks.Cast<Task>().Select(t => t.Name));
+
+            msp.FilterApply("All Tasks", false, "", "");
+            msp.SelectRow(4, false);
+            Assert.Equal("Roof", provider.GetSelectedTask().Name);
+        }
+
+        [Fact]
+        public void AProjectNotOnTheServerGivesItsMessage()
+        {
+            ITaskProvider provider = Provider(false);
+            var abstracter = new TaskAbstracter();
+
+            Assert.Null(abstracter.GetProjectInformation(ProjectSet(provider, Guid.NewGuid())));
+            Assert.Contains(abstracter.ErrorList, e => e.Contains("not on the server"));
+        }
+    }
+}
