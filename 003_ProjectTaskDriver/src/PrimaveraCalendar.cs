@@ -261,13 +261,13 @@ namespace ProjectTaskDriver
             return true;
         }
 
-        private int GetHours(Token startToken, List<Token> inputTokens)
+        private double GetHours(Token startToken, List<Token> inputTokens)
         {
             /*Workhours*/
 
             var dayBreakdown = inputTokens.Where(p => p.Level > startToken.Level && p.StartIndex >= startToken.StartIndex && p.EndIndex < startToken.EndIndex).OrderBy(p => p.StartIndex).ToList();
 
-            var dayHours = 0;
+            double dayHours = 0;
             // Hours from every "(f|" and "(s|" entry under the day are summed. A day with none
             // yields 0, which makes it a non-working day.
             if (dayBreakdown != null && dayBreakdown.Count > 0)
@@ -297,7 +297,7 @@ namespace ProjectTaskDriver
                             }
                         }
                         if (endTime != null && startTime != null)
-                            dayHours = dayHours + (endTime.Value.Hours - startTime.Value.Hours);
+                            dayHours = dayHours + ShiftHours(startTime.Value, endTime.Value);
                     }
                     else if (entry.TokenData.StartsWith("(s|"))
                     {
@@ -322,12 +322,21 @@ namespace ProjectTaskDriver
                             }
                         }
                         if (endTime != null && startTime != null)
-                            dayHours = dayHours + (endTime.Value.Hours - startTime.Value.Hours);
+                            dayHours = dayHours + ShiftHours(startTime.Value, endTime.Value);
                     }
                 }
             }    
 
             return dayHours;
+        }
+
+        /// <summary>
+        /// The hours of a shift, minutes included: "08:00" to "16:30" gives 8.5. A shift that ends
+        /// at or before its start, such as "16:00" to "00:00", ends the next day.
+        /// </summary>
+        private static double ShiftHours(TimeSpan start, TimeSpan end)
+        {
+            return ((end <= start ? end.Add(TimeSpan.FromDays(1)) : end) - start).TotalHours;
         }
 
         private static TimeSpan? ParseTime(string hour)

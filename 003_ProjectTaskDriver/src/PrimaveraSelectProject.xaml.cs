@@ -59,6 +59,11 @@ namespace ProjectTaskDriver
         /// </summary>
         /// <param name="sender">The sender of the click event.</param>
         /// <param name="e">The event arguments of the click event.</param>
+        private void projectList_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
+        {
+            this.vm.SelectedProjects = new System.Collections.ObjectModel.ObservableCollection<PrimaveraProject>(this.projectList.SelectedItems.Cast<PrimaveraProject>());
+        }
+
         private void buttonOK_Click(object sender, RoutedEventArgs e)
         {
             // Setting DialogResult on a window opened with ShowDialog closes it and makes

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -52,6 +54,30 @@ namespace SPAInternal
         public static ObservableCollection<T> ToObservableCollection<T>(this IEnumerable<T> items)
         {
             return new ObservableCollection<T>(items);
+        }
+
+        /// <summary>
+        /// The column's value as T: the default of T for DBNull, numbers converted to T rather
+        /// than cast.
+        /// </summary>
+        public static T GetNullableValue<T>(this IDataRecord record, string column)
+        {
+            return ConvertValue<T>(record[column]);
+        }
+
+        public static T GetNullableValue<T>(this DataRow row, string column)
+        {
+            return ConvertValue<T>(row[column]);
+        }
+
+        private static T ConvertValue<T>(object value)
+        {
+            if (value == null || value is DBNull)
+            {
+                return default(T);
+            }
+
+            return (T)Convert.ChangeType(value, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T), CultureInfo.InvariantCulture);
         }
     }
 }
