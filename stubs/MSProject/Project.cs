@@ -326,19 +326,8 @@ namespace Microsoft.Office.Interop.MSProject
         }
     }
 
-    public class Projects : IEnumerable
+    public class Projects : ItemCollection<Project>
     {
-        internal readonly List<Project> Items = new List<Project>();
-
-        public int Count
-        {
-            get { return Items.Count; }
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return Items.GetEnumerator();
-        }
     }
 
     public class Selection

@@ -87,17 +87,12 @@ namespace Microsoft.Office.Interop.MSProject
         }
     }
 
-    public class PayRate
+    /// <summary>
+    /// The items of a collection of the object model, in order.
+    /// </summary>
+    public abstract class ItemCollection<T> : IEnumerable
     {
-        public object StandardRate { get; internal set; }
-        public object OvertimeRate { get; internal set; }
-        public object CostPerUse { get; internal set; }
-        public object EffectiveDate { get; internal set; }
-    }
-
-    public class PayRates : IEnumerable
-    {
-        internal readonly List<PayRate> Items = new List<PayRate>();
+        internal readonly List<T> Items = new List<T>();
 
         public int Count
         {
@@ -108,6 +103,18 @@ namespace Microsoft.Office.Interop.MSProject
         {
             return Items.GetEnumerator();
         }
+    }
+
+    public class PayRate
+    {
+        public object StandardRate { get; internal set; }
+        public object OvertimeRate { get; internal set; }
+        public object CostPerUse { get; internal set; }
+        public object EffectiveDate { get; internal set; }
+    }
+
+    public class PayRates : ItemCollection<PayRate>
+    {
     }
 
     public partial class Resource : FieldRecord
@@ -118,19 +125,8 @@ namespace Microsoft.Office.Interop.MSProject
         public PayRates PayRates { get; internal set; }
     }
 
-    public class Resources : IEnumerable
+    public class Resources : ItemCollection<Resource>
     {
-        internal readonly List<Resource> Items = new List<Resource>();
-
-        public int Count
-        {
-            get { return Items.Count; }
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return Items.GetEnumerator();
-        }
     }
 
     /// <summary>

@@ -74,10 +74,11 @@ namespace ProjectServer
             string path = context.Request.Url.AbsolutePath.ToLowerInvariant();
             string method = call.Name.LocalName;
             Func<string, string> arg = name => call.Elements().Where(e => e.Name.LocalName == name).Select(e => e.Value).FirstOrDefault();
+            Dictionary<Guid, MspdiFile> projects = Projects();
             XElement result;
             if (path.EndsWith("/spapsiextensionserver.svc"))
             {
-                result = Extension(method, arg);
+                result = Extension(method, arg, projects);
             }
             else if (path.EndsWith("/loginwindows.asmx"))
             {
@@ -95,14 +96,14 @@ namespace ProjectServer
             }
             else if (path.EndsWith("/project.asmx") && method == "ReadProject")
             {
-                result = Result(method, "Project/", DataSetXml(ReadProject(Projects().FirstOrDefault(p => p.Key == new Guid(arg("projectUid"))), arg("dataStore") == "PublishedStore")));
+                result = Result(method, "Project/", DataSetXml(ReadProject(projects.FirstOrDefault(p => p.Key == new Guid(arg("projectUid"))), arg("dataStore") == "PublishedStore", projects)));
             }
             else if (path.EndsWith("/project.asmx") && method == "ReadProjectStatus")
             {
                 Guid projectUid = new Guid(arg("projectUid"));
                 int type = int.Parse(arg("projectType"), CultureInfo.InvariantCulture);
                 DataSet status = ProjectDataSet();
-                foreach (KeyValuePair<Guid, MspdiFile> project in Projects().Where(p => (projectUid == Guid.Empty || p.Key == projectUid) && type == 0))
+                foreach (KeyValuePair<Guid, MspdiFile> project in projects.Where(p => (projectUid == Guid.Empty || p.Key == projectUid) && type == 0))
                 {
                     AddProjectRow(status, project);
                 }
@@ -111,11 +112,11 @@ namespace ProjectServer
             }
             else if (path.EndsWith("/customfields.asmx"))
             {
-                result = Result(method, "CustomFields/", DataSetXml(CustomFields()));
+                result = Result(method, "CustomFields/", DataSetXml(CustomFields(projects)));
             }
             else if (path.EndsWith("/calendar.asmx"))
             {
-                result = Result(method, "Calendar/", DataSetXml(Calendars()));
+                result = Result(method, "Calendar/", DataSetXml(Calendars(projects)));
             }
             else
             {
@@ -129,7 +130,7 @@ namespace ProjectServer
         /// The extension service: the published unique ID of every task of a project, beside the
         /// unique ID that ReadProject gives the task in the working or the published store.
         /// </summary>
-        private static XElement Extension(string method, Func<string, string> arg)
+        private static XElement Extension(string method, Func<string, string> arg, Dictionary<Guid, MspdiFile> projects)
         {
             XNamespace tempuri = "http://tempuri.org/";
             XNamespace contract = "http://schemas.datacontract.org/2004/07/SPAPSIExtensionServer";
@@ -138,7 +139,7 @@ namespace ProjectServer
             response.Add(result);
             if (method == "GetPublishedUid")
             {
-                KeyValuePair<Guid, MspdiFile> project = Projects().FirstOrDefault(p => p.Key == new Guid(arg("projectUid")));
+                KeyValuePair<Guid, MspdiFile> project = projects.FirstOrDefault(p => p.Key == new Guid(arg("projectUid")));
                 if (project.Value == null)
                 {
                     throw new InvalidOperationException("No project " + arg("projectUid"));
@@ -168,7 +169,7 @@ namespace ProjectServer
         /// A project with its tasks, links, resources, assignments and custom field values; the
         /// tasks carry the unique IDs of the store read.
         /// </summary>
-        private static DataSet ReadProject(KeyValuePair<Guid, MspdiFile> project, bool published)
+        private static DataSet ReadProject(KeyValuePair<Guid, MspdiFile> project, bool published, Dictionary<Guid, MspdiFile> projects)
         {
             if (project.Value == null)
             {
@@ -179,7 +180,7 @@ namespace ProjectServer
             AddProjectRow(ds, project);
             Guid projectUid = project.Key;
             var parents = new List<MspdiRecord>();
-            var projects = Projects().ToDictionary(p => Path.GetFileNameWithoutExtension(p.Value.FileName).ToLowerInvariant(), p => p.Key);
+            var projectsByName = projects.ToDictionary(p => Path.GetFileNameWithoutExtension(p.Value.FileName).ToLowerInvariant(), p => p.Key);
             foreach (MspdiRecord task in project.Value.Tasks)
             {
                 int level = task.Int("OutlineLevel");
@@ -193,7 +194,7 @@ namespace ProjectServer
                 Add(ds.Tables["Task"],
                     "TASK_UID", TaskUid(projectUid, task, published), "PROJ_UID", projectUid, "TASK_ID", task.Int("ID"), "TASK_NAME", task["Name"],
                     "TASK_PARENT_UID", parents.Count == 0 ? null : (object)TaskUid(projectUid, parents.Last(), published),
-                    "TASK_EXT_PROJ_UID", subproject != null && projects.ContainsKey(subproject) ? (object)projects[subproject] : null,
+                    "TASK_EXT_PROJ_UID", subproject != null && projectsByName.ContainsKey(subproject) ? (object)projectsByName[subproject] : null,
                     "TASK_OUTLINE_LEVEL", level, "TASK_OUTLINE_NUM", task["OutlineNumber"], "TASK_WBS", task["WBS"], "TASK_NOTES", task["Notes"],
                     "TASK_IS_SUMMARY", task.Flag("Summary"), "TASK_IS_MILESTONE", task.Flag("Milestone"), "TASK_IS_CRITICAL", task.Flag("Critical"), "TASK_IS_EXTERNAL", task.Flag("IsExternalTask"),
                     "TASK_START_DATE", task.Date("Start"), "TASK_FINISH_DATE", task.Date("Finish"), "TASK_ACT_START", task.Date("ActualStart"), "TASK_ACT_FINISH", task.Date("ActualFinish"),
@@ -255,11 +256,11 @@ namespace ProjectServer
                 "PROJ_OPT_MINUTES_PER_DAY", header["MinutesPerDay"] == null ? 480 : header.Int("MinutesPerDay"), "PROJ_LAST_SAVED", header.Date("LastSaved"));
         }
 
-        private static DataSet CustomFields()
+        private static DataSet CustomFields(Dictionary<Guid, MspdiFile> projects)
         {
             var ds = new DataSet("CustomFieldDataSet") { Namespace = Psi + "CustomFieldDataSet/" };
             Table(ds, "CustomFields", "MD_PROP_UID", typeof(Guid), "MD_PROP_NAME", typeof(string), "MD_ENT_TYPE_UID", typeof(Guid), "MD_PROP_TYPE_ENUM", typeof(int));
-            foreach (MspdiRecord field in Projects().Values.SelectMany(p => p.ExtendedAttributes).GroupBy(f => f["FieldName"]).Select(g => g.First()))
+            foreach (MspdiRecord field in projects.Values.SelectMany(p => p.ExtendedAttributes).GroupBy(f => f["FieldName"]).Select(g => g.First()))
             {
                 Add(ds.Tables["CustomFields"], "MD_PROP_UID", Uid("field/" + field["FieldName"]), "MD_PROP_NAME", field["Alias"] ?? field["FieldName"], "MD_ENT_TYPE_UID", new Guid(TaskEntity), "MD_PROP_TYPE_ENUM", 21);
             }
@@ -267,11 +268,11 @@ namespace ProjectServer
             return ds;
         }
 
-        private static DataSet Calendars()
+        private static DataSet Calendars(Dictionary<Guid, MspdiFile> projects)
         {
             var ds = new DataSet("CalendarDataSet") { Namespace = Psi + "CalendarDataSet/" };
             Table(ds, "Calendars", "CAL_UID", typeof(Guid), "CAL_NAME", typeof(string));
-            foreach (KeyValuePair<Guid, MspdiFile> project in Projects())
+            foreach (KeyValuePair<Guid, MspdiFile> project in projects)
             {
                 foreach (MspdiRecord calendar in project.Value.Calendars)
                 {
