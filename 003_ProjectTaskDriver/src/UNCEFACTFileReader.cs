@@ -340,7 +340,7 @@ namespace ProjectTaskDriver
                     }
                     
                     // When a note name repeats, only its first value is kept.
-                    if (!resData.AdditionalFields.ContainsKey(name))
+                    if (!resData.AdditionalFields.Keys.Any(key => StringExtensions.raw(key) == StringExtensions.raw(name)))
                     {
                         resData.AdditionalFields.Add(name, args);
                     }

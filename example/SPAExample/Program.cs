@@ -128,14 +128,27 @@ namespace SPAExample
             string value;
             if (options.TryGetValue("loeField", out value))
             {
+                CriteriaFieldType fieldType = default(CriteriaFieldType);
                 settings.LOEMappingRelationship = MappingRelationship.TaskField;
-                settings.LOEFieldDefinition = provider.GetCustomFields().FirstOrDefault(f => f.Name == value)
-                    ?? new CriteriaFieldDefinition((CriteriaFieldType)Enum.Parse(typeof(CriteriaFieldType), value), CriteriaInputType.Text, CriteriaFieldDesignation.StandardField, value);
+                settings.LOEFieldDefinition = provider.GetCustomFields().FirstOrDefault(f => f.Name == value);
+                if (settings.LOEFieldDefinition == null && !Enum.TryParse(value, out fieldType))
+                {
+                    Console.Error.WriteLine("No task field named " + value);
+                    return 1;
+                }
+
+                settings.LOEFieldDefinition = settings.LOEFieldDefinition ?? new CriteriaFieldDefinition(fieldType, CriteriaInputType.Text, CriteriaFieldDesignation.StandardField, value);
                 options.TryGetValue("loeValue", out value);
                 settings.LOEFieldValue = value;
             }
             else if (options.TryGetValue("loeFilter", out value))
             {
+                if (!provider.CanRunFilter)
+                {
+                    Console.Error.WriteLine(provider.ProviderName + " runs no filters");
+                    return 1;
+                }
+
                 settings.LOEMappingRelationship = MappingRelationship.TaskFilter;
                 settings.LOEFilterName = value;
             }

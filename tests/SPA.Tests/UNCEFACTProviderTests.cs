@@ -61,6 +61,7 @@ namespace SPA.Tests
             Assert.Equal(16 * 60, build.FreeSlack);
             Assert.Equal("Crew,Crane", build.ResourceNames);
             Assert.Single(build.Resources);
+            // The file repeats the note; its first value is kept.
             Assert.Equal(1500, build.Cost);
             Assert.Equal("2FS+480min", build.Predecessors);
             Assert.Equal("4SS+2400min", build.Successors);
