@@ -910,12 +910,18 @@ namespace ProjectTaskDriver
         /// <returns></returns>
         public ProjectInformation GetProjectInformation(ProjectItemData projectItemData)
         {
-            // Opens the file and then reads every value from ActiveProject, so the result reflects
-            // whichever project TryOpenFile left active.
+            // Opens the file and then reads every value from ActiveProject; when the file cannot be
+            // opened there is no information, and the open error is the last error.
             _MSProject project = PCUtil.EnsureValidInstance();
             ProjectInformation pInfo = new ProjectInformation();
 
             string retval = ProjectUtils.TryOpenFile(projectItemData.Name, false);
+            if (!string.IsNullOrEmpty(retval))
+            {
+                LastError = retval;
+                HadError = true;
+                return null;
+            }
 
             DateTime projectStatusDate = DateTime.MinValue;
             // As in ConvertTasks, "NA" marks an unset date; such dates keep their defaults, which

@@ -168,6 +168,11 @@ namespace Microsoft.Office.Interop.MSProject
                 Test = Convert.ToString(Test),
                 Value = Convert.ToString(Value, CultureInfo.InvariantCulture)
             };
+            if (typeof(Task).GetProperty(test.Field) == null)
+            {
+                throw new COMException("The field \"" + test.Field + "\" does not exist.");
+            }
+
             if (Create is bool && (bool)Create)
             {
                 if (filters.ContainsKey(name) && !(OverwriteExisting is bool && (bool)OverwriteExisting))
@@ -237,13 +242,7 @@ namespace Microsoft.Office.Interop.MSProject
 
         private static bool Passes(Task task, FilterTest test)
         {
-            var property = typeof(Task).GetProperty(test.Field ?? "");
-            if (property == null)
-            {
-                return true;
-            }
-
-            object value = property.GetValue(task, null);
+            object value = typeof(Task).GetProperty(test.Field).GetValue(task, null);
             int comparison;
             double number;
             if (value is bool)

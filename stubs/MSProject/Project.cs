@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using Mspdi;
 
@@ -229,12 +230,16 @@ namespace Microsoft.Office.Interop.MSProject
                 task.Values[name] = record.Number(name);
             }
 
+            // A flag that the file leaves out has Project's default: No, and Yes for Active.
             foreach (string name in new[] { "Critical", "Milestone", "Summary", "Manual", "Active" })
             {
-                if (record[name] != null)
-                {
-                    task.Values[name] = record.Flag(name);
-                }
+                task.Values[name] = record[name] == null ? name == "Active" : record.Flag(name);
+            }
+
+            // An inserted project's task names it: a server project in the form "<>\Name".
+            if (record.Flag("IsSubproject"))
+            {
+                task.Values["Subproject"] = FullName.StartsWith(@"<>\") ? @"<>\" + Path.GetFileNameWithoutExtension(record["SubprojectName"].Replace('\\', '/')) : record["SubprojectName"];
             }
 
             task.Values["ExternalTask"] = record.Flag("IsExternalTask");

@@ -76,10 +76,11 @@ namespace SPA.Tests
         }
 
         [Theory]
-        [InlineData("spa", new[] { "Foundation", "Frame" })]
-        [InlineData("project", new[] { "Roof" })]
-        [InlineData("quick", new[] { "Foundation", "Frame" })]
-        public void PrefiltersKeepTheTasksTheyShow(string prefilter, string[] expected)
+        [InlineData("spa", "Yes", new[] { "Foundation", "Frame" })]
+        [InlineData("project", "Yes", new[] { "Roof" })]
+        [InlineData("quick", "Yes", new[] { "Foundation", "Frame" })]
+        [InlineData("quick", "No", new[] { "Build", "Roof", "Site management" })]
+        public void PrefiltersKeepTheTasksTheyShow(string prefilter, string quickValue, string[] expected)
         {
             FilterItemManager.FilterFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "filters.xml");
             MakeFilter("Flagged", "Flag1", "Yes");
@@ -87,7 +88,7 @@ namespace SPA.Tests
             projectFile.CustomFilterName = prefilter == "spa" ? "Late or civil" : "Flagged";
             projectFile.QuickFilterName = "Critical";
             projectFile.OperatorType = "=";
-            projectFile.QuickFilterValue = "Yes";
+            projectFile.QuickFilterValue = quickValue;
 
             Assert.Equal(expected, Extract(projectFile).Select(t => t.Name));
         }
@@ -104,6 +105,9 @@ namespace SPA.Tests
             Assert.Contains(abstracter.ErrorList, e => e.Contains("was not found"));
 
             ITaskProvider provider = Provider();
+            Assert.Equal("", ProjectUtils.TryOpenFile(Plan, false));
+            Assert.Null(provider.GetProjectInformation(new ProjectItemData { Name = Plan + ".missing" }));
+            Assert.Contains("was not found", provider.LastError);
             Assert.Null(provider.RunFilter(new ProjectItemData { Name = Plan }, "Not there"));
             Assert.Equal("Filter: Not there does not exist", provider.LastError);
         }
