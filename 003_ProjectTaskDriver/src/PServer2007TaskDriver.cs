@@ -1317,9 +1317,9 @@ namespace ProjectTaskDriver
             if (cfRow != null)
             {
                 ProjectServerTask psTask = task as ProjectServerTask;
-                // The task custom-field table is cached from the first task's project. Later calls
-                // reuse it even for tasks from another project.
-                if (cfdt == null)
+                // The task custom-field table is cached from the project of the task asked about,
+                // and read again when a task of another project comes.
+                if (cfdt == null || ((ProjectDataSet)cfdt.DataSet).Project[0].PROJ_UID != psTask.ProjectUniqueId)
                 {
                     var ds = projectClient.ReadProject(psTask.ProjectUniqueId, dataStore);
                     cfdt = ds.TaskCustomFields;
@@ -1360,7 +1360,7 @@ namespace ProjectTaskDriver
         /// </summary>
         /// <param name="dsProject">The ds project.</param>
         /// <returns></returns>
-        private ProjectRowData BuildProjectRowData(ProjectDataSet dsProject)
+        internal static ProjectRowData BuildProjectRowData(ProjectDataSet dsProject)
         {
             ProjectRowData result = new ProjectRowData();
 
@@ -1451,7 +1451,7 @@ namespace ProjectTaskDriver
         /// Maps a server duration format code to a lag unit suffix. Formats that are not mapped,
         /// and unknown codes, fall back to "day".
         /// </summary>
-        private string GetLagUnit(int lagUnit)
+        private static string GetLagUnit(int lagUnit)
         {
             string result = "day";
 
@@ -1516,7 +1516,7 @@ namespace ProjectTaskDriver
         /// </summary>
         /// <param name="relationshipInteger">The relationship integer.</param>
         /// <returns></returns>
-        private TaskRelationship GetRelationshipType(int relationshipInteger)
+        private static TaskRelationship GetRelationshipType(int relationshipInteger)
         {
             TaskRelationship result = TaskRelationship.FinishStart;
             switch (relationshipInteger)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using SPACommon;
 using SPAInternal;
 using TaskRow = ProjectTaskDriver.ProjectService.ProjectDataSet.TaskRow;
@@ -9,13 +10,16 @@ namespace ProjectTaskDriver
 {
     /// <summary>
     /// One task of a Project Server project as the Project web service hands it over: a task row,
-    /// with its links and assigned resources when it comes in a ProjectRowData. The task is known
-    /// by its number in the project (TASK_ID), which its link texts use too. Durations, slack and
-    /// lags come in tenths of a minute, work in thousandths of a minute.
+    /// with its links and assigned resources. The task is known by its number in the project
+    /// (TASK_ID), which its link texts use too. Durations, slack and lags come in tenths of a
+    /// minute, work in thousandths of a minute; a lag in days is in the project's days.
     /// </summary>
     public class ProjectServerTask : BelrovelTaskBase
     {
-        private const double MinutesPerDay = 480;
+        // The links and resources of each dataset that bare task rows come from, built once.
+        private static readonly ConditionalWeakTable<System.Data.DataSet, ProjectRowData> rowDataByDataSet = new ConditionalWeakTable<System.Data.DataSet, ProjectRowData>();
+
+        private double minutesPerDay;
 
         private readonly ProjectRowData rowData;
         private readonly string fileName;
@@ -48,7 +52,8 @@ namespace ProjectTaskDriver
 
         /// <summary>
         /// Fills the task from a ProjectRowData (its Task row, links and resources) or from a bare
-        /// task row. False when o is neither, or when a prefilter left the task out.
+        /// task row, whose links and resources come from the dataset that holds it. False when o is
+        /// neither, or when a prefilter left the task out.
         /// </summary>
         public override bool Convert(object o, string uniqueQualifier, Dictionary<string, string> filteredTasks)
         {
@@ -60,6 +65,8 @@ namespace ProjectTaskDriver
             }
 
             ProjectUniqueId = row.PROJ_UID;
+            minutesPerDay = ((ProjectService.ProjectDataSet)row.Table.DataSet).Project[0].PROJ_OPT_MINUTES_PER_DAY;
+            ProjectRowData links = data ?? rowDataByDataSet.GetValue(row.Table.DataSet, set => PServer2007TaskDriver.BuildProjectRowData((ProjectService.ProjectDataSet)set));
             ServerTaskUniqueId = row.TASK_UID;
             ID = row.TASK_ID.ToString();
             UniqueID = ID;
@@ -107,15 +114,15 @@ namespace ProjectTaskDriver
             BaselineCost = Number(row, "TB_COST");
             PercentComplete = Number(row, "TASK_PCT_COMP");
 
-            List<ProjectTaskRowRelationship> links;
-            Predecessors = data != null && data.Predecessors != null && data.Predecessors.TryGetValue(row.TASK_UID, out links) ? LinkText(links) : "";
-            Successors = data != null && data.Successors != null && data.Successors.TryGetValue(row.TASK_UID, out links) ? LinkText(links) : "";
+            List<ProjectTaskRowRelationship> relationships;
+            Predecessors = links.Predecessors.TryGetValue(row.TASK_UID, out relationships) ? LinkText(relationships) : "";
+            Successors = links.Successors.TryGetValue(row.TASK_UID, out relationships) ? LinkText(relationships) : "";
             UniqueIDPredecessors = Predecessors;
             UniqueIDSuccessors = Successors;
 
             Resources = new List<IResource>();
             List<ProjectService.ProjectDataSet.ProjectResourceRow> resources;
-            if (data != null && data.ResourceMap != null && data.ResourceMap.TryGetValue(row.TASK_UID, out resources))
+            if (links.ResourceMap.TryGetValue(row.TASK_UID, out resources))
             {
                 Resources.AddRange(resources.Select(r => new ProjectServerResource(r)));
             }
@@ -128,7 +135,7 @@ namespace ProjectTaskDriver
         /// Links as Project writes them: the other task's number, the type unless it is a plain
         /// finish-to-start, and the lag in its unit, e.g. "3", "4SS", "5FS+2day".
         /// </summary>
-        private static string LinkText(List<ProjectTaskRowRelationship> links)
+        private string LinkText(List<ProjectTaskRowRelationship> links)
         {
             return string.Join(",", links.Select(link =>
             {
@@ -144,7 +151,7 @@ namespace ProjectTaskDriver
             }).ToArray());
         }
 
-        private static double MinutesPerUnit(string lagUnit)
+        private double MinutesPerUnit(string lagUnit)
         {
             switch (lagUnit)
             {
@@ -158,15 +165,15 @@ namespace ProjectTaskDriver
                 case "eday":
                     return 1440;
                 case "wk":
-                    return MinutesPerDay * 5;
+                    return minutesPerDay * 5;
                 case "ewk":
                     return 10080;
                 case "mon":
-                    return MinutesPerDay * 20;
+                    return minutesPerDay * 20;
                 case "emon":
                     return 43200;
                 default:
-                    return MinutesPerDay;
+                    return minutesPerDay;
             }
         }
 

@@ -6,7 +6,9 @@
 // 3 SS.
 //
 // Usage: ProjectServer.exe <port> <folder> [<user> <password>]
-// With a user and password, LoginForms accepts only those; LoginWindows accepts every caller.
+// With a user and password it is under Forms authentication: LoginForms accepts only those, and
+// the Project, CustomFields and Calendar services answer only calls that carry the cookie that
+// LoginForms gave. Without them it is under Windows authentication and accepts every caller.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -31,6 +33,7 @@ namespace ProjectServer
         private static string folder;
         private static string user;
         private static string password;
+        private static readonly HashSet<string> sessions = new HashSet<string>();
 
         public static int Main(string[] args)
         {
@@ -76,6 +79,13 @@ namespace ProjectServer
             Func<string, string> arg = name => call.Elements().Where(e => e.Name.LocalName == name).Select(e => e.Value).FirstOrDefault();
             Dictionary<Guid, MspdiFile> projects = Projects();
             XElement result;
+            Cookie session = context.Request.Cookies["pwaauth"];
+            if (user != null && (path.EndsWith("/project.asmx") || path.EndsWith("/customfields.asmx") || path.EndsWith("/calendar.asmx")) && (session == null || !sessions.Contains(session.Value)))
+            {
+                Reply(context, 401, Fault("The caller has not logged in."));
+                return;
+            }
+
             if (path.EndsWith("/spapsiextensionserver.svc"))
             {
                 result = Extension(method, arg, projects);
@@ -89,7 +99,9 @@ namespace ProjectServer
                 bool accepted = user == null || (arg("username") == user && arg("password") == password);
                 if (accepted)
                 {
-                    context.Response.AppendCookie(new Cookie("pwaauth", Guid.NewGuid().ToString("N")));
+                    session = new Cookie("pwaauth", Guid.NewGuid().ToString("N"), "/");
+                    sessions.Add(session.Value);
+                    context.Response.AppendCookie(session);
                 }
 
                 result = Result(method, "LoginForms/", new XText(accepted ? "true" : "false"));
@@ -128,7 +140,8 @@ namespace ProjectServer
 
         /// <summary>
         /// The extension service: the published unique ID of every task of a project, beside the
-        /// unique ID that ReadProject gives the task in the working or the published store.
+        /// unique ID that ReadProject gives the task in the working or the published store; as the
+        /// provider re-reads the same store by it, in each store it is the UID that store gives.
         /// </summary>
         private static XElement Extension(string method, Func<string, string> arg, Dictionary<Guid, MspdiFile> projects)
         {
@@ -148,7 +161,7 @@ namespace ProjectServer
                 foreach (MspdiRecord task in project.Value.Tasks)
                 {
                     result.Add(new XElement(contract + "PSITaskId",
-                        new XElement(contract + "PublishedUid", TaskUid(project.Key, task, true)),
+                        new XElement(contract + "PublishedUid", TaskUid(project.Key, task, arg("published") == "true")),
                         new XElement(contract + "TaskUid", TaskUid(project.Key, task, arg("published") == "true"))));
                 }
             }

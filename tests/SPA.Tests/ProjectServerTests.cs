@@ -8,7 +8,6 @@ using System.Net.Sockets;
 using Microsoft.Office.Interop.MSProject;
 using pculib;
 using ProjectTaskDriver;
-using ProjectTaskDriver.ProjectService;
 using SPA.Tools.dcma;
 using SPACommon;
 using SPACommon.Objects;
@@ -18,33 +17,44 @@ using Xunit;
 namespace SPA.Tests
 {
     /// <summary>
-    /// Starts the Project Server stand-in on a free loopback port, serving data/server (Warehouse,
-    /// which inserts Fitout as a subproject), and stops it at the end.
+    /// Starts the Project Server stand-in on free loopback ports, serving data/server (Warehouse,
+    /// which inserts Fitout as a subproject): under Forms authentication for the user pm, and
+    /// under Windows authentication; stops both at the end.
     /// </summary>
     public class ProjectServerFixture : IDisposable
     {
         public readonly string Address;
-        private readonly Process server;
+        public readonly string WindowsAddress;
+        private readonly Process[] servers;
+        private readonly string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "server");
 
         public ProjectServerFixture()
+        {
+            servers = new[] { Start(" pm secret", out Address), Start("", out WindowsAddress) };
+            Environment.SetEnvironmentVariable("MSPROJECT_SERVER_FOLDER", folder);
+        }
+
+        private Process Start(string credentials, out string address)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "server");
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ProjectServer.exe");
             bool mono = Type.GetType("Mono.Runtime") != null;
-            server = Process.Start(new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + port + " \"" + folder + "\" pm secret") { UseShellExecute = false, RedirectStandardOutput = true });
+            Process server = Process.Start(new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + port + " \"" + folder + "\"" + credentials) { UseShellExecute = false, RedirectStandardOutput = true });
             server.StandardOutput.ReadLine();
-            Address = "http://127.0.0.1:" + port;
-            Environment.SetEnvironmentVariable("MSPROJECT_SERVER_FOLDER", folder);
+            address = "http://127.0.0.1:" + port;
+            return server;
         }
 
         public void Dispose()
         {
-            server.Kill();
-            server.WaitForExit();
+            foreach (Process server in servers)
+            {
+                server.Kill();
+                server.WaitForExit();
+            }
         }
     }
 
@@ -61,9 +71,10 @@ namespace SPA.Tests
         private ITaskProvider Provider(bool psi, string authentication = "FormsAuthentication", string password = "secret", bool published = false)
         {
             ITaskProvider provider = TaskProviderPluginManager.Instance.GetTaskProviderByName("Project Server 2007/2010");
+            string address = authentication == "WindowsAuthentication" ? server.WindowsAddress : server.Address;
             var settings = new Dictionary<string, string>
             {
-                { "ProjectServer", server.Address }, { "PSIAddress", server.Address }, { "UserName", "pm" }, { "Password", password },
+                { "ProjectServer", address }, { "PSIAddress", address }, { "UserName", "pm" }, { "Password", password },
                 { "Published", published.ToString() }, { "AuthenticationType", authentication }, { "ServerBasedExtension", psi.ToString() }
             };
             Assert.True(provider.IsConfigured(settings));
@@ -107,12 +118,6 @@ namespace SPA.Tests
             ITaskProvider provider = Provider(false, password: "wrong");
             Assert.Null(provider.GetProjectInformation(new ProjectItemData { Name = "Warehouse", ProjectData = Warehouse.ToString() }));
             Assert.Equal("Unable to login", provider.LastError);
-
-            var client = new ProjectTaskDriver.ProjectService.Project { Url = server.Address + "/_vti_bin/psi/project.asmx" };
-            var list = new ProjectDataSet();
-            list.Merge(client.ReadProjectStatus(Guid.Empty, DataStoreEnum.WorkingStore, "", 0));
-            list.Merge(client.ReadProjectStatus(Guid.Empty, DataStoreEnum.WorkingStore, "", 4));
-            Assert.Equal(new[] { "Fitout", "Warehouse" }, list.Project.Select(p => p.PROJ_NAME).OrderBy(n => n));
         }
 
         [Fact]
@@ -147,11 +152,16 @@ namespace SPA.Tests
             Assert.Equal(new[] { "Foundation", "Frame" }, tasks["Build"].OutlineChildren.Select(t => t.Name));
             Assert.Equal("", tasks["Roof"].Subproject);
             Assert.NotEqual("", tasks["Painting"].Subproject);
+            // The inserted project's tasks keep their links, in its own 7.5-hour days, and resources.
+            Assert.Equal("1FS+5day", tasks["Painting"].UniqueIDPredecessors);
+            Assert.Equal(new[] { "Painter" }, tasks["Partitions"].Resources.Select(r => r.Name));
 
             // Custom field values are read from the published store, by the published unique IDs.
             provider = Provider(true, published: true);
             CriteriaFieldDefinition text1 = provider.GetCustomFields().First(f => f.Name == "Text1" && f.Designation == CriteriaFieldDesignation.CustomField);
-            Assert.Equal("Steel", provider.GetFieldValue(text1, Extract(provider)["Frame"]));
+            tasks = Extract(provider);
+            Assert.Equal("Steel", provider.GetFieldValue(text1, tasks["Frame"]));
+            Assert.Equal("Finish", provider.GetFieldValue(text1, tasks["Painting"]));
 
             DCMAToolNew tool = Assess(provider);
             Assert.Equal(4, tool.TotalTaskCount);
@@ -169,7 +179,7 @@ namespace SPA.Tests
             Assert.Equal("", ProjectUtils.TryFilterEdit("Critical only", true, true, true, false, "", "Critical", "", "equals", "Yes", "And", false, false));
 
             var prefiltered = new ProjectFileSet { UsingPrefilter = true, CustomFilterName = "Critical only" };
-            Assert.Equal(new[] { "Foundation", "Frame" }, Extract(provider, prefiltered).Keys.Where(n => n != "Partitions" && n != "Painting"));
+            Assert.Equal(new[] { "Foundation", "Frame" }, Extract(provider, prefiltered).Keys);
         }
 
         [Fact]
