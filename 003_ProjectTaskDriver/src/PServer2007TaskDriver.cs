@@ -1574,8 +1574,7 @@ namespace ProjectTaskDriver
                         customFieldsService.Url = ProjectServer + "/_vti_bin/psi/CustomFields.asmx";
                         projectClient.Url = ProjectServer + "/_vti_bin/psi/project.asmx";
                         calendarService.Url = ProjectServer + "/_vti_bin/psi/Calendar.asmx";
-                        // The calendar service gets neither credentials nor cookies. The other two
-                        // services receive the same authentication as the login call.
+                        // The three services receive the same authentication as the login call.
                         if (AuthenticationType == ProjectServerAuthenticationType.WindowsAuthentication)
                         {
                             projectClient.Credentials = CredentialCache.DefaultCredentials;

@@ -55,15 +55,18 @@ namespace ProjectTaskDriver
         #region Events handlers
 
         /// <summary>
-        /// Handles the OK button click by accepting and closing the window.
+        /// Hands the projects selected in the list to the view model.
         /// </summary>
-        /// <param name="sender">The sender of the click event.</param>
-        /// <param name="e">The event arguments of the click event.</param>
         private void projectList_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
             this.vm.SelectedProjects = new System.Collections.ObjectModel.ObservableCollection<PrimaveraProject>(this.projectList.SelectedItems.Cast<PrimaveraProject>());
         }
 
+        /// <summary>
+        /// Handles the OK button click by accepting and closing the window.
+        /// </summary>
+        /// <param name="sender">The sender of the click event.</param>
+        /// <param name="e">The event arguments of the click event.</param>
         private void buttonOK_Click(object sender, RoutedEventArgs e)
         {
             // Setting DialogResult on a window opened with ShowDialog closes it and makes

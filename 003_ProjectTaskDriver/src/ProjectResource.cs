@@ -10,8 +10,7 @@ using SPAInternal;
 /// Wraps one scheduling-application resource and exposes its fields as plain values through
 /// IResource. Every value is read once, in Convert, and kept in fields. The getters never go back
 /// to the schedule, so a change made to the schedule later shows up only after Convert runs again.
-/// Until Convert has run, the getters return the field defaults: zero for numbers, false for flags,
-/// null for strings and the pay rate list, and DateTime.MinValue for dates.
+/// The constructor runs Convert on the resource it is given.
 /// </summary>
 public class ProjectResource: IResource {
 	public ProjectResource(Microsoft.Office.Interop.MSProject.Resource resource) {

@@ -204,11 +204,10 @@ namespace ProjectTaskDriver {
 		private double work;
 		private double workVariance;
 		/// <summary>
-		/// Stores the row and converts it at once.
+		/// Only stores the row. Every other field keeps its CLR default until Convert runs.
 		/// </summary>
 		public ProjectServerResource (PDS.ProjectResourceRow resource) {
 			this.resource = resource;
-			Convert(resource);
 		}
 		/// <summary>
 		/// This is a plain type test. A null argument returns false, because `is` never matches

@@ -124,7 +124,7 @@ namespace ProjectTaskDriver
             List<ProjectService.ProjectDataSet.ProjectResourceRow> resources;
             if (links.ResourceMap.TryGetValue(row.TASK_UID, out resources))
             {
-                Resources.AddRange(resources.Select(r => new ProjectServerResource(r)));
+                Resources.AddRange(resources.Select(r => new ProjectServerResource(r).Convert(r)));
             }
 
             ResourceNames = string.Join(",", Resources.Select(r => r.Name));

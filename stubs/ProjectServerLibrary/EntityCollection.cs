@@ -20,7 +20,7 @@ namespace Microsoft.Office.Project.Server.Library
 namespace Microsoft.Office.Project.Server.Library.DataFlowElements
 {
     /// <summary>
-    /// The driver names this namespace in a using line; nothing in it is called yet.
+    /// The namespace that the driver names in a using line; the driver calls no member of it.
     /// </summary>
     public static class DataFlowElement
     {

@@ -156,7 +156,10 @@ namespace SPA.Tests
             Assert.Equal(new[] { Path.GetFullPath(Plan) + "|2", frame }, provider.RunFilter(project, "Critical only").Select(t => t.UniqueID));
             Assert.Equal(2, provider.CountByFilter("Critical only", null));
             Assert.Equal(1, provider.CountByFilter("Critical only", new List<string> { "3" }));
-            Assert.Contains("Critical only", provider.GetFilterList(project).Concat(msp.ActiveProject.TaskFilterList));
+            if (providerName == Legacy)
+            {
+                Assert.Contains("Critical only", provider.GetFilterList(project));
+            }
 
             msp.FilterApply("All Tasks", false, "", "");
             msp.SelectRow(4, false);

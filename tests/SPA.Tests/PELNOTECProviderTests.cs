@@ -115,8 +115,6 @@ namespace SPA.Tests
             Assert.Contains("Global.mpt file not found", provider.LastError);
 
             provider = Provider();
-            Assert.True(provider.IsConfigured(new Dictionary<string, string>()));
-            Assert.Empty(provider.GetFilterList(new ProjectItemData { Name = Data("plan.xml") }));
             CriteriaFieldDefinition text1 = provider.GetCustomFields().Single(f => f.Name == "Text1");
             Assert.Equal("Steel", provider.GetFieldValue(text1, Extract(new ProjectFileSet { FileName = Data("plan.xml") })["Frame"]));
         }

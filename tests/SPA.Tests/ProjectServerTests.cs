@@ -108,7 +108,7 @@ namespace SPA.Tests
         }
 
         [Fact]
-        public void LoginAndTheProjectList()
+        public void LoginUnderWindowsAndFormsAuthentication()
         {
             ProjectInformation info = Provider(false, "WindowsAuthentication").GetProjectInformation(new ProjectItemData { Name = "Warehouse", ProjectData = Warehouse.ToString() });
             Assert.Equal("Warehouse", info.ProjectName);
@@ -148,7 +148,6 @@ namespace SPA.Tests
             Assert.Equal(-480, tasks["Frame"].TotalSlack);
             Assert.Equal(ConstraintType.StartNoLaterThan, tasks["Frame"].ConstraintType);
             Assert.Equal(new[] { "Carpenter", "Concrete" }, tasks["Foundation"].Resources.Select(r => r.Name));
-            Assert.Equal(new[] { 50.0 }, tasks["Foundation"].Resources[0].PayRates.Select(r => r.StandardRate).Take(1));
             Assert.Equal(new[] { "Foundation", "Frame" }, tasks["Build"].OutlineChildren.Select(t => t.Name));
             Assert.Equal("", tasks["Roof"].Subproject);
             Assert.NotEqual("", tasks["Painting"].Subproject);

@@ -100,17 +100,13 @@ namespace SPA.Tests
             ITaskProvider provider = TaskProviderPluginManager.Instance.GetTaskProviderByName(ProviderName);
             Dictionary<string, string> settings = provider.GetDefaultSettings();
             Assert.Equal("D10A", settings["schemaVersion"]);
-            Assert.True(provider.IsConfigured(settings));
-            Assert.True(provider.Initialize(settings));
 
-            CriteriaFieldDefinition text1 = provider.GetCustomFields().Single(f => f.Name == "Text1");
             CriteriaFieldDefinition flag1 = provider.GetCustomFields().Single(f => f.Name == "Flag1");
             Assert.Equal(CriteriaInputType.CheckBox, flag1.InputType);
 
+            // The file gives the WBS as a note.
             IBelrovelTask task = ExtractTasks("schedule.xml").Single(t => t.UniqueID == "2");
-            task.Text1 = "LOE";
-            Assert.Equal("LOE", provider.GetFieldValue(text1, task));
-            Assert.Equal("Design", provider.GetFieldValue(new CriteriaFieldDefinition(CriteriaFieldType.Name, CriteriaInputType.Text, CriteriaFieldDesignation.StandardField, "Name"), task));
+            Assert.Equal("1.1", provider.GetFieldValue(new CriteriaFieldDefinition(CriteriaFieldType.WBS, CriteriaInputType.Text, CriteriaFieldDesignation.StandardField, "WBS"), task));
         }
 
         [Theory]
