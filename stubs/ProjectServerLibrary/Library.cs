@@ -1,9 +1,7 @@
 // Stand-in for the Project Server library (Microsoft.Office.Project.Server.Library), which is not
 // served by any package registry: only the members that the providers call. The codes are the ones
 // the server stand-in (stubs/ProjectServer) writes.
-using System.Collections.Generic;
 using System.Web.Services.Protocols;
-using System.Xml;
 
 namespace Microsoft.Office.Project.Server.Library
 {
@@ -58,42 +56,16 @@ namespace Microsoft.Office.Project.Server.Library
     }
 
     /// <summary>
-    /// One error that the server reported: its name and code.
-    /// </summary>
-    public class PSErrorInfo
-    {
-        public string ErrId { get; internal set; }
-
-        public int ErrCode { get; internal set; }
-    }
-
-    /// <summary>
-    /// Reads the errors that a server's SOAP fault carries in its detail, as
-    /// &lt;error id="..." name="..."/&gt; elements.
+    /// The errors of a server's SOAP fault; the provider only asks for them and reads none.
     /// </summary>
     public class PSClientError
     {
-        private readonly SoapException exception;
-
         public PSClientError(SoapException exception)
         {
-            this.exception = exception;
         }
 
-        public PSErrorInfo[] GetAllErrors()
+        public void GetAllErrors()
         {
-            var errors = new List<PSErrorInfo>();
-            if (exception.Detail != null)
-            {
-                foreach (XmlElement error in exception.Detail.SelectNodes("//*[local-name()='error']"))
-                {
-                    int code;
-                    int.TryParse(error.GetAttribute("id"), out code);
-                    errors.Add(new PSErrorInfo { ErrId = error.GetAttribute("name"), ErrCode = code });
-                }
-            }
-
-            return errors.ToArray();
         }
     }
 }

@@ -109,10 +109,6 @@ namespace ProjectTaskDriver.ProjectService {
                 }
             }
 
-            public ProjectRow NewProjectRow() {
-                return ((ProjectRow)(this.NewRow()));
-            }
-
             public void AddProjectRow(ProjectRow row) {
                 this.Rows.Add(row);
             }
@@ -138,26 +134,9 @@ namespace ProjectTaskDriver.ProjectService {
                 set { this[this.tableProject.columnPROJ_UID] = value; }
             }
 
-            public bool IsPROJ_UIDNull() {
-                return this.IsNull(this.tableProject.columnPROJ_UID);
-            }
-
             public string PROJ_NAME {
                 get { return ((string)(this[this.tableProject.columnPROJ_NAME])); }
                 set { this[this.tableProject.columnPROJ_NAME] = value; }
-            }
-
-            public bool IsPROJ_NAMENull() {
-                return this.IsNull(this.tableProject.columnPROJ_NAME);
-            }
-
-            public int PROJ_TYPE {
-                get { return ((int)(this[this.tableProject.columnPROJ_TYPE])); }
-                set { this[this.tableProject.columnPROJ_TYPE] = value; }
-            }
-
-            public bool IsPROJ_TYPENull() {
-                return this.IsNull(this.tableProject.columnPROJ_TYPE);
             }
 
             public System.DateTime PROJ_INFO_START_DATE {
@@ -190,10 +169,6 @@ namespace ProjectTaskDriver.ProjectService {
             public int PROJ_OPT_MINUTES_PER_DAY {
                 get { return ((int)(this[this.tableProject.columnPROJ_OPT_MINUTES_PER_DAY])); }
                 set { this[this.tableProject.columnPROJ_OPT_MINUTES_PER_DAY] = value; }
-            }
-
-            public bool IsPROJ_OPT_MINUTES_PER_DAYNull() {
-                return this.IsNull(this.tableProject.columnPROJ_OPT_MINUTES_PER_DAY);
             }
 
             public System.DateTime PROJ_LAST_SAVED {
@@ -345,20 +320,6 @@ namespace ProjectTaskDriver.ProjectService {
                 }
             }
 
-            public TaskRow this[int index] {
-                get {
-                    return ((TaskRow)(this.Rows[index]));
-                }
-            }
-
-            public TaskRow NewTaskRow() {
-                return ((TaskRow)(this.NewRow()));
-            }
-
-            public void AddTaskRow(TaskRow row) {
-                this.Rows.Add(row);
-            }
-
             protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) {
                 return new TaskRow(builder);
             }
@@ -380,35 +341,14 @@ namespace ProjectTaskDriver.ProjectService {
                 set { this[this.tableTask.columnTASK_UID] = value; }
             }
 
-            public bool IsTASK_UIDNull() {
-                return this.IsNull(this.tableTask.columnTASK_UID);
-            }
-
             public System.Guid PROJ_UID {
                 get { return ((System.Guid)(this[this.tableTask.columnPROJ_UID])); }
                 set { this[this.tableTask.columnPROJ_UID] = value; }
             }
 
-            public bool IsPROJ_UIDNull() {
-                return this.IsNull(this.tableTask.columnPROJ_UID);
-            }
-
             public int TASK_ID {
                 get { return ((int)(this[this.tableTask.columnTASK_ID])); }
                 set { this[this.tableTask.columnTASK_ID] = value; }
-            }
-
-            public bool IsTASK_IDNull() {
-                return this.IsNull(this.tableTask.columnTASK_ID);
-            }
-
-            public string TASK_NAME {
-                get { return ((string)(this[this.tableTask.columnTASK_NAME])); }
-                set { this[this.tableTask.columnTASK_NAME] = value; }
-            }
-
-            public bool IsTASK_NAMENull() {
-                return this.IsNull(this.tableTask.columnTASK_NAME);
             }
 
             public System.Guid TASK_PARENT_UID {
@@ -436,24 +376,6 @@ namespace ProjectTaskDriver.ProjectService {
 
             public bool IsTASK_OUTLINE_LEVELNull() {
                 return this.IsNull(this.tableTask.columnTASK_OUTLINE_LEVEL);
-            }
-
-            public string TASK_OUTLINE_NUM {
-                get { return ((string)(this[this.tableTask.columnTASK_OUTLINE_NUM])); }
-                set { this[this.tableTask.columnTASK_OUTLINE_NUM] = value; }
-            }
-
-            public bool IsTASK_OUTLINE_NUMNull() {
-                return this.IsNull(this.tableTask.columnTASK_OUTLINE_NUM);
-            }
-
-            public string TASK_WBS {
-                get { return ((string)(this[this.tableTask.columnTASK_WBS])); }
-                set { this[this.tableTask.columnTASK_WBS] = value; }
-            }
-
-            public bool IsTASK_WBSNull() {
-                return this.IsNull(this.tableTask.columnTASK_WBS);
             }
 
             public bool TASK_IS_SUMMARY {
@@ -492,78 +414,6 @@ namespace ProjectTaskDriver.ProjectService {
                 return this.IsNull(this.tableTask.columnTASK_IS_EXTERNAL);
             }
 
-            public System.DateTime TASK_START_DATE {
-                get { return ((System.DateTime)(this[this.tableTask.columnTASK_START_DATE])); }
-                set { this[this.tableTask.columnTASK_START_DATE] = value; }
-            }
-
-            public bool IsTASK_START_DATENull() {
-                return this.IsNull(this.tableTask.columnTASK_START_DATE);
-            }
-
-            public System.DateTime TASK_FINISH_DATE {
-                get { return ((System.DateTime)(this[this.tableTask.columnTASK_FINISH_DATE])); }
-                set { this[this.tableTask.columnTASK_FINISH_DATE] = value; }
-            }
-
-            public bool IsTASK_FINISH_DATENull() {
-                return this.IsNull(this.tableTask.columnTASK_FINISH_DATE);
-            }
-
-            public System.DateTime TASK_ACT_START {
-                get { return ((System.DateTime)(this[this.tableTask.columnTASK_ACT_START])); }
-                set { this[this.tableTask.columnTASK_ACT_START] = value; }
-            }
-
-            public bool IsTASK_ACT_STARTNull() {
-                return this.IsNull(this.tableTask.columnTASK_ACT_START);
-            }
-
-            public System.DateTime TASK_ACT_FINISH {
-                get { return ((System.DateTime)(this[this.tableTask.columnTASK_ACT_FINISH])); }
-                set { this[this.tableTask.columnTASK_ACT_FINISH] = value; }
-            }
-
-            public bool IsTASK_ACT_FINISHNull() {
-                return this.IsNull(this.tableTask.columnTASK_ACT_FINISH);
-            }
-
-            public System.DateTime TASK_EARLY_START {
-                get { return ((System.DateTime)(this[this.tableTask.columnTASK_EARLY_START])); }
-                set { this[this.tableTask.columnTASK_EARLY_START] = value; }
-            }
-
-            public bool IsTASK_EARLY_STARTNull() {
-                return this.IsNull(this.tableTask.columnTASK_EARLY_START);
-            }
-
-            public System.DateTime TASK_EARLY_FINISH {
-                get { return ((System.DateTime)(this[this.tableTask.columnTASK_EARLY_FINISH])); }
-                set { this[this.tableTask.columnTASK_EARLY_FINISH] = value; }
-            }
-
-            public bool IsTASK_EARLY_FINISHNull() {
-                return this.IsNull(this.tableTask.columnTASK_EARLY_FINISH);
-            }
-
-            public System.DateTime TASK_LATE_START {
-                get { return ((System.DateTime)(this[this.tableTask.columnTASK_LATE_START])); }
-                set { this[this.tableTask.columnTASK_LATE_START] = value; }
-            }
-
-            public bool IsTASK_LATE_STARTNull() {
-                return this.IsNull(this.tableTask.columnTASK_LATE_START);
-            }
-
-            public System.DateTime TASK_LATE_FINISH {
-                get { return ((System.DateTime)(this[this.tableTask.columnTASK_LATE_FINISH])); }
-                set { this[this.tableTask.columnTASK_LATE_FINISH] = value; }
-            }
-
-            public bool IsTASK_LATE_FINISHNull() {
-                return this.IsNull(this.tableTask.columnTASK_LATE_FINISH);
-            }
-
             public int TASK_CONSTRAINT_TYPE {
                 get { return ((int)(this[this.tableTask.columnTASK_CONSTRAINT_TYPE])); }
                 set { this[this.tableTask.columnTASK_CONSTRAINT_TYPE] = value; }
@@ -573,112 +423,9 @@ namespace ProjectTaskDriver.ProjectService {
                 return this.IsNull(this.tableTask.columnTASK_CONSTRAINT_TYPE);
             }
 
-            public System.DateTime TASK_CONSTRAINT_DATE {
-                get { return ((System.DateTime)(this[this.tableTask.columnTASK_CONSTRAINT_DATE])); }
-                set { this[this.tableTask.columnTASK_CONSTRAINT_DATE] = value; }
-            }
-
-            public bool IsTASK_CONSTRAINT_DATENull() {
-                return this.IsNull(this.tableTask.columnTASK_CONSTRAINT_DATE);
-            }
-
             public int TASK_DUR {
                 get { return ((int)(this[this.tableTask.columnTASK_DUR])); }
                 set { this[this.tableTask.columnTASK_DUR] = value; }
-            }
-
-            public bool IsTASK_DURNull() {
-                return this.IsNull(this.tableTask.columnTASK_DUR);
-            }
-
-            public int TASK_DUR_FMT {
-                get { return ((int)(this[this.tableTask.columnTASK_DUR_FMT])); }
-                set { this[this.tableTask.columnTASK_DUR_FMT] = value; }
-            }
-
-            public bool IsTASK_DUR_FMTNull() {
-                return this.IsNull(this.tableTask.columnTASK_DUR_FMT);
-            }
-
-            public int TASK_ACT_DUR {
-                get { return ((int)(this[this.tableTask.columnTASK_ACT_DUR])); }
-                set { this[this.tableTask.columnTASK_ACT_DUR] = value; }
-            }
-
-            public bool IsTASK_ACT_DURNull() {
-                return this.IsNull(this.tableTask.columnTASK_ACT_DUR);
-            }
-
-            public int TASK_REM_DUR {
-                get { return ((int)(this[this.tableTask.columnTASK_REM_DUR])); }
-                set { this[this.tableTask.columnTASK_REM_DUR] = value; }
-            }
-
-            public bool IsTASK_REM_DURNull() {
-                return this.IsNull(this.tableTask.columnTASK_REM_DUR);
-            }
-
-            public double TASK_WORK {
-                get { return ((double)(this[this.tableTask.columnTASK_WORK])); }
-                set { this[this.tableTask.columnTASK_WORK] = value; }
-            }
-
-            public bool IsTASK_WORKNull() {
-                return this.IsNull(this.tableTask.columnTASK_WORK);
-            }
-
-            public double TASK_COST {
-                get { return ((double)(this[this.tableTask.columnTASK_COST])); }
-                set { this[this.tableTask.columnTASK_COST] = value; }
-            }
-
-            public bool IsTASK_COSTNull() {
-                return this.IsNull(this.tableTask.columnTASK_COST);
-            }
-
-            public int TASK_PCT_COMP {
-                get { return ((int)(this[this.tableTask.columnTASK_PCT_COMP])); }
-                set { this[this.tableTask.columnTASK_PCT_COMP] = value; }
-            }
-
-            public bool IsTASK_PCT_COMPNull() {
-                return this.IsNull(this.tableTask.columnTASK_PCT_COMP);
-            }
-
-            public int TASK_TOTAL_SLACK {
-                get { return ((int)(this[this.tableTask.columnTASK_TOTAL_SLACK])); }
-                set { this[this.tableTask.columnTASK_TOTAL_SLACK] = value; }
-            }
-
-            public bool IsTASK_TOTAL_SLACKNull() {
-                return this.IsNull(this.tableTask.columnTASK_TOTAL_SLACK);
-            }
-
-            public int TASK_FREE_SLACK {
-                get { return ((int)(this[this.tableTask.columnTASK_FREE_SLACK])); }
-                set { this[this.tableTask.columnTASK_FREE_SLACK] = value; }
-            }
-
-            public bool IsTASK_FREE_SLACKNull() {
-                return this.IsNull(this.tableTask.columnTASK_FREE_SLACK);
-            }
-
-            public int TASK_START_VAR {
-                get { return ((int)(this[this.tableTask.columnTASK_START_VAR])); }
-                set { this[this.tableTask.columnTASK_START_VAR] = value; }
-            }
-
-            public bool IsTASK_START_VARNull() {
-                return this.IsNull(this.tableTask.columnTASK_START_VAR);
-            }
-
-            public int TASK_FINISH_VAR {
-                get { return ((int)(this[this.tableTask.columnTASK_FINISH_VAR])); }
-                set { this[this.tableTask.columnTASK_FINISH_VAR] = value; }
-            }
-
-            public bool IsTASK_FINISH_VARNull() {
-                return this.IsNull(this.tableTask.columnTASK_FINISH_VAR);
             }
 
             public int TASK_PRIORITY {
@@ -688,15 +435,6 @@ namespace ProjectTaskDriver.ProjectService {
 
             public bool IsTASK_PRIORITYNull() {
                 return this.IsNull(this.tableTask.columnTASK_PRIORITY);
-            }
-
-            public string TASK_NOTES {
-                get { return ((string)(this[this.tableTask.columnTASK_NOTES])); }
-                set { this[this.tableTask.columnTASK_NOTES] = value; }
-            }
-
-            public bool IsTASK_NOTESNull() {
-                return this.IsNull(this.tableTask.columnTASK_NOTES);
             }
 
             public System.Guid TASK_CAL_UID {
@@ -734,24 +472,6 @@ namespace ProjectTaskDriver.ProjectService {
             public bool IsTB_DURNull() {
                 return this.IsNull(this.tableTask.columnTB_DUR);
             }
-
-            public double TB_WORK {
-                get { return ((double)(this[this.tableTask.columnTB_WORK])); }
-                set { this[this.tableTask.columnTB_WORK] = value; }
-            }
-
-            public bool IsTB_WORKNull() {
-                return this.IsNull(this.tableTask.columnTB_WORK);
-            }
-
-            public double TB_COST {
-                get { return ((double)(this[this.tableTask.columnTB_COST])); }
-                set { this[this.tableTask.columnTB_COST] = value; }
-            }
-
-            public bool IsTB_COSTNull() {
-                return this.IsNull(this.tableTask.columnTB_COST);
-            }
         }
 
         [System.Serializable()]
@@ -779,26 +499,6 @@ namespace ProjectTaskDriver.ProjectService {
                 this.Columns.Add(this.columnLINK_LAG_FMT);
             }
 
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-
-            public DependencyRow this[int index] {
-                get {
-                    return ((DependencyRow)(this.Rows[index]));
-                }
-            }
-
-            public DependencyRow NewDependencyRow() {
-                return ((DependencyRow)(this.NewRow()));
-            }
-
-            public void AddDependencyRow(DependencyRow row) {
-                this.Rows.Add(row);
-            }
-
             protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) {
                 return new DependencyRow(builder);
             }
@@ -815,22 +515,9 @@ namespace ProjectTaskDriver.ProjectService {
                 this.tableDependency = ((DependencyDataTable)(this.Table));
             }
 
-            public System.Guid LINK_UID {
-                get { return ((System.Guid)(this[this.tableDependency.columnLINK_UID])); }
-                set { this[this.tableDependency.columnLINK_UID] = value; }
-            }
-
-            public bool IsLINK_UIDNull() {
-                return this.IsNull(this.tableDependency.columnLINK_UID);
-            }
-
             public System.Guid LINK_PRED_UID {
                 get { return ((System.Guid)(this[this.tableDependency.columnLINK_PRED_UID])); }
                 set { this[this.tableDependency.columnLINK_PRED_UID] = value; }
-            }
-
-            public bool IsLINK_PRED_UIDNull() {
-                return this.IsNull(this.tableDependency.columnLINK_PRED_UID);
             }
 
             public System.Guid LINK_SUCC_UID {
@@ -838,17 +525,9 @@ namespace ProjectTaskDriver.ProjectService {
                 set { this[this.tableDependency.columnLINK_SUCC_UID] = value; }
             }
 
-            public bool IsLINK_SUCC_UIDNull() {
-                return this.IsNull(this.tableDependency.columnLINK_SUCC_UID);
-            }
-
             public int LINK_TYPE {
                 get { return ((int)(this[this.tableDependency.columnLINK_TYPE])); }
                 set { this[this.tableDependency.columnLINK_TYPE] = value; }
-            }
-
-            public bool IsLINK_TYPENull() {
-                return this.IsNull(this.tableDependency.columnLINK_TYPE);
             }
 
             public int LINK_LAG {
@@ -856,17 +535,9 @@ namespace ProjectTaskDriver.ProjectService {
                 set { this[this.tableDependency.columnLINK_LAG] = value; }
             }
 
-            public bool IsLINK_LAGNull() {
-                return this.IsNull(this.tableDependency.columnLINK_LAG);
-            }
-
             public int LINK_LAG_FMT {
                 get { return ((int)(this[this.tableDependency.columnLINK_LAG_FMT])); }
                 set { this[this.tableDependency.columnLINK_LAG_FMT] = value; }
-            }
-
-            public bool IsLINK_LAG_FMTNull() {
-                return this.IsNull(this.tableDependency.columnLINK_LAG_FMT);
             }
         }
 
@@ -1006,26 +677,6 @@ namespace ProjectTaskDriver.ProjectService {
                 this.Columns.Add(this.columnRES_WORK_VAR);
             }
 
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-
-            public ProjectResourceRow this[int index] {
-                get {
-                    return ((ProjectResourceRow)(this.Rows[index]));
-                }
-            }
-
-            public ProjectResourceRow NewProjectResourceRow() {
-                return ((ProjectResourceRow)(this.NewRow()));
-            }
-
-            public void AddProjectResourceRow(ProjectResourceRow row) {
-                this.Rows.Add(row);
-            }
-
             protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) {
                 return new ProjectResourceRow(builder);
             }
@@ -1045,10 +696,6 @@ namespace ProjectTaskDriver.ProjectService {
             public System.Guid RES_UID {
                 get { return ((System.Guid)(this[this.tableProjectResource.columnRES_UID])); }
                 set { this[this.tableProjectResource.columnRES_UID] = value; }
-            }
-
-            public bool IsRES_UIDNull() {
-                return this.IsNull(this.tableProjectResource.columnRES_UID);
             }
 
             public string RES_NAME {
@@ -1308,10 +955,6 @@ namespace ProjectTaskDriver.ProjectService {
                 set { this[this.tableProjectResource.columnRES_OVT_COST] = value; }
             }
 
-            public bool IsRES_OVT_COSTNull() {
-                return this.IsNull(this.tableProjectResource.columnRES_OVT_COST);
-            }
-
             public double RES_OVT_RATE {
                 get { return ((double)(this[this.tableProjectResource.columnRES_OVT_RATE])); }
                 set { this[this.tableProjectResource.columnRES_OVT_RATE] = value; }
@@ -1446,26 +1089,6 @@ namespace ProjectTaskDriver.ProjectService {
                 this.Columns.Add(this.columnRES_UID);
             }
 
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-
-            public AssignmentRow this[int index] {
-                get {
-                    return ((AssignmentRow)(this.Rows[index]));
-                }
-            }
-
-            public AssignmentRow NewAssignmentRow() {
-                return ((AssignmentRow)(this.NewRow()));
-            }
-
-            public void AddAssignmentRow(AssignmentRow row) {
-                this.Rows.Add(row);
-            }
-
             protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) {
                 return new AssignmentRow(builder);
             }
@@ -1482,31 +1105,14 @@ namespace ProjectTaskDriver.ProjectService {
                 this.tableAssignment = ((AssignmentDataTable)(this.Table));
             }
 
-            public System.Guid ASSN_UID {
-                get { return ((System.Guid)(this[this.tableAssignment.columnASSN_UID])); }
-                set { this[this.tableAssignment.columnASSN_UID] = value; }
-            }
-
-            public bool IsASSN_UIDNull() {
-                return this.IsNull(this.tableAssignment.columnASSN_UID);
-            }
-
             public System.Guid TASK_UID {
                 get { return ((System.Guid)(this[this.tableAssignment.columnTASK_UID])); }
                 set { this[this.tableAssignment.columnTASK_UID] = value; }
             }
 
-            public bool IsTASK_UIDNull() {
-                return this.IsNull(this.tableAssignment.columnTASK_UID);
-            }
-
             public System.Guid RES_UID {
                 get { return ((System.Guid)(this[this.tableAssignment.columnRES_UID])); }
                 set { this[this.tableAssignment.columnRES_UID] = value; }
-            }
-
-            public bool IsRES_UIDNull() {
-                return this.IsNull(this.tableAssignment.columnRES_UID);
             }
         }
 
@@ -1538,26 +1144,6 @@ namespace ProjectTaskDriver.ProjectService {
                 this.Columns.Add(this.columnTEXT_VALUE);
             }
 
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-
-            public TaskCustomFieldsRow this[int index] {
-                get {
-                    return ((TaskCustomFieldsRow)(this.Rows[index]));
-                }
-            }
-
-            public TaskCustomFieldsRow NewTaskCustomFieldsRow() {
-                return ((TaskCustomFieldsRow)(this.NewRow()));
-            }
-
-            public void AddTaskCustomFieldsRow(TaskCustomFieldsRow row) {
-                this.Rows.Add(row);
-            }
-
             protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) {
                 return new TaskCustomFieldsRow(builder);
             }
@@ -1574,22 +1160,9 @@ namespace ProjectTaskDriver.ProjectService {
                 this.tableTaskCustomFields = ((TaskCustomFieldsDataTable)(this.Table));
             }
 
-            public System.Guid CUSTOM_FIELD_UID {
-                get { return ((System.Guid)(this[this.tableTaskCustomFields.columnCUSTOM_FIELD_UID])); }
-                set { this[this.tableTaskCustomFields.columnCUSTOM_FIELD_UID] = value; }
-            }
-
-            public bool IsCUSTOM_FIELD_UIDNull() {
-                return this.IsNull(this.tableTaskCustomFields.columnCUSTOM_FIELD_UID);
-            }
-
             public System.Guid TASK_UID {
                 get { return ((System.Guid)(this[this.tableTaskCustomFields.columnTASK_UID])); }
                 set { this[this.tableTaskCustomFields.columnTASK_UID] = value; }
-            }
-
-            public bool IsTASK_UIDNull() {
-                return this.IsNull(this.tableTaskCustomFields.columnTASK_UID);
             }
 
             public System.Guid MD_PROP_UID {

@@ -119,19 +119,8 @@ namespace ProjectTaskDriver.ProjectService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class CreateOperationsWorkFromWssListCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal CreateOperationsWorkFromWssListCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal CreateOperationsWorkFromWssListCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public object Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((object)(this.results[0]));
-            }
         }
     }
     
@@ -141,19 +130,8 @@ namespace ProjectTaskDriver.ProjectService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class CreateProjectFromTemplateCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal CreateProjectFromTemplateCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal CreateProjectFromTemplateCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public System.Guid Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Guid)(this.results[0]));
-            }
         }
     }
     
@@ -163,19 +141,8 @@ namespace ProjectTaskDriver.ProjectService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetProjectNameFromProjectUidCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal GetProjectNameFromProjectUidCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal GetProjectNameFromProjectUidCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
     
@@ -185,19 +152,8 @@ namespace ProjectTaskDriver.ProjectService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class QueuePublishCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal QueuePublishCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal QueuePublishCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public object Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((object)(this.results[0]));
-            }
         }
     }
     
@@ -207,19 +163,8 @@ namespace ProjectTaskDriver.ProjectService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadProjectCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal ReadProjectCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal ReadProjectCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public ProjectDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ProjectDataSet)(this.results[0]));
-            }
         }
     }
     
@@ -229,19 +174,8 @@ namespace ProjectTaskDriver.ProjectService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadProjectEntitiesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal ReadProjectEntitiesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal ReadProjectEntitiesCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public ProjectDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ProjectDataSet)(this.results[0]));
-            }
         }
     }
     
@@ -251,19 +185,8 @@ namespace ProjectTaskDriver.ProjectService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadProjectListCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal ReadProjectListCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal ReadProjectListCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public ProjectDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ProjectDataSet)(this.results[0]));
-            }
         }
     }
     
@@ -273,19 +196,8 @@ namespace ProjectTaskDriver.ProjectService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadProjectStatusCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal ReadProjectStatusCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal ReadProjectStatusCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public ProjectDataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ProjectDataSet)(this.results[0]));
-            }
         }
     }
     
@@ -295,19 +207,8 @@ namespace ProjectTaskDriver.ProjectService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadProjectTeamCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal ReadProjectTeamCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal ReadProjectTeamCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public object Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((object)(this.results[0]));
-            }
         }
     }
     
@@ -317,19 +218,8 @@ namespace ProjectTaskDriver.ProjectService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadSchedulingContextCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal ReadSchedulingContextCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal ReadSchedulingContextCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public object Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((object)(this.results[0]));
-            }
         }
     }
     
@@ -339,19 +229,8 @@ namespace ProjectTaskDriver.ProjectService {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ReadServerListSeparatorCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal ReadServerListSeparatorCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal ReadServerListSeparatorCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
         }
     }
 }

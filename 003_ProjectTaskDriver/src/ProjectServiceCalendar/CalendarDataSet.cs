@@ -34,26 +34,6 @@ namespace ProjectTaskDriver.ProjectServiceCalendar {
                 this.Columns.Add(this.columnCAL_NAME);
             }
 
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-
-            public CalendarsRow this[int index] {
-                get {
-                    return ((CalendarsRow)(this.Rows[index]));
-                }
-            }
-
-            public CalendarsRow NewCalendarsRow() {
-                return ((CalendarsRow)(this.NewRow()));
-            }
-
-            public void AddCalendarsRow(CalendarsRow row) {
-                this.Rows.Add(row);
-            }
-
             protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) {
                 return new CalendarsRow(builder);
             }
@@ -75,17 +55,9 @@ namespace ProjectTaskDriver.ProjectServiceCalendar {
                 set { this[this.tableCalendars.columnCAL_UID] = value; }
             }
 
-            public bool IsCAL_UIDNull() {
-                return this.IsNull(this.tableCalendars.columnCAL_UID);
-            }
-
             public string CAL_NAME {
                 get { return ((string)(this[this.tableCalendars.columnCAL_NAME])); }
                 set { this[this.tableCalendars.columnCAL_NAME] = value; }
-            }
-
-            public bool IsCAL_NAMENull() {
-                return this.IsNull(this.tableCalendars.columnCAL_NAME);
             }
         }
     }

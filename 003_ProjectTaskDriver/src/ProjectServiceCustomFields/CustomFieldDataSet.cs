@@ -40,26 +40,6 @@ namespace ProjectTaskDriver.ProjectServiceCustomFields {
                 this.Columns.Add(this.columnMD_PROP_TYPE_ENUM);
             }
 
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-
-            public CustomFieldsRow this[int index] {
-                get {
-                    return ((CustomFieldsRow)(this.Rows[index]));
-                }
-            }
-
-            public CustomFieldsRow NewCustomFieldsRow() {
-                return ((CustomFieldsRow)(this.NewRow()));
-            }
-
-            public void AddCustomFieldsRow(CustomFieldsRow row) {
-                this.Rows.Add(row);
-            }
-
             protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) {
                 return new CustomFieldsRow(builder);
             }
@@ -83,33 +63,6 @@ namespace ProjectTaskDriver.ProjectServiceCustomFields {
 
             public bool IsMD_PROP_UIDNull() {
                 return this.IsNull(this.tableCustomFields.columnMD_PROP_UID);
-            }
-
-            public string MD_PROP_NAME {
-                get { return ((string)(this[this.tableCustomFields.columnMD_PROP_NAME])); }
-                set { this[this.tableCustomFields.columnMD_PROP_NAME] = value; }
-            }
-
-            public bool IsMD_PROP_NAMENull() {
-                return this.IsNull(this.tableCustomFields.columnMD_PROP_NAME);
-            }
-
-            public System.Guid MD_ENT_TYPE_UID {
-                get { return ((System.Guid)(this[this.tableCustomFields.columnMD_ENT_TYPE_UID])); }
-                set { this[this.tableCustomFields.columnMD_ENT_TYPE_UID] = value; }
-            }
-
-            public bool IsMD_ENT_TYPE_UIDNull() {
-                return this.IsNull(this.tableCustomFields.columnMD_ENT_TYPE_UID);
-            }
-
-            public int MD_PROP_TYPE_ENUM {
-                get { return ((int)(this[this.tableCustomFields.columnMD_PROP_TYPE_ENUM])); }
-                set { this[this.tableCustomFields.columnMD_PROP_TYPE_ENUM] = value; }
-            }
-
-            public bool IsMD_PROP_TYPE_ENUMNull() {
-                return this.IsNull(this.tableCustomFields.columnMD_PROP_TYPE_ENUM);
             }
         }
     }
