@@ -19,18 +19,15 @@ namespace ProjectTaskDriver
         // The links and resources of each dataset that bare task rows come from, built once.
         private static readonly ConditionalWeakTable<System.Data.DataSet, ProjectRowData> rowDataByDataSet = new ConditionalWeakTable<System.Data.DataSet, ProjectRowData>();
 
-        private double minutesPerDay;
-
-        private readonly ProjectRowData rowData;
         private readonly string fileName;
-        private readonly Dictionary<string, string> filteredTasks;
         private readonly Dictionary<Guid, string> calendarNamesByUid;
 
+        /// <summary>
+        /// Convert is handed the same row data and prefilter again, and reads them from there.
+        /// </summary>
         public ProjectServerTask(ProjectRowData rowData, string fileName, Dictionary<string, string> filteredTasks, Dictionary<Guid, string> calendarNamesByUid)
         {
-            this.rowData = rowData;
             this.fileName = fileName;
-            this.filteredTasks = filteredTasks;
             this.calendarNamesByUid = calendarNamesByUid;
         }
 
@@ -65,7 +62,7 @@ namespace ProjectTaskDriver
             }
 
             ProjectUniqueId = row.PROJ_UID;
-            minutesPerDay = ((ProjectService.ProjectDataSet)row.Table.DataSet).Project[0].PROJ_OPT_MINUTES_PER_DAY;
+            double minutesPerDay = ((ProjectService.ProjectDataSet)row.Table.DataSet).Project[0].PROJ_OPT_MINUTES_PER_DAY;
             ProjectRowData links = data ?? rowDataByDataSet.GetValue(row.Table.DataSet, set => PServer2007TaskDriver.BuildProjectRowData((ProjectService.ProjectDataSet)set));
             ServerTaskUniqueId = row.TASK_UID;
             ID = row.TASK_ID.ToString();
@@ -115,8 +112,8 @@ namespace ProjectTaskDriver
             PercentComplete = Number(row, "TASK_PCT_COMP");
 
             List<ProjectTaskRowRelationship> relationships;
-            Predecessors = links.Predecessors.TryGetValue(row.TASK_UID, out relationships) ? LinkText(relationships) : "";
-            Successors = links.Successors.TryGetValue(row.TASK_UID, out relationships) ? LinkText(relationships) : "";
+            Predecessors = links.Predecessors.TryGetValue(row.TASK_UID, out relationships) ? LinkText(relationships, minutesPerDay) : "";
+            Successors = links.Successors.TryGetValue(row.TASK_UID, out relationships) ? LinkText(relationships, minutesPerDay) : "";
             UniqueIDPredecessors = Predecessors;
             UniqueIDSuccessors = Successors;
 
@@ -135,7 +132,7 @@ namespace ProjectTaskDriver
         /// Links as Project writes them: the other task's number, the type unless it is a plain
         /// finish-to-start, and the lag in its unit, e.g. "3", "4SS", "5FS+2day".
         /// </summary>
-        private string LinkText(List<ProjectTaskRowRelationship> links)
+        private static string LinkText(List<ProjectTaskRowRelationship> links, double minutesPerDay)
         {
             return string.Join(",", links.Select(link =>
             {
@@ -146,12 +143,12 @@ namespace ProjectTaskDriver
                     return type == "FS" ? text : text + type;
                 }
 
-                double lag = link.Lag / 10.0 / MinutesPerUnit(link.LagUnit);
+                double lag = link.Lag / 10.0 / MinutesPerUnit(link.LagUnit, minutesPerDay);
                 return text + type + (lag > 0 ? "+" : "") + lag.ToString("0.##") + link.LagUnit;
             }).ToArray());
         }
 
-        private double MinutesPerUnit(string lagUnit)
+        private static double MinutesPerUnit(string lagUnit, double minutesPerDay)
         {
             switch (lagUnit)
             {

@@ -128,16 +128,19 @@ namespace SPAExample
             string value;
             if (options.TryGetValue("loeField", out value))
             {
-                CriteriaFieldType fieldType = default(CriteriaFieldType);
                 settings.LOEMappingRelationship = MappingRelationship.TaskField;
                 settings.LOEFieldDefinition = provider.GetCustomFields().FirstOrDefault(f => f.Name == value);
-                if (settings.LOEFieldDefinition == null && !Enum.TryParse(value, out fieldType))
+                if (settings.LOEFieldDefinition == null)
                 {
-                    Console.Error.WriteLine("No task field named " + value);
-                    return 1;
-                }
+                    CriteriaFieldType fieldType;
+                    if (!Enum.TryParse(value, out fieldType))
+                    {
+                        Console.Error.WriteLine("No task field named " + value);
+                        return 1;
+                    }
 
-                settings.LOEFieldDefinition = settings.LOEFieldDefinition ?? new CriteriaFieldDefinition(fieldType, CriteriaInputType.Text, CriteriaFieldDesignation.StandardField, value);
+                    settings.LOEFieldDefinition = new CriteriaFieldDefinition(fieldType, CriteriaInputType.Text, CriteriaFieldDesignation.StandardField, value);
+                }
                 options.TryGetValue("loeValue", out value);
                 settings.LOEFieldValue = value;
             }
