@@ -2,40 +2,18 @@
 // read, each held in the record of its task or resource (see Records.cs).
 namespace Microsoft.Office.Interop.MSProject
 {
-    public partial class Task
+    /// <summary>
+    /// The fields that tasks and resources both have.
+    /// </summary>
+    public abstract partial class FieldRecord
     {
         public object ACWP { get { return Get("ACWP"); } set { Set("ACWP", value); } }
-        public object ActualDuration { get { return Get("ActualDuration"); } set { Set("ActualDuration", value); } }
-        public object ActualFinish { get { return Get("ActualFinish"); } set { Set("ActualFinish", value); } }
-        public object ActualStart { get { return Get("ActualStart"); } set { Set("ActualStart", value); } }
         public object BCWP { get { return Get("BCWP"); } set { Set("BCWP", value); } }
         public object BCWS { get { return Get("BCWS"); } set { Set("BCWS", value); } }
         public object BaselineCost { get { return Get("BaselineCost"); } set { Set("BaselineCost", value); } }
-        public object BaselineDuration { get { return Get("BaselineDuration"); } set { Set("BaselineDuration", value); } }
-        public object BaselineFinish { get { return Get("BaselineFinish"); } set { Set("BaselineFinish", value); } }
-        public object BaselineStart { get { return Get("BaselineStart"); } set { Set("BaselineStart", value); } }
         public object BaselineWork { get { return Get("BaselineWork"); } set { Set("BaselineWork", value); } }
-        public object ConstraintDate { get { return Get("ConstraintDate"); } set { Set("ConstraintDate", value); } }
-        public object ConstraintType { get { return Get("ConstraintType"); } set { Set("ConstraintType", value); } }
         public object Cost { get { return Get("Cost"); } set { Set("Cost", value); } }
-        public object Critical { get { return Get("Critical"); } set { Set("Critical", value); } }
-        public object DurationVariance { get { return Get("DurationVariance"); } set { Set("DurationVariance", value); } }
-        public object EarlyFinish { get { return Get("EarlyFinish"); } set { Set("EarlyFinish", value); } }
-        public object EarlyStart { get { return Get("EarlyStart"); } set { Set("EarlyStart", value); } }
-        public object ExternalTask { get { return Get("ExternalTask"); } set { Set("ExternalTask", value); } }
-        public object Finish { get { return Get("Finish"); } set { Set("Finish", value); } }
-        public object FinishVariance { get { return Get("FinishVariance"); } set { Set("FinishVariance", value); } }
-        public object LateFinish { get { return Get("LateFinish"); } set { Set("LateFinish", value); } }
-        public object LateStart { get { return Get("LateStart"); } set { Set("LateStart", value); } }
-        public object Marked { get { return Get("Marked"); } set { Set("Marked", value); } }
-        public object Milestone { get { return Get("Milestone"); } set { Set("Milestone", value); } }
-        public object PercentComplete { get { return Get("PercentComplete"); } set { Set("PercentComplete", value); } }
         public object PercentWorkComplete { get { return Get("PercentWorkComplete"); } set { Set("PercentWorkComplete", value); } }
-        public object Resume { get { return Get("Resume"); } set { Set("Resume", value); } }
-        public object Start { get { return Get("Start"); } set { Set("Start", value); } }
-        public object Stop { get { return Get("Stop"); } set { Set("Stop", value); } }
-        public object Summary { get { return Get("Summary"); } set { Set("Summary", value); } }
-        public object TotalSlack { get { return Get("TotalSlack"); } set { Set("TotalSlack", value); } }
         public object VAC { get { return Get("VAC"); } set { Set("VAC", value); } }
         public object Work { get { return Get("Work"); } set { Set("Work", value); } }
         public object Date1 { get { return Get("Date1"); } set { Set("Date1", value); } }
@@ -48,7 +26,6 @@ namespace Microsoft.Office.Interop.MSProject
         public object Date8 { get { return Get("Date8"); } set { Set("Date8", value); } }
         public object Date9 { get { return Get("Date9"); } set { Set("Date9", value); } }
         public object Date10 { get { return Get("Date10"); } set { Set("Date10", value); } }
-        public object Duration { get { return Get("Duration"); } set { Set("Duration", value); } }
         public object Duration1 { get { return Get("Duration1"); } set { Set("Duration1", value); } }
         public object Duration2 { get { return Get("Duration2"); } set { Set("Duration2", value); } }
         public object Duration3 { get { return Get("Duration3"); } set { Set("Duration3", value); } }
@@ -79,11 +56,7 @@ namespace Microsoft.Office.Interop.MSProject
         public object Flag18 { get { return Get("Flag18"); } set { Set("Flag18", value); } }
         public object Flag19 { get { return Get("Flag19"); } set { Set("Flag19", value); } }
         public object Flag20 { get { return Get("Flag20"); } set { Set("Flag20", value); } }
-        public string Calendar { get { return Text("Calendar"); } set { Set("Calendar", value); } }
         public string Name { get { return Text("Name"); } set { Set("Name", value); } }
-        public string Project { get { return Text("Project"); } set { Set("Project", value); } }
-        public string Subproject { get { return Text("Subproject"); } set { Set("Subproject", value); } }
-        public string WBS { get { return Text("WBS"); } set { Set("WBS", value); } }
         public string Text1 { get { return Text("Text1"); } set { Set("Text1", value); } }
         public string Text2 { get { return Text("Text2"); } set { Set("Text2", value); } }
         public string Text3 { get { return Text("Text3"); } set { Set("Text3", value); } }
@@ -114,6 +87,40 @@ namespace Microsoft.Office.Interop.MSProject
         public string Text28 { get { return Text("Text28"); } set { Set("Text28", value); } }
         public string Text29 { get { return Text("Text29"); } set { Set("Text29", value); } }
         public string Text30 { get { return Text("Text30"); } set { Set("Text30", value); } }
+    }
+
+    public partial class Task
+    {
+        public object ActualDuration { get { return Get("ActualDuration"); } set { Set("ActualDuration", value); } }
+        public object ActualFinish { get { return Get("ActualFinish"); } set { Set("ActualFinish", value); } }
+        public object ActualStart { get { return Get("ActualStart"); } set { Set("ActualStart", value); } }
+        public object BaselineDuration { get { return Get("BaselineDuration"); } set { Set("BaselineDuration", value); } }
+        public object BaselineFinish { get { return Get("BaselineFinish"); } set { Set("BaselineFinish", value); } }
+        public object BaselineStart { get { return Get("BaselineStart"); } set { Set("BaselineStart", value); } }
+        public object ConstraintDate { get { return Get("ConstraintDate"); } set { Set("ConstraintDate", value); } }
+        public object ConstraintType { get { return Get("ConstraintType"); } set { Set("ConstraintType", value); } }
+        public object Critical { get { return Get("Critical"); } set { Set("Critical", value); } }
+        public object DurationVariance { get { return Get("DurationVariance"); } set { Set("DurationVariance", value); } }
+        public object EarlyFinish { get { return Get("EarlyFinish"); } set { Set("EarlyFinish", value); } }
+        public object EarlyStart { get { return Get("EarlyStart"); } set { Set("EarlyStart", value); } }
+        public object ExternalTask { get { return Get("ExternalTask"); } set { Set("ExternalTask", value); } }
+        public object Finish { get { return Get("Finish"); } set { Set("Finish", value); } }
+        public object FinishVariance { get { return Get("FinishVariance"); } set { Set("FinishVariance", value); } }
+        public object LateFinish { get { return Get("LateFinish"); } set { Set("LateFinish", value); } }
+        public object LateStart { get { return Get("LateStart"); } set { Set("LateStart", value); } }
+        public object Marked { get { return Get("Marked"); } set { Set("Marked", value); } }
+        public object Milestone { get { return Get("Milestone"); } set { Set("Milestone", value); } }
+        public object PercentComplete { get { return Get("PercentComplete"); } set { Set("PercentComplete", value); } }
+        public object Resume { get { return Get("Resume"); } set { Set("Resume", value); } }
+        public object Start { get { return Get("Start"); } set { Set("Start", value); } }
+        public object Stop { get { return Get("Stop"); } set { Set("Stop", value); } }
+        public object Summary { get { return Get("Summary"); } set { Set("Summary", value); } }
+        public object TotalSlack { get { return Get("TotalSlack"); } set { Set("TotalSlack", value); } }
+        public object Duration { get { return Get("Duration"); } set { Set("Duration", value); } }
+        public string Calendar { get { return Text("Calendar"); } set { Set("Calendar", value); } }
+        public string Project { get { return Text("Project"); } set { Set("Project", value); } }
+        public string Subproject { get { return Text("Subproject"); } set { Set("Subproject", value); } }
+        public string WBS { get { return Text("WBS"); } set { Set("WBS", value); } }
         public double Number1 { get { return Number("Number1"); } set { Set("Number1", value); } }
         public double Number2 { get { return Number("Number2"); } set { Set("Number2", value); } }
         public double Number3 { get { return Number("Number3"); } set { Set("Number3", value); } }
@@ -138,21 +145,15 @@ namespace Microsoft.Office.Interop.MSProject
 
     public partial class Resource
     {
-        public object ACWP { get { return Get("ACWP"); } set { Set("ACWP", value); } }
         public object ActualCost { get { return Get("ActualCost"); } set { Set("ActualCost", value); } }
         public object ActualOvertimeCost { get { return Get("ActualOvertimeCost"); } set { Set("ActualOvertimeCost", value); } }
         public object ActualOvertimeWork { get { return Get("ActualOvertimeWork"); } set { Set("ActualOvertimeWork", value); } }
         public object ActualWork { get { return Get("ActualWork"); } set { Set("ActualWork", value); } }
         public object AvailableFrom { get { return Get("AvailableFrom"); } set { Set("AvailableFrom", value); } }
         public object AvailableTo { get { return Get("AvailableTo"); } set { Set("AvailableTo", value); } }
-        public object BCWP { get { return Get("BCWP"); } set { Set("BCWP", value); } }
-        public object BCWS { get { return Get("BCWS"); } set { Set("BCWS", value); } }
-        public object BaselineCost { get { return Get("BaselineCost"); } set { Set("BaselineCost", value); } }
-        public object BaselineWork { get { return Get("BaselineWork"); } set { Set("BaselineWork", value); } }
         public object CV { get { return Get("CV"); } set { Set("CV", value); } }
         public object CanLevel { get { return Get("CanLevel"); } set { Set("CanLevel", value); } }
         public object Confirmed { get { return Get("Confirmed"); } set { Set("Confirmed", value); } }
-        public object Cost { get { return Get("Cost"); } set { Set("Cost", value); } }
         public object CostPerUse { get { return Get("CostPerUse"); } set { Set("CostPerUse", value); } }
         public object CostVariance { get { return Get("CostVariance"); } set { Set("CostVariance", value); } }
         public object GroupBySummary { get { return Get("GroupBySummary"); } set { Set("GroupBySummary", value); } }
@@ -162,7 +163,6 @@ namespace Microsoft.Office.Interop.MSProject
         public object OvertimeRate { get { return Get("OvertimeRate"); } set { Set("OvertimeRate", value); } }
         public object OvertimeWork { get { return Get("OvertimeWork"); } set { Set("OvertimeWork", value); } }
         public object PeakUnits { get { return Get("PeakUnits"); } set { Set("PeakUnits", value); } }
-        public object PercentWorkComplete { get { return Get("PercentWorkComplete"); } set { Set("PercentWorkComplete", value); } }
         public object RegularWork { get { return Get("RegularWork"); } set { Set("RegularWork", value); } }
         public object RemainingCost { get { return Get("RemainingCost"); } set { Set("RemainingCost", value); } }
         public object RemainingOvertimeCost { get { return Get("RemainingOvertimeCost"); } set { Set("RemainingOvertimeCost", value); } }
@@ -171,8 +171,6 @@ namespace Microsoft.Office.Interop.MSProject
         public object ResponsePending { get { return Get("ResponsePending"); } set { Set("ResponsePending", value); } }
         public object StandardRate { get { return Get("StandardRate"); } set { Set("StandardRate", value); } }
         public object UpdateNeeded { get { return Get("UpdateNeeded"); } set { Set("UpdateNeeded", value); } }
-        public object VAC { get { return Get("VAC"); } set { Set("VAC", value); } }
-        public object Work { get { return Get("Work"); } set { Set("Work", value); } }
         public object WorkVariance { get { return Get("WorkVariance"); } set { Set("WorkVariance", value); } }
         public object Cost1 { get { return Get("Cost1"); } set { Set("Cost1", value); } }
         public object Cost2 { get { return Get("Cost2"); } set { Set("Cost2", value); } }
@@ -184,26 +182,6 @@ namespace Microsoft.Office.Interop.MSProject
         public object Cost8 { get { return Get("Cost8"); } set { Set("Cost8", value); } }
         public object Cost9 { get { return Get("Cost9"); } set { Set("Cost9", value); } }
         public object Cost10 { get { return Get("Cost10"); } set { Set("Cost10", value); } }
-        public object Date1 { get { return Get("Date1"); } set { Set("Date1", value); } }
-        public object Date2 { get { return Get("Date2"); } set { Set("Date2", value); } }
-        public object Date3 { get { return Get("Date3"); } set { Set("Date3", value); } }
-        public object Date4 { get { return Get("Date4"); } set { Set("Date4", value); } }
-        public object Date5 { get { return Get("Date5"); } set { Set("Date5", value); } }
-        public object Date6 { get { return Get("Date6"); } set { Set("Date6", value); } }
-        public object Date7 { get { return Get("Date7"); } set { Set("Date7", value); } }
-        public object Date8 { get { return Get("Date8"); } set { Set("Date8", value); } }
-        public object Date9 { get { return Get("Date9"); } set { Set("Date9", value); } }
-        public object Date10 { get { return Get("Date10"); } set { Set("Date10", value); } }
-        public object Duration1 { get { return Get("Duration1"); } set { Set("Duration1", value); } }
-        public object Duration2 { get { return Get("Duration2"); } set { Set("Duration2", value); } }
-        public object Duration3 { get { return Get("Duration3"); } set { Set("Duration3", value); } }
-        public object Duration4 { get { return Get("Duration4"); } set { Set("Duration4", value); } }
-        public object Duration5 { get { return Get("Duration5"); } set { Set("Duration5", value); } }
-        public object Duration6 { get { return Get("Duration6"); } set { Set("Duration6", value); } }
-        public object Duration7 { get { return Get("Duration7"); } set { Set("Duration7", value); } }
-        public object Duration8 { get { return Get("Duration8"); } set { Set("Duration8", value); } }
-        public object Duration9 { get { return Get("Duration9"); } set { Set("Duration9", value); } }
-        public object Duration10 { get { return Get("Duration10"); } set { Set("Duration10", value); } }
         public object Finish1 { get { return Get("Finish1"); } set { Set("Finish1", value); } }
         public object Finish2 { get { return Get("Finish2"); } set { Set("Finish2", value); } }
         public object Finish3 { get { return Get("Finish3"); } set { Set("Finish3", value); } }
@@ -224,26 +202,6 @@ namespace Microsoft.Office.Interop.MSProject
         public object Start8 { get { return Get("Start8"); } set { Set("Start8", value); } }
         public object Start9 { get { return Get("Start9"); } set { Set("Start9", value); } }
         public object Start10 { get { return Get("Start10"); } set { Set("Start10", value); } }
-        public object Flag1 { get { return Get("Flag1"); } set { Set("Flag1", value); } }
-        public object Flag2 { get { return Get("Flag2"); } set { Set("Flag2", value); } }
-        public object Flag3 { get { return Get("Flag3"); } set { Set("Flag3", value); } }
-        public object Flag4 { get { return Get("Flag4"); } set { Set("Flag4", value); } }
-        public object Flag5 { get { return Get("Flag5"); } set { Set("Flag5", value); } }
-        public object Flag6 { get { return Get("Flag6"); } set { Set("Flag6", value); } }
-        public object Flag7 { get { return Get("Flag7"); } set { Set("Flag7", value); } }
-        public object Flag8 { get { return Get("Flag8"); } set { Set("Flag8", value); } }
-        public object Flag9 { get { return Get("Flag9"); } set { Set("Flag9", value); } }
-        public object Flag10 { get { return Get("Flag10"); } set { Set("Flag10", value); } }
-        public object Flag11 { get { return Get("Flag11"); } set { Set("Flag11", value); } }
-        public object Flag12 { get { return Get("Flag12"); } set { Set("Flag12", value); } }
-        public object Flag13 { get { return Get("Flag13"); } set { Set("Flag13", value); } }
-        public object Flag14 { get { return Get("Flag14"); } set { Set("Flag14", value); } }
-        public object Flag15 { get { return Get("Flag15"); } set { Set("Flag15", value); } }
-        public object Flag16 { get { return Get("Flag16"); } set { Set("Flag16", value); } }
-        public object Flag17 { get { return Get("Flag17"); } set { Set("Flag17", value); } }
-        public object Flag18 { get { return Get("Flag18"); } set { Set("Flag18", value); } }
-        public object Flag19 { get { return Get("Flag19"); } set { Set("Flag19", value); } }
-        public object Flag20 { get { return Get("Flag20"); } set { Set("Flag20", value); } }
         public object Number1 { get { return Get("Number1"); } set { Set("Number1", value); } }
         public object Number2 { get { return Get("Number2"); } set { Set("Number2", value); } }
         public object Number3 { get { return Get("Number3"); } set { Set("Number3", value); } }
@@ -273,7 +231,6 @@ namespace Microsoft.Office.Interop.MSProject
         public string HyperlinkSubAddress { get { return Text("HyperlinkSubAddress"); } set { Set("HyperlinkSubAddress", value); } }
         public string Initials { get { return Text("Initials"); } set { Set("Initials", value); } }
         public string MaterialLabel { get { return Text("MaterialLabel"); } set { Set("MaterialLabel", value); } }
-        public string Name { get { return Text("Name"); } set { Set("Name", value); } }
         public string Notes { get { return Text("Notes"); } set { Set("Notes", value); } }
         public string OutlineCode1 { get { return Text("OutlineCode1"); } set { Set("OutlineCode1", value); } }
         public string OutlineCode2 { get { return Text("OutlineCode2"); } set { Set("OutlineCode2", value); } }
@@ -285,35 +242,5 @@ namespace Microsoft.Office.Interop.MSProject
         public string OutlineCode8 { get { return Text("OutlineCode8"); } set { Set("OutlineCode8", value); } }
         public string OutlineCode9 { get { return Text("OutlineCode9"); } set { Set("OutlineCode9", value); } }
         public string OutlineCode10 { get { return Text("OutlineCode10"); } set { Set("OutlineCode10", value); } }
-        public string Text1 { get { return Text("Text1"); } set { Set("Text1", value); } }
-        public string Text2 { get { return Text("Text2"); } set { Set("Text2", value); } }
-        public string Text3 { get { return Text("Text3"); } set { Set("Text3", value); } }
-        public string Text4 { get { return Text("Text4"); } set { Set("Text4", value); } }
-        public string Text5 { get { return Text("Text5"); } set { Set("Text5", value); } }
-        public string Text6 { get { return Text("Text6"); } set { Set("Text6", value); } }
-        public string Text7 { get { return Text("Text7"); } set { Set("Text7", value); } }
-        public string Text8 { get { return Text("Text8"); } set { Set("Text8", value); } }
-        public string Text9 { get { return Text("Text9"); } set { Set("Text9", value); } }
-        public string Text10 { get { return Text("Text10"); } set { Set("Text10", value); } }
-        public string Text11 { get { return Text("Text11"); } set { Set("Text11", value); } }
-        public string Text12 { get { return Text("Text12"); } set { Set("Text12", value); } }
-        public string Text13 { get { return Text("Text13"); } set { Set("Text13", value); } }
-        public string Text14 { get { return Text("Text14"); } set { Set("Text14", value); } }
-        public string Text15 { get { return Text("Text15"); } set { Set("Text15", value); } }
-        public string Text16 { get { return Text("Text16"); } set { Set("Text16", value); } }
-        public string Text17 { get { return Text("Text17"); } set { Set("Text17", value); } }
-        public string Text18 { get { return Text("Text18"); } set { Set("Text18", value); } }
-        public string Text19 { get { return Text("Text19"); } set { Set("Text19", value); } }
-        public string Text20 { get { return Text("Text20"); } set { Set("Text20", value); } }
-        public string Text21 { get { return Text("Text21"); } set { Set("Text21", value); } }
-        public string Text22 { get { return Text("Text22"); } set { Set("Text22", value); } }
-        public string Text23 { get { return Text("Text23"); } set { Set("Text23", value); } }
-        public string Text24 { get { return Text("Text24"); } set { Set("Text24", value); } }
-        public string Text25 { get { return Text("Text25"); } set { Set("Text25", value); } }
-        public string Text26 { get { return Text("Text26"); } set { Set("Text26", value); } }
-        public string Text27 { get { return Text("Text27"); } set { Set("Text27", value); } }
-        public string Text28 { get { return Text("Text28"); } set { Set("Text28", value); } }
-        public string Text29 { get { return Text("Text29"); } set { Set("Text29", value); } }
-        public string Text30 { get { return Text("Text30"); } set { Set("Text30", value); } }
     }
 }

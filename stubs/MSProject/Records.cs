@@ -47,7 +47,7 @@ namespace Microsoft.Office.Interop.MSProject
     /// <summary>
     /// The values of one task or resource, by field name.
     /// </summary>
-    public abstract class FieldRecord
+    public abstract partial class FieldRecord
     {
         internal readonly Dictionary<string, object> Values = new Dictionary<string, object>();
 
