@@ -21,11 +21,9 @@ namespace SPA.Tests
         {
             ITaskProvider provider = TaskProviderPluginManager.Instance.GetTaskProviderByName("UN/CEFACT IMS XML File");
             provider.Initialize(provider.GetDefaultSettings());
-            var projectSet = new ProjectSetItem { TaskProviderId = provider.Id };
-            projectSet.ProjectFiles.Add(new ProjectFileSet { FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", file) });
             var settings = new DCMASettings
             {
-                ProjectItem = projectSet,
+                ProjectItem = Host.ProjectSet(provider, new ProjectFileSet { FileName = Host.Data(file) }),
                 PlanningPeriod = DetailPlanningPeriod.NoPlanningPeriod,
                 LOEMappingRelationship = MappingRelationship.TaskField,
                 LOEFieldDefinition = new CriteriaFieldDefinition(CriteriaFieldType.WBS, CriteriaInputType.Text, CriteriaFieldDesignation.StandardField, "WBS"),
@@ -102,11 +100,9 @@ namespace SPA.Tests
         public void MissingStatusDateStopsTheAssessment()
         {
             ITaskProvider provider = TaskProviderPluginManager.Instance.GetTaskProviderByName("UN/CEFACT IMS XML File");
-            var projectSet = new ProjectSetItem { TaskProviderId = provider.Id };
-            projectSet.ProjectFiles.Add(new ProjectFileSet { FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "dcma-no-status.xml") });
             var tool = new DCMAToolNew();
 
-            Assert.False(tool.Calculate(new DCMASettings { ProjectItem = projectSet }, null));
+            Assert.False(tool.Calculate(new DCMASettings { ProjectItem = Host.ProjectSet(provider, new ProjectFileSet { FileName = Host.Data("dcma-no-status.xml") }) }, null));
             Assert.Contains(tool.Messages, m => m.StartsWith("The project does not have a status date"));
         }
     }

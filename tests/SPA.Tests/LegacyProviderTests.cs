@@ -22,28 +22,23 @@ namespace SPA.Tests
     {
         private const string Legacy = "Legacy Microsoft Project File";
 
-        private static readonly string Plan = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "plan.xml");
+        private static readonly string Plan = Host.Data("plan.xml");
 
         private static ITaskProvider Provider(string name = Legacy)
         {
             ITaskProvider provider = TaskProviderPluginManager.Instance.GetTaskProviderByName(name);
-            provider.Initialize(new Dictionary<string, string> { { "GlobalMptFile", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "global.xml") } });
+            provider.Initialize(new Dictionary<string, string> { { "GlobalMptFile", Host.Data("global.xml") } });
             return provider;
         }
 
         private static ProjectSetItem ProjectSet(ProjectFileSet projectFile)
         {
-            var projectSet = new ProjectSetItem { TaskProviderId = Provider().Id };
-            projectSet.ProjectFiles.Add(projectFile);
-            return projectSet;
+            return Host.ProjectSet(Provider(), projectFile);
         }
 
         private static List<IBelrovelTask> Extract(ProjectFileSet projectFile, TaskAbstracter abstracter = null)
         {
-            abstracter = abstracter ?? new TaskAbstracter();
-            var tasksByProject = new Dictionary<ExtractedTaskInformation, List<IBelrovelTask>>();
-            return abstracter.ExtractTasks(tasksByProject, new Dictionary<string, ProjectInformation>(), new List<ProjectSetItem> { ProjectSet(projectFile) })
-                ? tasksByProject.Values.Single() : null;
+            return Host.TryExtract(ProjectSet(projectFile), abstracter ?? new TaskAbstracter());
         }
 
         /// <summary>
@@ -82,7 +77,7 @@ namespace SPA.Tests
         [InlineData("quick", "No", new[] { "Build", "Roof", "Site management" })]
         public void PrefiltersKeepTheTasksTheyShow(string prefilter, string quickValue, string[] expected)
         {
-            FilterItemManager.FilterFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "filters.xml");
+            FilterItemManager.FilterFile = Host.Data("filters.xml");
             MakeFilter("Flagged", "Flag1", "Yes");
             var projectFile = new ProjectFileSet { FileName = Plan, UsingPrefilter = true, UseSPAFilter = prefilter == "spa", UseQuickFilter = prefilter == "quick" };
             projectFile.CustomFilterName = prefilter == "spa" ? "Late or civil" : "Flagged";

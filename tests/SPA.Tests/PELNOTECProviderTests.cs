@@ -20,41 +20,31 @@ namespace SPA.Tests
     {
         private const string ProviderName = "Microsoft Project File";
 
-        private static string Data(string name)
-        {
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
-        }
-
         private static ITaskProvider Provider()
         {
             ITaskProvider provider = TaskProviderPluginManager.Instance.GetTaskProviderByName(ProviderName);
-            Assert.True(provider.Initialize(new Dictionary<string, string> { { "GlobalMptFile", Data("global.xml") } }));
+            Assert.True(provider.Initialize(new Dictionary<string, string> { { "GlobalMptFile", Host.Data("global.xml") } }));
             return provider;
         }
 
         private static ProjectSetItem ProjectSet(ProjectFileSet projectFile)
         {
-            var projectSet = new ProjectSetItem { TaskProviderId = Provider().Id };
-            projectSet.ProjectFiles.Add(projectFile);
-            return projectSet;
+            return Host.ProjectSet(Provider(), projectFile);
         }
 
         private static Dictionary<string, IBelrovelTask> Extract(ProjectFileSet projectFile)
         {
-            var abstracter = new TaskAbstracter();
-            var tasksByProject = new Dictionary<ExtractedTaskInformation, List<IBelrovelTask>>();
-            Assert.True(abstracter.ExtractTasks(tasksByProject, new Dictionary<string, ProjectInformation>(), new List<ProjectSetItem> { ProjectSet(projectFile) }), string.Join(" ", abstracter.ErrorList));
-            return tasksByProject.Values.Single().ToDictionary(t => t.Name);
+            return Host.Extract(ProjectSet(projectFile)).ToDictionary(t => t.Name);
         }
 
         [Fact]
         public void ConvertTasksReadsAMicrosoftProjectXmlFile()
         {
-            Dictionary<string, IBelrovelTask> tasks = Extract(new ProjectFileSet { FileName = Data("plan.xml") });
+            Dictionary<string, IBelrovelTask> tasks = Extract(new ProjectFileSet { FileName = Host.Data("plan.xml") });
 
             Assert.Equal(new[] { "Build", "Foundation", "Frame", "Roof", "Site management" }, tasks.Keys);
             IBelrovelTask frame = tasks["Frame"];
-            Assert.Equal(Path.GetFullPath(Data("plan.xml")) + "|3", frame.UniqueID);
+            Assert.Equal(Path.GetFullPath(Host.Data("plan.xml")) + "|3", frame.UniqueID);
             Assert.Equal(new DateTime(2026, 3, 10, 8, 0, 0), frame.Start);
             Assert.Equal(112 * 60, frame.Duration);
             Assert.Equal(80 * 60, frame.BaselineDuration);
@@ -86,7 +76,7 @@ namespace SPA.Tests
             ITaskProvider provider = Provider();
             provider.ExtractionUpdate = null;
             var package = new ProjectSetPackage();
-            package.ProjectItems.Add(new ProjectFileSet { FileName = Data("plan.xml") });
+            package.ProjectItems.Add(new ProjectFileSet { FileName = Host.Data("plan.xml") });
             var tasksByProject = new Dictionary<ExtractedTaskInformation, List<IBelrovelTask>>();
 
             Assert.True(provider.ConvertTasks(tasksByProject, new Dictionary<string, ProjectInformation>(), package, new Dictionary<ExtractedTaskInformation, List<string>>()), provider.LastError);
@@ -96,7 +86,7 @@ namespace SPA.Tests
         [Fact]
         public void GetProjectInformationReadsTheHeaderAndResources()
         {
-            ProjectInformation info = Provider().GetProjectInformation(new ProjectItemData { Name = Data("plan.xml") });
+            ProjectInformation info = Provider().GetProjectInformation(new ProjectItemData { Name = Host.Data("plan.xml") });
 
             Assert.Equal("plan.xml", info.ProjectName);
             Assert.Equal(new DateTime(2026, 3, 2, 8, 0, 0), info.StartDate);
@@ -116,20 +106,20 @@ namespace SPA.Tests
 
             provider = Provider();
             CriteriaFieldDefinition text1 = provider.GetCustomFields().Single(f => f.Name == "Text1");
-            Assert.Equal("Steel", provider.GetFieldValue(text1, Extract(new ProjectFileSet { FileName = Data("plan.xml") })["Frame"]));
+            Assert.Equal("Steel", provider.GetFieldValue(text1, Extract(new ProjectFileSet { FileName = Host.Data("plan.xml") })["Frame"]));
         }
 
         [Fact]
         public void SPAPrefilterKeepsTheTasksItShows()
         {
-            FilterItemManager.FilterFile = Data("filters.xml");
-            var prefiltered = new ProjectFileSet { FileName = Data("plan.xml"), UsingPrefilter = true, UseSPAFilter = true, CustomFilterName = "Late or civil" };
+            FilterItemManager.FilterFile = Host.Data("filters.xml");
+            var prefiltered = new ProjectFileSet { FileName = Host.Data("plan.xml"), UsingPrefilter = true, UseSPAFilter = true, CustomFilterName = "Late or civil" };
 
             Assert.Equal(new[] { "Foundation", "Frame" }, Extract(prefiltered).Keys);
 
             prefiltered.CustomFilterName = "Not saved";
             var abstracter = new TaskAbstracter();
-            Assert.False(abstracter.ExtractTasks(new Dictionary<ExtractedTaskInformation, List<IBelrovelTask>>(), new Dictionary<string, ProjectInformation>(), new List<ProjectSetItem> { ProjectSet(prefiltered) }));
+            Assert.Null(Host.TryExtract(ProjectSet(prefiltered), abstracter));
             Assert.Contains("Could not find or load prefilter item named: Not saved", abstracter.ErrorList);
         }
 
@@ -138,7 +128,7 @@ namespace SPA.Tests
         {
             var abstracter = new TaskAbstracter();
 
-            Assert.Null(abstracter.GetProjectInformation(ProjectSet(new ProjectFileSet { FileName = Data("missing.xml") })));
+            Assert.Null(abstracter.GetProjectInformation(ProjectSet(new ProjectFileSet { FileName = Host.Data("missing.xml") })));
             Assert.Contains(abstracter.ErrorList, e => e.Contains("missing.xml"));
         }
 
@@ -147,7 +137,7 @@ namespace SPA.Tests
         {
             var settings = new DCMASettings
             {
-                ProjectItem = ProjectSet(new ProjectFileSet { FileName = Data("plan.xml") }),
+                ProjectItem = ProjectSet(new ProjectFileSet { FileName = Host.Data("plan.xml") }),
                 LOEMappingRelationship = MappingRelationship.TaskField,
                 LOEFieldDefinition = new CriteriaFieldDefinition(CriteriaFieldType.Text1, CriteriaInputType.Text, CriteriaFieldDesignation.UserField, "Text1"),
                 LOEFieldValue = "LOE"

@@ -26,7 +26,7 @@ namespace SPA.Tests
         public readonly string Address;
         public readonly string WindowsAddress;
         private readonly Process[] servers;
-        private readonly string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "server");
+        private readonly string folder = Host.Data("server");
 
         public ProjectServerFixture()
         {
@@ -87,17 +87,12 @@ namespace SPA.Tests
             projectFile = projectFile ?? new ProjectFileSet();
             projectFile.FileName = "Warehouse";
             projectFile.Identifier = project.ToString();
-            var projectSet = new ProjectSetItem { TaskProviderId = provider.Id };
-            projectSet.ProjectFiles.Add(projectFile);
-            return projectSet;
+            return Host.ProjectSet(provider, projectFile);
         }
 
         private static Dictionary<string, IBelrovelTask> Extract(ITaskProvider provider, ProjectFileSet projectFile = null)
         {
-            var abstracter = new TaskAbstracter();
-            var tasksByProject = new Dictionary<ExtractedTaskInformation, List<IBelrovelTask>>();
-            Assert.True(abstracter.ExtractTasks(tasksByProject, new Dictionary<string, ProjectInformation>(), new List<ProjectSetItem> { ProjectSet(provider, Warehouse, projectFile) }), string.Join(" ", abstracter.ErrorList));
-            return tasksByProject.Values.Single().ToDictionary(t => t.Name);
+            return Host.Extract(ProjectSet(provider, Warehouse, projectFile)).ToDictionary(t => t.Name);
         }
 
         private static DCMAToolNew Assess(ITaskProvider provider)

@@ -13,11 +13,6 @@ namespace SPA.Tests
     {
         private const string ProviderName = "UN/CEFACT IMS XML File";
 
-        private static string Data(string name)
-        {
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
-        }
-
         private static ITaskProvider Provider()
         {
             ITaskProvider provider = TaskProviderPluginManager.Instance.GetTaskProviderByName(ProviderName);
@@ -27,17 +22,13 @@ namespace SPA.Tests
 
         private static List<IBelrovelTask> ExtractTasks(string file, List<TaskExtractionArgs> updates = null)
         {
-            var projectSet = new ProjectSetItem { TaskProviderId = Provider().Id };
-            projectSet.ProjectFiles.Add(new ProjectFileSet { FileName = Data(file) });
             var abstracter = new TaskAbstracter();
             if (updates != null)
             {
                 abstracter.TaskExtractionEvent += (sender, e) => updates.Add(e);
             }
 
-            var tasksByProject = new Dictionary<ExtractedTaskInformation, List<IBelrovelTask>>();
-            Assert.True(abstracter.ExtractTasks(tasksByProject, new Dictionary<string, ProjectInformation>(), new List<ProjectSetItem> { projectSet }), string.Join(" ", abstracter.ErrorList));
-            return tasksByProject.Values.Single();
+            return Host.Extract(Host.ProjectSet(Provider(), new ProjectFileSet { FileName = Host.Data(file) }), abstracter);
         }
 
         [Fact]
@@ -85,7 +76,7 @@ namespace SPA.Tests
         [Fact]
         public void GetProjectInformationReadsTheHeader()
         {
-            ProjectInformation info = Provider().GetProjectInformation(new ProjectItemData { Name = Data("schedule.xml") });
+            ProjectInformation info = Provider().GetProjectInformation(new ProjectItemData { Name = Host.Data("schedule.xml") });
 
             Assert.Equal("Bridge", info.ProjectName);
             Assert.Equal(new DateTime(2026, 1, 16, 17, 0, 0), info.StatusDate);
@@ -116,7 +107,7 @@ namespace SPA.Tests
         {
             ITaskProvider provider = Provider();
 
-            Assert.Null(provider.GetProjectInformation(new ProjectItemData { Name = Data(file) }));
+            Assert.Null(provider.GetProjectInformation(new ProjectItemData { Name = Host.Data(file) }));
             Assert.True(provider.HadError);
             Assert.Contains(message, provider.LastError);
         }
