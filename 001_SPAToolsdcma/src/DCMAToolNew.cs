@@ -174,8 +174,8 @@ namespace SPA.Tools.dcma
             int analyzedTaskCount = 0;
             int progressAmount = 0;
 
-            // The per-task sets and counters are cleared before each run. The total, complete and
-            // incomplete sets, the CPLI state and the messages are not cleared here.
+            // The sets, counters, dates, CPLI state and messages of an earlier run are cleared
+            // before each run.
             this.ResetCalculatedValues();
 
             foreach (IBelrovelTask task in tasks)
@@ -948,6 +948,19 @@ namespace SPA.Tools.dcma
 
             this.LatestFinish = DateTime.MinValue;
             this.LatestFinishTask = null;
+
+            this.tasksTotal.Clear();
+            this.tasksComplete.Clear();
+            this.tasksIncomplete.Clear();
+            this.tasksRelType.Clear();
+            this.criticalEndDate = DateTime.MinValue;
+            this.minimumValueTotalFloat = 0;
+
+            this.CPLIErrorText = null;
+            this.CPLIScore = 0;
+            this.CPLIFloat = 0;
+            this.CPLILength = 0;
+            this.messages.Clear();
         }
 
         #endregion
@@ -1463,17 +1476,18 @@ namespace SPA.Tools.dcma
                         }
 
                         newTask.Duration = (int)workingTime;
+                        ProjectUtils.ForceCalculation(application);
 
                         Globals.Log.WriteLogLine(LogType.Info, @"Begin duration count down");
 
                         // Shortens the dummy task one working day at a time until its early finish
-                        // is no later than the critical end date. The loop only ends when the
-                        // scheduler reports an early finish at or before that date, so each pass
-                        // recalculates the project through interop.
+                        // is no later than the critical end date. Automatic calculation is off, so
+                        // each pass forces the recalculation that moves the early finish.
                         while ((DateTime)newTask.EarlyFinish > criticalEndDate)
                         {
                             workingTime -= projectInfo.DayDuration * 60;
                             newTask.Duration = (int)workingTime;
+                            ProjectUtils.ForceCalculation(application);
                         }
 
                         Globals.Log.WriteLogLine(LogType.Info, "End duration count down");

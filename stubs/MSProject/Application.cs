@@ -87,10 +87,14 @@ namespace Microsoft.Office.Interop.MSProject
         }
 
         /// <summary>
-        /// Nothing to do: only added tasks are scheduled, as their values change.
+        /// Schedules the added tasks of every open project: only added tasks are scheduled.
         /// </summary>
         public void CalculateAll()
         {
+            foreach (Project project in projects.Items)
+            {
+                project.TaskList.Where(t => t.Added).ToList().ForEach(project.ScheduleAddedTask);
+            }
         }
 
         /// <summary>

@@ -249,14 +249,15 @@ namespace Microsoft.Office.Interop.MSProject
         }
 
         /// <summary>
-        /// Setting the duration, constraint type or constraint date of a task added through
-        /// Tasks.Add schedules it: it starts on its constraint date and finishes after its duration
-        /// in working days; its total slack runs to the project's finish.
+        /// Under automatic calculation, setting the duration, constraint type or constraint date of
+        /// a task added through Tasks.Add schedules it: it starts on its constraint date and
+        /// finishes after its duration in working days; its total slack runs to the project's
+        /// finish. Under manual calculation only CalculateAll schedules it.
         /// </summary>
         internal override void Set(string name, object value)
         {
             base.Set(name, value);
-            if (Added && (name == "Duration" || name == "ConstraintDate" || name == "ConstraintType"))
+            if (Added && Owner.Application.Calculation == PjCalculation.pjAutomatic && (name == "Duration" || name == "ConstraintDate" || name == "ConstraintType"))
             {
                 Owner.ScheduleAddedTask(this);
             }

@@ -17,7 +17,7 @@ namespace SPA.Tests
     /// </summary>
     public class DCMAToolTests
     {
-        private static DCMAToolNew Calculate(string file, Action<DCMASettings> configure = null)
+        private static DCMAToolNew Calculate(string file, Action<DCMASettings> configure = null, DCMAToolNew tool = null)
         {
             ITaskProvider provider = TaskProviderPluginManager.Instance.GetTaskProviderByName("UN/CEFACT IMS XML File");
             provider.Initialize(provider.GetDefaultSettings());
@@ -34,7 +34,7 @@ namespace SPA.Tests
                 configure(settings);
             }
 
-            var tool = new DCMAToolNew();
+            tool = tool ?? new DCMAToolNew();
             Assert.True(tool.Calculate(settings, new pculib.BackgroundWorkerEx()), tool.LastError);
             return tool;
         }
@@ -66,6 +66,17 @@ namespace SPA.Tests
             Assert.Equal(2, tool.MissingBaselineCount);
             Assert.Equal(new DateTime(2026, 3, 27, 17, 0, 0), tool.LatestFinish);
             Assert.NotNull(tool.CPLIErrorText);
+        }
+
+        [Fact]
+        public void ASecondRunKeepsNothingOfTheFirst()
+        {
+            DCMAToolNew tool = Calculate("schedule.xml", tool: Calculate("dcma.xml"));
+
+            Assert.Equal(1, tool.CompleteTaskCount);
+            Assert.Equal(0, tool.IncompleteTaskCount);
+            Assert.Equal(0, tool.RelTypeTaskCount);
+            Assert.Single(tool.Messages);
         }
 
         [Fact]
