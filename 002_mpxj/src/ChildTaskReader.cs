@@ -34,7 +34,7 @@ namespace mpxj
 
                 bool externalTask = childTask.getExternalTask();
 
-                int subprojectOffset = ((java.lang.Number)(childTask.getSubprojectTasksUniqueIDOffset())).intValue();
+                int subprojectOffset = childTask.getSubprojectTasksUniqueIDOffset() == null ? 0 : ((java.lang.Number)(childTask.getSubprojectTasksUniqueIDOffset())).intValue();
                 // External tasks are kept only when they carry a subproject offset; one without an
                 // offset cannot be matched to an imported task.
                 if (externalTask && subprojectOffset == 0)

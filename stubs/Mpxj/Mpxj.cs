@@ -118,8 +118,8 @@ namespace net.sf.mpxj
         public java.util.List getChildTasks() { return ChildTasks; }
         public java.util.List getPredecessors() { return Predecessors; }
         public bool getExternalTask() { return Record.Flag("IsExternalTask") || Record.Flag("ExternalTask"); }
-        /// <summary>MSPDI files keep no subproject offsets: always 0.</summary>
-        public java.lang.Integer getSubprojectTasksUniqueIDOffset() { return new java.lang.Integer(0); }
+        /// <summary>MSPDI files keep no subproject offsets: always unset (null).</summary>
+        public java.lang.Integer getSubprojectTasksUniqueIDOffset() { return null; }
         public bool getSummary() { return Record.Flag("Summary"); }
         public bool getMilestone() { return Record.Flag("Milestone"); }
         public bool getCritical() { return Record.Flag("Critical"); }
