@@ -420,11 +420,10 @@ namespace ProjectTaskDriver
 
             // The comparison is case-insensitive through ToLower, so "RT_Labor" and "rt_labor"
             // both give Resource. Every other value becomes Material, for example "RT_Mat" or
-            // "RT_Equip", so equipment-type rows are not told apart from material ones. If the row
-            // gives no type string, ToLower is called on null and throws. ToLower uses the current
-            // culture, so a culture with unusual casing rules could change the result of the
-            // match.
-            this.resourceType = (temp.ToLower() == "rt_labor") ? ProjectResourceType.Resource : ProjectResourceType.Material;
+            // "RT_Equip", so equipment-type rows are not told apart from material ones; so does a
+            // row with no type string. ToLower uses the current culture, so a culture with unusual
+            // casing rules could change the result of the match.
+            this.resourceType = (temp != null && temp.ToLower() == "rt_labor") ? ProjectResourceType.Resource : ProjectResourceType.Material;
 
             // The budgeted cost from the source is stored as the resource's Cost. The Cost getter
             // reports the planned budget, not an actual or accrued cost.

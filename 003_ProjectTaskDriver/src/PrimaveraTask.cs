@@ -299,9 +299,14 @@ namespace ProjectTaskDriver
             this.taskResourceData = resources;
             this.baselineTaskResourceData = baselineResource;
             this.drBaseline = drBaseline;
-            // The qualifier is empty, so UniqueQualifier is not set by this path; the return value
-            // of Convert is ignored and callers must check HadError or LastMessage.
-            this.Convert(dr, "", filteredTasks);
+            // The row is read through a reader over a copy of it. The qualifier is empty, so
+            // UniqueQualifier is not set by this path; the return value of Convert is ignored and
+            // callers must check HadError or LastMessage.
+            DataTable rowTable = dr.Table.Clone();
+            rowTable.ImportRow(dr);
+            DataTableReader rowReader = rowTable.CreateDataReader();
+            rowReader.Read();
+            this.Convert(rowReader, "", filteredTasks);
         }
         /// <summary>
         /// Initialize resets every field to its empty value so the instance can be reused for
@@ -320,9 +325,9 @@ namespace ProjectTaskDriver
 
             try
             {
-                var reader = o as System.Data.OleDb.OleDbDataReader;
-                // Only an OleDb data reader is accepted; any other object, including the DataRow
-                // passed by the row constructor, sets HadError and returns false.
+                var reader = o as System.Data.IDataRecord;
+                // Only a data reader's record is accepted, such as an OleDb reader or the reader
+                // the row constructor passes; any other object sets HadError and returns false.
                 if (reader == null)
                 {
                     this.hadError = true;
@@ -431,13 +436,13 @@ namespace ProjectTaskDriver
                 {
                     this.constraintType2 = this.ParseConstraintType(cstr_type);
                 }
-                var cstr_date = reader.GetNullableValue<DateTime>("cstr_date");
-                var cstr_date2 = reader.GetNullableValue<DateTime>("cstr_date2");
+                this.constraintDate = reader.GetNullableValue<DateTime>("cstr_date");
+                this.constraintDate2 = reader.GetNullableValue<DateTime>("cstr_date2");
 
                 // Float is stored in hours in the source and converted to minutes here, e.g. 8
                 // hours becomes 480.
                 this.totalSlack = reader.GetNullableValue<double>("total_float_hr_cnt") * 60;
-                this.critical = this.primaveraProject.CriticalHourDuration <= this.totalSlack ? true : false;
+                this.critical = this.totalSlack <= this.primaveraProject.CriticalHourDuration * 60 ? true : false;
 
                 this.created = reader.GetNullableValue<DateTime>("create_date");
                 // ToDictionary throws if the same UDF type name appears twice for one task, which
@@ -594,16 +599,14 @@ namespace ProjectTaskDriver
                 this.durationEstimated10 = udfValues.ContainsKey("user_duration_estimated10") ? System.Convert.ToBoolean(udfValues["user_duration_estimated10"].NumberValue.Value) : false;
 
                 // Both operands are still in their pre-normalisation units here (baseline in
-                // hours, duration in days), and this variance is not recomputed after
-                // normalisation.
-                this.durationVariance = baselineDuration - duration;
+                // hours, duration in days), so each is normalised to minutes as below.
+                this.durationVariance = this.NormalizeDuration(baselineDuration) - this.NormalizeDuration(duration) * this.primaveraProject.DayDuration;
 
                 this.earlyStart = reader.GetNullableValue<DateTime>("early_start_date");
                 this.earlyFinish = reader.GetNullableValue<DateTime>("early_end_date");
                 string complete_pct_type = reader.GetNullableValue<string>("complete_pct_type");
-                // complete_pct_type is lowered without a null check, so a missing value throws and
-                // ends the conversion through the catch.
-                effortDriven = complete_pct_type.ToLower() == "cp_units" ? true : false;
+                // A missing complete_pct_type is not effort driven.
+                effortDriven = complete_pct_type != null && complete_pct_type.ToLower() == "cp_units" ? true : false;
                 double est_wt = reader.GetNullableValue<double>("est_wt");
                 // Any positive estimated weight marks the task as estimated; zero or negative
                 // leaves it false.
@@ -623,7 +626,7 @@ namespace ProjectTaskDriver
                 }
                 else
                 {
-                    this.finishVariance = (baselineFinish - finish).TotalMinutes;
+                    this.finishVariance = (finish - baselineFinish).TotalMinutes;
                 }
 
 
@@ -649,7 +652,7 @@ namespace ProjectTaskDriver
                 this.flag20 = udfValues.ContainsKey("user_flag20") ? System.Convert.ToBoolean(udfValues["user_flag20"].NumberValue.Value) : false;
 
 
-                this.freeSlack = reader.GetNullableValue<double>("free_float_hr_cnt");
+                this.freeSlack = reader.GetNullableValue<double>("free_float_hr_cnt") * 60;
 
                 this.lateStart = reader.GetNullableValue<DateTime>("late_start_date");
                 this.lateFinish = reader.GetNullableValue<DateTime>("late_end_date");
@@ -694,7 +697,7 @@ namespace ProjectTaskDriver
                 if (baselineWork > 0)
                 {
                     this.percentComplete = (baselineWork - remainingWork) / baselineWork;
-                    this.percentWorkComplete = (baselineWork - work) / baselineWork;
+                    this.percentWorkComplete = work / baselineWork;
                 }
 
                 this.project = this.primaveraProject.ProjectName;
