@@ -233,7 +233,7 @@ namespace mpxj
                     StandardRate = entry.getStandardRate() == null ? null : new StandardRate(new Rate(entry.getStandardRate().doubleValue())),
                     OvertimeRate = entry.getOvertimeRate() == null ? null : new OvertimeRate(new Rate(entry.getOvertimeRate().doubleValue())),
                     CostPerUse = entry.getCostPerUse() == null ? null : new CostPerUse(entry.getCostPerUse().doubleValue()),
-                    ExpirationDate = entry.getEndDate() == null ? null : new CostRateExpirationDate(ToDateTime(entry.getEndDate()))
+                    EffectiveDate = entry.getStartDate() == null ? null : new CostRateEffectiveDate(ToDateTime(entry.getStartDate()))
                 });
             }
 

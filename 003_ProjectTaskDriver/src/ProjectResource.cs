@@ -118,6 +118,7 @@ public class ProjectResource: IResource {
 		duration8 = ProjectUtils.ParseProjectDouble(resource.Duration8);
 		duration9 = ProjectUtils.ParseProjectDouble(resource.Duration9);
 		emailAddress = resource.EMailAddress;
+		finish = ProjectUtils.ParseProjectDate(resource.Finish);
 		finish1 = ProjectUtils.ParseProjectDate(resource.Finish1);
 		finish10 = ProjectUtils.ParseProjectDate(resource.Finish10);
 		finish2 = ProjectUtils.ParseProjectDate(resource.Finish2);

@@ -490,7 +490,11 @@ namespace ProjectTaskDriver {
 			} else {
 				overallocated = res.RES_IS_OVERALLOCATED;
 			}
-			overtimeCost = res.RES_OVT_COST;
+			if (res.IsRES_OVT_COSTNull()) {
+				overtimeCost = 0;
+			} else {
+				overtimeCost = res.RES_OVT_COST;
+			}
 			if (res.IsRES_OVT_RATENull()) {
 				overtimeRate = 0;
 			} else {

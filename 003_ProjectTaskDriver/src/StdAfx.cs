@@ -68,7 +68,7 @@ public class PELNOTECPayrate : SPACommon.IPayRate
 		standardRate = ((CostRate.StandardRate == null) ? (0.0) : (CostRate.StandardRate.Rate.Value));
 		overtimeRate = ((CostRate.OvertimeRate == null) ? (0.0) : (CostRate.OvertimeRate.Rate.Value));
 		costPerUse = ((CostRate.CostPerUse == null) ? (0.0) : (CostRate.CostPerUse.Value));
-		effectiveDate = ((CostRate.ExpirationDate == null) ? (System.DateTime.MinValue) : (CostRate.ExpirationDate.Value));
+		effectiveDate = ((CostRate.EffectiveDate == null) ? (System.DateTime.MinValue) : (CostRate.EffectiveDate.Value));
 		// The clone is a snapshot. Its fields are all value types, so a later Convert on this
 		// instance does not change objects already returned.
 		return (SPACommon.IPayRate)this.MemberwiseClone();

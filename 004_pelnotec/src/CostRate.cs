@@ -45,9 +45,9 @@ namespace pelnotec
         public double Value { get; private set; }
     }
 
-    public class CostRateExpirationDate
+    public class CostRateEffectiveDate
     {
-        public CostRateExpirationDate(DateTime aDateTime)
+        public CostRateEffectiveDate(DateTime aDateTime)
         {
             this.Value = aDateTime;
         }
@@ -66,6 +66,6 @@ namespace pelnotec
 
         public CostPerUse CostPerUse { get; set; }
 
-        public CostRateExpirationDate ExpirationDate { get; set; }
+        public CostRateEffectiveDate EffectiveDate { get; set; }
     }
 }

@@ -13,6 +13,7 @@ namespace Microsoft.Office.Interop.MSProject
         public object BaselineCost { get { return Get("BaselineCost"); } set { Set("BaselineCost", value); } }
         public object BaselineWork { get { return Get("BaselineWork"); } set { Set("BaselineWork", value); } }
         public object Cost { get { return Get("Cost"); } set { Set("Cost", value); } }
+        public object Finish { get { return Get("Finish"); } set { Set("Finish", value); } }
         public object PercentWorkComplete { get { return Get("PercentWorkComplete"); } set { Set("PercentWorkComplete", value); } }
         public object VAC { get { return Get("VAC"); } set { Set("VAC", value); } }
         public object Work { get { return Get("Work"); } set { Set("Work", value); } }
@@ -104,7 +105,6 @@ namespace Microsoft.Office.Interop.MSProject
         public object EarlyFinish { get { return Get("EarlyFinish"); } set { Set("EarlyFinish", value); } }
         public object EarlyStart { get { return Get("EarlyStart"); } set { Set("EarlyStart", value); } }
         public object ExternalTask { get { return Get("ExternalTask"); } set { Set("ExternalTask", value); } }
-        public object Finish { get { return Get("Finish"); } set { Set("Finish", value); } }
         public object FinishVariance { get { return Get("FinishVariance"); } set { Set("FinishVariance", value); } }
         public object LateFinish { get { return Get("LateFinish"); } set { Set("LateFinish", value); } }
         public object LateStart { get { return Get("LateStart"); } set { Set("LateStart", value); } }

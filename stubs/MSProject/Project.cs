@@ -280,6 +280,7 @@ namespace Microsoft.Office.Interop.MSProject
             }
 
             resource.Values["CanLevel"] = record.Flag("CanLevel");
+            resource.Values["Finish"] = FieldRecord.DateOrNA(record.Date("Finish"));
             resource.Values["VAC"] = 0.0;
             IEnumerable<MspdiRecord> rates = record.Rates.Where(r => r["RateTable"] == null || r["RateTable"] == "0").ToList();
             foreach (MspdiRecord rate in rates.Any() ? rates : new[] { record })

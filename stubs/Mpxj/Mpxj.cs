@@ -188,8 +188,8 @@ namespace net.sf.mpxj
         public java.lang.Number getStandardRate() { return MpxjNumbers.Of(Record["StandardRate"]); }
         public java.lang.Number getOvertimeRate() { return MpxjNumbers.Of(Record["OvertimeRate"]); }
         public java.lang.Number getCostPerUse() { return MpxjNumbers.Of(Record["CostPerUse"]); }
-        /// <summary>The last day the rates hold; null for the open-ended last entry.</summary>
-        public java.util.Date getEndDate() { return MpxjDates.Of(Record.Date("RatesTo")); }
+        /// <summary>The first day the rates hold.</summary>
+        public java.util.Date getStartDate() { return MpxjDates.Of(Record.Date("RatesFrom")); }
     }
 
     public class Resource

@@ -63,6 +63,7 @@ namespace SPA.Tests
             Assert.Equal(-480, tasks["Frame"].TotalSlack);
             Assert.Equal(new[] { "Carpenter", "Concrete" }, tasks["Foundation"].Resources.Select(r => r.Name));
             Assert.Equal(new[] { 50.0, 55.0 }, tasks["Foundation"].Resources[0].PayRates.Select(r => r.StandardRate));
+            Assert.Equal(new DateTime(2026, 3, 27, 17, 0, 0), ((ProjectTaskDriver.ProjectResource)tasks["Foundation"].Resources[0]).Finish);
 
             ProjectInformation info = Provider().GetProjectInformation(new ProjectItemData { Name = Plan });
             Assert.Equal(new DateTime(2026, 3, 20, 17, 0, 0), info.StatusDate);

@@ -66,6 +66,7 @@ namespace SPA.Tests
             Assert.Equal(ConstraintType.MustStartOn, foundation.ConstraintType);
             Assert.Equal("Carpenter,Concrete", foundation.ResourceNames);
             Assert.Equal(new[] { 50.0, 55.0 }, foundation.Resources[0].PayRates.Select(r => r.StandardRate));
+            Assert.Equal(new DateTime(2026, 4, 1), foundation.Resources[0].PayRates[1].EffectiveDate);
             Assert.Equal(new[] { "Foundation", "Frame" }, tasks["Build"].OutlineChildren.Select(t => t.Name));
             Assert.Equal(new DateTime(2026, 3, 20, 17, 0, 0), foundation.StatusDate);
         }

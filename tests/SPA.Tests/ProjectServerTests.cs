@@ -163,6 +163,17 @@ namespace SPA.Tests
             Assert.Equal(15 * 480, tool.CPLILength);
         }
 
+        [Fact]
+        public void AResourceRowWithoutOvertimeCostConverts()
+        {
+            var resources = new ProjectTaskDriver.ProjectService.ProjectDataSet().ProjectResource;
+            var row = (ProjectTaskDriver.ProjectService.ProjectDataSet.ProjectResourceRow)resources.NewRow();
+            row.RES_UID = Guid.NewGuid();
+            resources.Rows.Add(row);
+
+            Assert.Equal(0, ((ProjectServerResource)new ProjectServerResource(row).Convert(row)).OvertimeCost);
+        }
+
         [Theory]
         [InlineData(false)]
         [InlineData(true)]

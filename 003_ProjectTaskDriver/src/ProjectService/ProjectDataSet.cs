@@ -955,6 +955,10 @@ namespace ProjectTaskDriver.ProjectService {
                 set { this[this.tableProjectResource.columnRES_OVT_COST] = value; }
             }
 
+            public bool IsRES_OVT_COSTNull() {
+                return this.IsNull(this.tableProjectResource.columnRES_OVT_COST);
+            }
+
             public double RES_OVT_RATE {
                 get { return ((double)(this[this.tableProjectResource.columnRES_OVT_RATE])); }
                 set { this[this.tableProjectResource.columnRES_OVT_RATE] = value; }
