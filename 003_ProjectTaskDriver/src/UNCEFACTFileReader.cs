@@ -121,7 +121,10 @@ namespace ProjectTaskDriver
         {
             _schemaCacheUri = new Uri(schemaCachePath);
             Uri schemaUri = new Uri(_schemaCacheUri, schemaRelativePath);
-            _schema = XmlSchema.Read(XmlReader.Create(schemaUri.ToString()), null);
+            using (XmlReader schemaReader = XmlReader.Create(schemaUri.ToString()))
+            {
+                _schema = XmlSchema.Read(schemaReader, null);
+            }
         }
 
         private XDocument getValidatedDocument(string filename, bool useInlineSchema)
@@ -273,11 +276,11 @@ namespace ProjectTaskDriver
 
                     // Only periods described exactly "early" or "late" are used. When several
                     // periods carry the same description, the last one wins.
-                    if (date.ElementAnyNS("Description").Value.Equals("early")) {
+                    if ((string)date.ElementAnyNS("Description") == "early") {
                         resData.CurrentStartEarly = date.ElementAnyNS("StartDateTime").ValueLI();
                         resData.CurrentFinishEarly = date.ElementAnyNS("EndDateTime").ValueLI();
                     }
-                    else if (date.ElementAnyNS("Description").Value.Equals("late"))
+                    else if ((string)date.ElementAnyNS("Description") == "late")
                     {
                         resData.CurrentStartLate = date.ElementAnyNS("StartDateTime").ValueLI();
                         resData.CurrentFinishLate = date.ElementAnyNS("EndDateTime").ValueLI();
@@ -287,12 +290,12 @@ namespace ProjectTaskDriver
                 dates = task.ElementsAnyNS("BaselineScheduledBasePeriod");
                 foreach (XElement date in dates)
                 {
-                    if (date.ElementAnyNS("Description").Value.Equals("early"))
+                    if ((string)date.ElementAnyNS("Description") == "early")
                     {
                         resData.BaselineStartEarly = date.ElementAnyNS("StartDateTime").ValueLI();
                         resData.BaselineFinishEarly = date.ElementAnyNS("EndDateTime").ValueLI();
                     }
-                    else if (date.ElementAnyNS("Description").Value.Equals("late"))
+                    else if ((string)date.ElementAnyNS("Description") == "late")
                     {
                         resData.BaselineStartLate = date.ElementAnyNS("StartDateTime").ValueLI();
                         resData.BaselineFinishLate = date.ElementAnyNS("EndDateTime").ValueLI();
@@ -384,15 +387,15 @@ namespace ProjectTaskDriver
                             break;
 
                         case ("SuccessorSpecifiedProjectScheduleTask"):
-                            resData.SuccessorID = element.DescendantAnyNS("ID").Value;
-                            resData.SuccessorSourceID = element.DescendantAnyNS("SourceID").Value;
-                            resData.SuccessorProjectID = element.DescendantAnyNS("ProjectID").Value;
+                            resData.SuccessorID = (string)element.DescendantAnyNS("ID");
+                            resData.SuccessorSourceID = (string)element.DescendantAnyNS("SourceID");
+                            resData.SuccessorProjectID = (string)element.DescendantAnyNS("ProjectID");
                             break;
 
                         case ("PredecessorSpecifiedProjectScheduleTask"):
-                            resData.PredecessorID = element.DescendantAnyNS("ID").Value;
-                            resData.PredecessorSourceID = element.DescendantAnyNS("SourceID").Value;
-                            resData.PredecessorProjectID = element.DescendantAnyNS("ProjectID").Value;
+                            resData.PredecessorID = (string)element.DescendantAnyNS("ID");
+                            resData.PredecessorSourceID = (string)element.DescendantAnyNS("SourceID");
+                            resData.PredecessorProjectID = (string)element.DescendantAnyNS("ProjectID");
                             break;
                     }
                 }
@@ -402,11 +405,13 @@ namespace ProjectTaskDriver
         }
 
         /// <summary>
-        /// This path reads only the header, without validation. It skips prepareErrorChecking, so
-        /// no per-element de-duplication applies here.
+        /// This path reads only the header, without validation. It skips prepareErrorChecking and
+        /// drops the requirement set of an earlier read, so no per-element de-duplication applies
+        /// here.
         /// </summary>
         public UNCEFACTProjectData ReadProjectDataOnly(string filename)
         {
+            _processedRequirements = null;
             XDocument tree = XDocument.Load(filename, LoadOptions.SetBaseUri | LoadOptions.SetLineInfo);
             return ReadProjectData(tree);
         }
@@ -476,9 +481,8 @@ namespace ProjectTaskDriver
 
             // Each pairing of element and parent name is reported only once per read, even when
             // many parents lack the same child. The key joins the two names without a separator,
-            // so two different pairs that concatenate to the same text are treated as one. Before
-            // the first ReadProject call the set is null, so ReadProjectDataOnly reports every
-            // occurrence.
+            // so two different pairs that concatenate to the same text are treated as one.
+            // ReadProjectDataOnly leaves the set null, so it reports every occurrence.
             if (_processedRequirements != null)
             {
                 String sig = requirement.ElementName + requirement.ParentName;

@@ -34,7 +34,7 @@ namespace ProjectTaskDriver
             }
             validateEveryRunCheckbox.IsChecked = validationEveryRun;
             // Formatting here and parsing on OK both use the current culture; non-numeric text
-            // makes Double.Parse throw.
+            // is refused on OK.
             daysTextbox.Text = daysPerWeek.ToString();
             weeksTextbox.Text = weeksPerMonth.ToString();
         }
@@ -49,8 +49,14 @@ namespace ProjectTaskDriver
         {
             version = (string)((ComboBoxItem)(versionCheckbox.SelectedItem)).Content;
             validationEveryRun = validateEveryRunCheckbox.IsChecked.Value;
-            daysPerWeek = Double.Parse(daysTextbox.Text);
-            weeksPerMonth = Double.Parse(weeksTextbox.Text);
+            double days, weeks;
+            if (!Double.TryParse(daysTextbox.Text, out days) || !Double.TryParse(weeksTextbox.Text, out weeks))
+            {
+                MessageBox.Show("Days per week and weeks per month must be numbers");
+                return;
+            }
+            daysPerWeek = days;
+            weeksPerMonth = weeks;
             // Properties are written only here; X or Cancel leaves the caller's values untouched.
             this.DialogResult = true;
             Close();

@@ -7,6 +7,7 @@ using System.Xml;
 using System;
 using Microsoft.Win32;
 using System.Diagnostics;
+using System.Globalization;
 using System.Text;
 using System.Linq;
 using System.IO.Pipes;
@@ -401,7 +402,7 @@ namespace ProjectTaskDriver
                 task.Notes = ufTask.Description.raw();
                 if (!string.IsNullOrEmpty(ufTask.CalculatedCompletionPercent))
                 {
-                    task.PercentComplete = Double.Parse(ufTask.CalculatedCompletionPercent.raw());
+                    task.PercentComplete = Double.Parse(ufTask.CalculatedCompletionPercent.raw(), CultureInfo.InvariantCulture);
                 }
                 task.Project = Path.GetFileName(projectData.Filename);
 
@@ -485,15 +486,15 @@ namespace ProjectTaskDriver
                     {
                         if (fieldXmlAndValue.Key.raw().Equals("ACWP"))
                         {
-                            task.ACWP = Double.Parse(fieldXmlAndValue.Value.raw());
+                            task.ACWP = Double.Parse(fieldXmlAndValue.Value.raw(), CultureInfo.InvariantCulture);
                         }
                         else if (fieldXmlAndValue.Key.raw().Equals("BCWP"))
                         {
-                            task.BCWP = Double.Parse(fieldXmlAndValue.Value.raw());
+                            task.BCWP = Double.Parse(fieldXmlAndValue.Value.raw(), CultureInfo.InvariantCulture);
                         }
                         else if (fieldXmlAndValue.Key.raw().Equals("BCWS"))
                         {
-                            task.BCWS = Double.Parse(fieldXmlAndValue.Value.raw());
+                            task.BCWS = Double.Parse(fieldXmlAndValue.Value.raw(), CultureInfo.InvariantCulture);
                         }
                         else if (fieldXmlAndValue.Key.raw().Equals("WBS"))
                         {
@@ -501,11 +502,11 @@ namespace ProjectTaskDriver
                         }
                         else if (fieldXmlAndValue.Key.raw().Equals("Cost"))
                         {
-                            task.Cost = Double.Parse(fieldXmlAndValue.Value.raw());
+                            task.Cost = Double.Parse(fieldXmlAndValue.Value.raw(), CultureInfo.InvariantCulture);
                         }
                         else if (fieldXmlAndValue.Key.raw().Equals("BaselineCost"))
                         {
-                            task.BaselineCost = Double.Parse(fieldXmlAndValue.Value.raw());
+                            task.BaselineCost = Double.Parse(fieldXmlAndValue.Value.raw(), CultureInfo.InvariantCulture);
                         }
                         else if (fieldXmlAndValue.Key.raw().Equals("BaselineWork"))
                         {
@@ -593,7 +594,7 @@ namespace ProjectTaskDriver
                         // The percentage is multiplied straight into the predecessor's duration.
                         // For example, 2400 minutes × 0.5 gives 1200 minutes of lag. The Duration
                         // > 0 check keeps a zero or unset duration from producing a lag.
-                        linkLagMins = predecessorTask.Duration * double.Parse(relationship.LagTimePercent.raw());
+                        linkLagMins = predecessorTask.Duration * double.Parse(relationship.LagTimePercent.raw(), CultureInfo.InvariantCulture);
                     }
 
                     // Every link string ends in a comma. The trailing comma is trimmed only after
@@ -877,12 +878,12 @@ namespace ProjectTaskDriver
 
             if (settings.ContainsKey("daysPerWeek"))
             {
-                settingsWindow.daysPerWeek = Double.Parse(settings["daysPerWeek"]);
+                settingsWindow.daysPerWeek = Double.Parse(settings["daysPerWeek"], CultureInfo.InvariantCulture);
             }
 
             if (settings.ContainsKey("weeksPerMonth"))
             {
-                settingsWindow.weeksPerMonth = Double.Parse(settings["weeksPerMonth"]);
+                settingsWindow.weeksPerMonth = Double.Parse(settings["weeksPerMonth"], CultureInfo.InvariantCulture);
             }
 
             if (settingsWindow.ShowDialog() == true)
@@ -892,8 +893,8 @@ namespace ProjectTaskDriver
                 // Double.Parse, both here and in Initialize.
                 settings["schemaVersion"] = settingsWindow.version;
                 settings["validateEveryRun"] = settingsWindow.validationEveryRun.ToString();
-                settings["daysPerWeek"] = settingsWindow.daysPerWeek.ToString();
-                settings["weeksPerMonth"] = settingsWindow.weeksPerMonth.ToString();
+                settings["daysPerWeek"] = settingsWindow.daysPerWeek.ToString(CultureInfo.InvariantCulture);
+                settings["weeksPerMonth"] = settingsWindow.weeksPerMonth.ToString(CultureInfo.InvariantCulture);
             }
 
             return saveRequested;
@@ -967,7 +968,7 @@ namespace ProjectTaskDriver
                 return loadSuccesful;
             }
 
-            string installFolder = key.GetValue("InstalledDir").ToString();
+            string installFolder = key.GetValue("InstalledDir", "").ToString();
             // A stored path of five characters or fewer is treated as no installation.
             if (installFolder.Length > 5)
             {
@@ -977,7 +978,7 @@ namespace ProjectTaskDriver
                     return false;
                 }
 
-                Process spvLoader = Process.Start(new ProcessStartInfo { FileName = installFolder, Arguments = filename });
+                Process spvLoader = Process.Start(new ProcessStartInfo { FileName = installFolder, Arguments = "\"" + filename + "\"" });
                 // This waits only 30 milliseconds. The window poll below then allows up to 20 ×
                 // 500 ms = 10 seconds.
                 spvLoader.WaitForInputIdle(30);
@@ -1011,7 +1012,7 @@ namespace ProjectTaskDriver
                 return isInstalled;
             }
 
-            string installFolder = key.GetValue("InstalledDir").ToString();
+            string installFolder = key.GetValue("InstalledDir", "").ToString();
             if (installFolder.Length > 5)
             {
                 installFolder = Path.Combine(installFolder, "spv.exe");
@@ -1048,12 +1049,12 @@ namespace ProjectTaskDriver
 
                 if (settings["daysPerWeek"] != null)
                 {
-                    _daysPerWeek = Double.Parse(settings["daysPerWeek"]);
+                    _daysPerWeek = Double.Parse(settings["daysPerWeek"], CultureInfo.InvariantCulture);
                 }
 
                 if (settings["weeksPerMonth"] != null)
                 {
-                    _weeksPerMonth = Double.Parse(settings["weeksPerMonth"]);
+                    _weeksPerMonth = Double.Parse(settings["weeksPerMonth"], CultureInfo.InvariantCulture);
                 }
             }
             catch

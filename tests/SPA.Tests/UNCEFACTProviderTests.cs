@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using SPACommon;
@@ -71,6 +72,23 @@ namespace SPA.Tests
 
             Assert.True(tasks["1"].Summary);
             Assert.Equal(new[] { "2", "3" }, tasks["1"].OutlineChildren.Select(t => t.UniqueID));
+        }
+
+        [Fact]
+        public void FileNumbersReadTheSameInACultureWithDecimalCommas()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                IBelrovelTask build = ExtractTasks("schedule.xml").Single(t => t.UniqueID == "3");
+                Assert.Equal(0.25, build.PercentComplete);
+                Assert.Equal("4SS+2400min", build.Successors);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

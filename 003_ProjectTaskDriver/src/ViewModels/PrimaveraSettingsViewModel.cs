@@ -102,7 +102,7 @@ namespace ProjectTaskDriver.ViewModels
 		  "DatabaseServerText",
 		  typeof(string),
 		  typeof(PrimaveraSettingsViewModel),
-		  new UIPropertyMetadata(""));
+		  new UIPropertyMetadata("Database Server Name:"));
 
 		public string DatabaseServerText
 		{
