@@ -351,7 +351,7 @@ namespace ProjectTaskDriver
 			        {
 			            if (pelnotecEx.IsWarning)
 			            {
-                            ExtractionUpdate(this, new TaskExtractionArgs()
+                            ExtractionUpdate?.Invoke(this, new TaskExtractionArgs()
                             {
                                 HadWarning = true,
                                 StatusText = "Warning reading task: " + pelnotecEx.Message,
@@ -479,7 +479,7 @@ namespace ProjectTaskDriver
                 result.DayDuration = project.Header.HoursPerDay.Value;
 			}
 
-            if (project.Header.Duration != null)
+            if (project.Header.Duration != null && project.Header.Duration.Value != null)
 			{
                 result.Duration = project.Header.Duration.Value.Value;
 			}

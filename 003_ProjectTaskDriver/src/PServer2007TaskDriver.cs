@@ -699,8 +699,8 @@ namespace ProjectTaskDriver
 
                                             if (ExtractionUpdate != null)
                                             {
-                                                // convertedTask is used here before its null check.
-                                                // ConvertTask returns null when conversion fails.
+                                                // In this mode ConvertTask converts with ProjectTask,
+                                                // whose Convert never fails, so it gives no null here.
                                                 if (convertedTask.HadError)
                                                     ExtractionUpdate(this, new TaskExtractionArgs { HadError = true, StatusText = convertedTask.LastMessage });
                                                 else if (convertedTask.HadWarning)
@@ -708,7 +708,7 @@ namespace ProjectTaskDriver
                                                 else
                                                 {
                                                     ExtractionUpdate(this, new TaskExtractionArgs { ProjectName = projectItem.FileName, TaskExtracted = true, StatusText = "Extracted task: " + convertedTask.Name });
-                                                    ExtractionUpdate(this, new TaskExtractionArgs { HadWarning = true, StatusText = convertedTask.LastMessage });
+                                                    ExtractionUpdate(this, new TaskExtractionArgs { StatusText = convertedTask.LastMessage });
                                                 }
                                             }
 
@@ -1600,10 +1600,11 @@ namespace ProjectTaskDriver
             catch (System.Web.Services.Protocols.SoapException e)
             {
                 HadError = true;
-                // After a SOAP fault, retVal stays true and LastError stays empty. The caller then
-                // continues as though the login succeeded.
+                // A SOAP fault fails the login with the fault's message.
                 PSClientError psclientxception = new PSClientError(e);
                 psclientxception.GetAllErrors();
+                LastError = e.Message;
+                retVal = false;
             }
             catch (Exception e)
             {

@@ -79,8 +79,8 @@ namespace ProjectTaskDriver
         {
             if (!profiling) return;
             watch.Stop();
-            watch.Reset();
             Globals.Log.WriteLogLine(SPAInternal.LogType.Full, note + " finished in " + watch.ElapsedMilliseconds + ".");
+            watch.Reset();
         }
 
         #endregion

@@ -1095,7 +1095,7 @@ namespace ProjectTaskDriver
             // the active project has none, then applies it.
             if (!FilterExists("All Tasks"))
             {
-                project.FilterEdit("All Tasks", true, true, true, false, String.Empty, String.Empty, "Name", String.Empty, "does not equal", string.Empty, false, true);
+                project.FilterEdit("All Tasks", true, true, true, false, String.Empty, "Name", String.Empty, "does not equal", string.Empty, String.Empty, false, true);
             }
 
             project.FilterApply("All Tasks", false, string.Empty, string.Empty);

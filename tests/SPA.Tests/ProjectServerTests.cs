@@ -119,8 +119,12 @@ namespace SPA.Tests
         public void ConvertTasksInCOMModeWithTheAssessment()
         {
             ITaskProvider provider = Provider(false);
-            Dictionary<string, IBelrovelTask> tasks = Extract(provider);
+            var abstracter = new TaskAbstracter();
+            var warnings = new List<TaskExtractionArgs>();
+            abstracter.TaskExtractionEvent += (sender, e) => { if (e.HadWarning) warnings.Add(e); };
+            Dictionary<string, IBelrovelTask> tasks = Host.Extract(ProjectSet(provider, Warehouse), abstracter).ToDictionary(t => t.Name);
 
+            Assert.Empty(warnings);
             Assert.Equal(6, tasks.Count);
             Assert.Equal("3SS-2h,2FF,5SF+30eh", tasks["Roof"].UniqueIDPredecessors);
             Assert.Equal(new[] { "Foundation", "Frame" }, tasks["Build"].OutlineChildren.Select(t => t.Name));
