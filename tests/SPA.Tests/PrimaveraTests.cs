@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using ProjectTaskDriver;
 using SPACommon;
@@ -81,7 +82,7 @@ namespace SPA.Tests
         [Fact]
         public void TaskConvertsAnActivityRow()
         {
-            var values = new System.Collections.Generic.Dictionary<string, object>
+            var values = new Dictionary<string, object>
             {
                 { "task_id", 7 }, { "task_name", "Weld" }, { "status_code", "TK_NotStart" },
                 { "target_start_date", new DateTime(2026, 3, 2, 8, 0, 0) }, { "target_end_date", new DateTime(2026, 3, 6, 17, 0, 0) },
@@ -100,9 +101,9 @@ namespace SPA.Tests
             }
             table.Rows.Add(row);
             var project = new PrimaveraProject { ProjectName = "Plant", ProjectId = 12, DayDuration = 8 };
-            var auxiliary = new System.Collections.Generic.Dictionary<int, PrimaveraAuxData> { { 7, new PrimaveraAuxData { ActualWorkQty = 10 } } };
+            var auxiliary = new Dictionary<int, PrimaveraAuxData> { { 7, new PrimaveraAuxData { ActualWorkQty = 10 } } };
 
-            var task = new PrimaveraTask(row, null, project, null, new System.Collections.Generic.List<PrimaveraUDF>(), auxiliary, null, null, null, null);
+            var task = new PrimaveraTask(row, null, project, null, new List<PrimaveraUDF>(), auxiliary, null, null, null, null);
 
             Assert.False(task.HadError, task.LastMessage);
             Assert.Equal("12|7", task.UniqueID);
