@@ -70,7 +70,6 @@ namespace SPA.Tools.dcma
 
         public DCMAToolNew()
         {
-            // Instance initialization block
             Calculations_Process = new Action<IBelrovelTask>[]
                 {
                     this.ProcessTask_Preliminary,
@@ -126,7 +125,7 @@ namespace SPA.Tools.dcma
             this.CalculationProgress = 0;
             this.UpdateProgress(this.CalculationProgress, "Retrieving Project Information");
 
-            List<IBelrovelTask> tasks = new List<IBelrovelTask>();
+            List<IBelrovelTask> tasks;
 
             TaskAbstracter tasksAbstracter = new TaskAbstracter();
 
@@ -216,7 +215,7 @@ namespace SPA.Tools.dcma
             this.UpdateProgress(this.CalculationProgress, "Analysis completed, computing results.");
 
             // Calculations and finalization
-            float percentMissingBaseline = (float)this.tasksMissingBaseline.Count / (float)TotalTaskCount * 100f;
+            float percentMissingBaseline = (float)this.tasksMissingBaseline.Count / TotalTaskCount * 100f;
 
             if (percentMissingBaseline > 0)
             {
@@ -354,7 +353,7 @@ namespace SPA.Tools.dcma
 
         #region TaskExtractorEvent Handlers
 
-        private void TaskExtractionUpdate(object sender, SPACommon.Objects.TaskExtractionArgs e)
+        private void TaskExtractionUpdate(object sender, TaskExtractionArgs e)
         {
             if (e.TaskExtracted)
             {
@@ -909,9 +908,6 @@ namespace SPA.Tools.dcma
             this.HaveLeadScore = 0;
             this.TotalLeadCount = 0;
 
-            this.tasksLead.Clear();
-            this.HaveLeadScore = 0;
-
             this.tasksHighDuration.Clear();
             this.HighDurationScore = 0;
 
@@ -1040,13 +1036,13 @@ namespace SPA.Tools.dcma
                 hasPredecessors)
             {
                 // '_uniqueIdPredecessors' should have predecessors in the form of '\d*(FS|SF|FF|SS)(+/-\d+)*'
-                string[] predecessors = task.UniqueIDPredecessors.Split(new[] { @"," }, System.StringSplitOptions.RemoveEmptyEntries);
+                string[] predecessors = task.UniqueIDPredecessors.Split(new[] { @"," }, StringSplitOptions.RemoveEmptyEntries);
 
                 foreach (string predecessor in predecessors)
                 {
                     Match matches = Regex.Match(predecessor, @"(?<type>(SS|SF|FS|FF))");
                     // A link with no type text is counted as finish-to-start.
-                    string type = matches == null || !matches.Success ? @"FS" : matches.Groups[@"type"].Value;
+                    string type = !matches.Success ? @"FS" : matches.Groups[@"type"].Value;
 
                     switch (type)
                     {
@@ -1146,7 +1142,7 @@ namespace SPA.Tools.dcma
         {
             bool isTotalTask = this.IsTotalTask(task);
             bool isIncomplete = this.IsIncompleteTask(task);
-            bool hasBaselineStart = task.BaselineStart <= this.detailFinish;
+            bool baselineStartInDetailPeriod = task.BaselineStart <= this.detailFinish;
             // This uses the same 44-working-day threshold as high float, in minutes, applied to
             // the baseline duration. Only tasks whose baseline start falls within the detail
             // planning period are counted.
@@ -1154,7 +1150,7 @@ namespace SPA.Tools.dcma
 
             if (isTotalTask &&
                 isIncomplete &&
-                hasBaselineStart &&
+                baselineStartInDetailPeriod &&
                 moreThanSixWeeks)
             {
                 this.tasksHighDuration[task.UniqueID] = task;
@@ -1211,18 +1207,18 @@ namespace SPA.Tools.dcma
 
         private void ProcessTask_Pt11_MissedTasks(IBelrovelTask task)
         {
-            double secondsActualFinish = task.FinishVariance;
+            double finishVariance = task.FinishVariance;
             // The finish variance is in minutes, so dividing by minutes per working day gives
             // working days. Example: 48 minutes against a 480-minute day is 0.1 day, the smallest
             // variance that counts as missed.
-            double workingDaysActualFinish = secondsActualFinish / (this.projectInfo.DayDuration * 60);
+            double finishVarianceInDays = finishVariance / (this.projectInfo.DayDuration * 60);
             bool isTotalTask = this.IsTotalTask(task);
             // A task counts as missed only if it was already marked baselined-as-complete. This is
             // why this step runs after the baseline execution index step in the process list.
-            bool incompleteAndIsTaskMissed = this.tasksBaselinedAsComplete.ContainsKey(task.UniqueID) && workingDaysActualFinish >= 0.1;
+            bool isTaskMissed = this.tasksBaselinedAsComplete.ContainsKey(task.UniqueID) && finishVarianceInDays >= 0.1;
 
             if (isTotalTask
-                && incompleteAndIsTaskMissed)
+                && isTaskMissed)
             {
                 this.tasksMissed[task.UniqueID] = task;
             }
@@ -1261,11 +1257,11 @@ namespace SPA.Tools.dcma
 
         private void ProcessTask_Pt14_BaselineExecutionIndex(IBelrovelTask task)
         {
-            bool bl = (task.Duration > 0 || task.BaselineDuration > 0);
+            bool hasDuration = task.Duration > 0 || task.BaselineDuration > 0;
 
             // This counts tasks baselined to finish by the status date. Non-summary, non-LOE tasks
             // with a missing baseline start or finish are counted as well.
-            if (bl
+            if (hasDuration
                 && !this.IsLOETask(task)
                 && !task.Summary
                 && (task.BaselineDuration > 0
@@ -1320,68 +1316,68 @@ namespace SPA.Tools.dcma
         {
             // All these scores divide by a count that may be zero. With float division that yields
             // NaN or Infinity rather than an exception.
-            this.MissingLogicScore = (float)this.tasksMissingLogic.Count / (float)this.IncompleteTaskCount * 100;
+            this.MissingLogicScore = (float)this.tasksMissingLogic.Count / this.IncompleteTaskCount * 100;
         }
 
         private void Finalize_Pt2_Leads()
         {
             // Leads are taken as a share of all counted links, so a task with several leads adds
             // each one.
-            this.HaveLeadScore = (float)this.TotalLeadCount / (float)(this.fsCount + this.ffCount + this.ssCount + this.sfCount) * 100;
+            this.HaveLeadScore = (float)this.TotalLeadCount / (this.fsCount + this.ffCount + this.ssCount + this.sfCount) * 100;
         }
 
         private void Finalize_Pt3_Lags()
         {
-            this.HaveLagScore = (float)this.TotalLagCount / (float)(this.fsCount + this.ffCount + this.ssCount + this.sfCount) * 100;
+            this.HaveLagScore = (float)this.TotalLagCount / (this.fsCount + this.ffCount + this.ssCount + this.sfCount) * 100;
         }
 
         private void Finalize_Pt4_RelationshipTypes()
         {
             this.TotalLinks = this.fsCount + this.ffCount + this.ssCount + this.sfCount;
 
-            this.FSScore = (float)this.fsCount / (float)this.TotalLinks * 100;
-            this.FFScore = (float)this.ffCount / (float)this.TotalLinks * 100;
-            this.SSScore = (float)this.ssCount / (float)this.TotalLinks * 100;
-            this.SFScore = (float)this.sfCount / (float)this.TotalLinks * 100;
-            this.FFSSScore = (float)(this.ffCount + this.ssCount) / (float)this.TotalLinks * 100;
+            this.FSScore = (float)this.fsCount / this.TotalLinks * 100;
+            this.FFScore = (float)this.ffCount / this.TotalLinks * 100;
+            this.SSScore = (float)this.ssCount / this.TotalLinks * 100;
+            this.SFScore = (float)this.sfCount / this.TotalLinks * 100;
+            this.FFSSScore = (float)(this.ffCount + this.ssCount) / this.TotalLinks * 100;
         }
 
         private void Finalize_Pt5_HardConstraints()
         {
-            this.HardConstraintScore = (float)this.HardConstraintCount / (float)this.IncompleteTaskCount * 100;
+            this.HardConstraintScore = (float)this.HardConstraintCount / this.IncompleteTaskCount * 100;
         }
 
         private void Finalize_Pt6_HighFloat()
         {
-            this.HighFloatScore = (float)this.tasksHighFloat.Count / (float)(this.IncompleteTaskCount) * 100;
+            this.HighFloatScore = (float)this.tasksHighFloat.Count / this.IncompleteTaskCount * 100;
         }
 
         private void Finalize_Pt7_NegativeFloat()
         {
-            this.NegativeFloatScore = (float)this.tasksNegativeFloat.Count / (float)(this.IncompleteTaskCount) * 100;
+            this.NegativeFloatScore = (float)this.tasksNegativeFloat.Count / this.IncompleteTaskCount * 100;
         }
 
         private void Finalize_Pt8_HighDuration()
         {
-            this.HighDurationScore = (float)this.HighDurationCount / (float)(this.IncompleteTaskCount) * 100;
+            this.HighDurationScore = (float)this.HighDurationCount / this.IncompleteTaskCount * 100;
         }
 
         private void Finalize_Pt9_InvalidDates()
         {
             // The divisor is doubled because each task has two actual dates that can be checked.
-            this.InvalidActualDatesScore = (float)this.tasksInvalidActualDates.Count / (float)(this.TotalTaskCount * 2) * 100;
-            this.InvalidForecastDatesScore = (float)this.tasksInvalidForecastDates.Count / (float)(this.IncompleteTaskCount * 2) * 100;
+            this.InvalidActualDatesScore = (float)this.tasksInvalidActualDates.Count / (this.TotalTaskCount * 2) * 100;
+            this.InvalidForecastDatesScore = (float)this.tasksInvalidForecastDates.Count / (this.IncompleteTaskCount * 2) * 100;
         }
 
         private void Finalize_Pt10_Resources()
         {
-            this.NoAssignedResourcesScore = (float)this.tasksNoAssignedResources.Count / (float)(this.IncompleteTaskCount) * 100;
+            this.NoAssignedResourcesScore = (float)this.tasksNoAssignedResources.Count / this.IncompleteTaskCount * 100;
         }
 
         private void Finalize_Pt11_MissedTasks()
         {
             // The percentage is taken over the baselined-as-complete tasks, not over all tasks.
-            this.MissedTasksScore = (float)this.tasksMissed.Count / (float)this.tasksBaselinedAsComplete.Count * 100;
+            this.MissedTasksScore = (float)this.tasksMissed.Count / this.tasksBaselinedAsComplete.Count * 100;
         }
 
         private void Finalize_Pt12_CriticalPathTest()
@@ -1409,8 +1405,6 @@ namespace SPA.Tools.dcma
         /// </summary>
         private bool CreateCPLITask(int amountComplete)
         {
-            object newTaskOptionalMissingValue = Type.Missing;
-
             if (settings.AutoCalculateCPLI)
             {
                 // The CPLI task is only created for these two task provider ids. For any other
@@ -1419,15 +1413,15 @@ namespace SPA.Tools.dcma
                     || projectInfo.TaskProvider.Id == @"E42E8CE9-86BB-4e9a-9241-A5DA8D04CCD7")
                 {
                     Globals.Log.WriteLogLine(LogType.Info, @"Calculating CPLI");
-                    pculib.PCUtil pcutil = new pculib.PCUtil();
-                    Microsoft.Office.Interop.MSProject.Application application = pcutil.LaunchProject();
+                    PCUtil pcutil = new PCUtil();
+                    Application application = pcutil.LaunchProject();
 
                     ProjectUtils.TryOpenFile(
                         application,
                         settings.ProjectItem.ProjectFiles.FirstOrDefault().FileName,
                         false);
 
-                    Microsoft.Office.Interop.MSProject.Project activeProject = application.ActiveProject;
+                    Project activeProject = application.ActiveProject;
                     // A read-only project cannot take the dummy task, so the method falls through
                     // and returns false.
                     if (!activeProject.ReadOnly)
@@ -1444,7 +1438,7 @@ namespace SPA.Tools.dcma
 
                         Globals.Log.WriteLogLine(LogType.Info, @"Creating dummy task");
 
-                        Task newTask = activeProject.Tasks.Add(@"SPA DUMMY TASK", newTaskOptionalMissingValue);
+                        Task newTask = activeProject.Tasks.Add(@"SPA DUMMY TASK", Type.Missing);
                         // The dummy task is pinned to start no earlier than the status date, so
                         // its slack and early finish measure the time left from the status date.
                         newTask.ConstraintType = @"Start No Earlier Than";
