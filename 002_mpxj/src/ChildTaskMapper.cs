@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Threading.Tasks;
 using pelnotec;
 using net.sf.mpxj;
 
@@ -28,7 +26,7 @@ namespace mpxj
             {
                 net.sf.mpxj.Task mpxjTask = taskIterator.next() as net.sf.mpxj.Task;
 
-                int uniqueID = ((java.lang.Number)(mpxjTask.getUniqueID())).intValue();
+                int uniqueID = mpxjTask.getUniqueID().intValue();
 
                 // Unique ID 0 marks a placeholder row, which never joins the hierarchy.
                 if (uniqueID == 0)
@@ -45,23 +43,23 @@ namespace mpxj
                     continue;
                 }
 
-                java.lang.Integer outline_level = mpxjTask.getOutlineLevel();
+                java.lang.Integer outlineLevel = mpxjTask.getOutlineLevel();
 
-                int outline_level_value;
-                if (outline_level != null)
+                int outlineLevelValue;
+                if (outlineLevel != null)
                 {
-                    outline_level_value = ((java.lang.Number)outline_level).intValue();
+                    outlineLevelValue = outlineLevel.intValue();
                 }
                 else
                 {
                     // A missing outline level becomes -1 so the task fails the top-level test
                     // below and is skipped.
-                    outline_level_value = -1;
+                    outlineLevelValue = -1;
                 }
 
                 // Only outline level 1 tasks start a walk; deeper tasks are reached through their
                 // parents, so visiting them again would reassign their parents.
-                if (outline_level_value != 1)
+                if (outlineLevelValue != 1)
                 {
                     continue;
                 }
@@ -70,12 +68,9 @@ namespace mpxj
 
                 if (childTasks.size() > 0)
                 {
-                    int mpxjTaskUniqueID = ((java.lang.Number)(mpxjTask.getUniqueID())).intValue();
                     // Applies the same offset the tasks were registered under, so the finder
                     // lookup matches.
-                    mpxjTaskUniqueID += aUniqueIDOffset.Value;
-
-                    TaskUniqueID taskUniqueID = new TaskUniqueID(mpxjTaskUniqueID);
+                    TaskUniqueID taskUniqueID = new TaskUniqueID(uniqueID + aUniqueIDOffset.Value);
                     pelnotec.Task task = aFinderBag.TaskFinder.Find(taskUniqueID);
 
                     task.ChildTasks = _ChildTaskReader.Read(childTasks, aProject, task, aFinderBag, aUniqueIDOffset);

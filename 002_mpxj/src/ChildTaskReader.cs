@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Threading.Tasks;
 using pelnotec;
 using net.sf.mpxj;
 
@@ -23,7 +21,7 @@ namespace mpxj
             {
                 net.sf.mpxj.Task childTask = childTaskIterator.next() as net.sf.mpxj.Task;
 
-                int uniqueID = ((java.lang.Number)(childTask.getUniqueID())).intValue();
+                int uniqueID = childTask.getUniqueID().intValue();
 
                 // Unique ID 0 marks a placeholder row with no counterpart in the application
                 // model, so it is skipped.
@@ -34,7 +32,7 @@ namespace mpxj
 
                 bool externalTask = childTask.getExternalTask();
 
-                int subprojectOffset = childTask.getSubprojectTasksUniqueIDOffset() == null ? 0 : ((java.lang.Number)(childTask.getSubprojectTasksUniqueIDOffset())).intValue();
+                int subprojectOffset = childTask.getSubprojectTasksUniqueIDOffset() == null ? 0 : childTask.getSubprojectTasksUniqueIDOffset().intValue();
                 // External tasks are kept only when they carry a subproject offset; one without an
                 // offset cannot be matched to an imported task.
                 if (externalTask && subprojectOffset == 0)
@@ -42,18 +40,16 @@ namespace mpxj
                     continue;
                 }
 
-                int mpxjTaskUniqueID = ((java.lang.Number)(childTask.getUniqueID())).intValue();
-
                 // Adds the caller's offset so IDs from several merged files do not clash, e.g. ID
                 // 7 with offset 1000 is looked up as 1007.
-                TaskUniqueID taskUniqueID = new TaskUniqueID(mpxjTaskUniqueID + aUniqueIDOffset.Value);
+                TaskUniqueID taskUniqueID = new TaskUniqueID(uniqueID + aUniqueIDOffset.Value);
                 pelnotec.Task task = aFinderBag.TaskFinder.Find(taskUniqueID);
                 task.Parent = new TaskParent(aParentTask);
                 result.Add(task);
 
-                java.util.List mpxjChiildTasks = childTask.getChildTasks();
+                java.util.List mpxjChildTasks = childTask.getChildTasks();
 
-                if (mpxjChiildTasks.size() > 0)
+                if (mpxjChildTasks.size() > 0)
                 {
                     // One nested reader is created lazily and reused for every deeper child list,
                     // so each nesting level allocates at most one reader.
@@ -62,7 +58,7 @@ namespace mpxj
                         _ChildTaskReader = new ChildTaskReader();
                     }
 
-                    task.ChildTasks = _ChildTaskReader.Read(mpxjChiildTasks, aProject, task, aFinderBag, aUniqueIDOffset);
+                    task.ChildTasks = _ChildTaskReader.Read(mpxjChildTasks, aProject, task, aFinderBag, aUniqueIDOffset);
                 }
             }
 

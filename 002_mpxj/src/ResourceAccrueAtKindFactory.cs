@@ -9,9 +9,7 @@ namespace mpxj
         {
             // Codes 1 to 3 map to start, end and prorated accrual; any other value returns null.
             // Unlike the fixed-cost factory, a null accrue type is not checked.
-            int accrue_type_value = aAccrueType.getValue();
-
-            switch (accrue_type_value)
+            switch (aAccrueType.getValue())
             {
                 case 1:
                 {
