@@ -959,7 +959,7 @@ namespace ProjectTaskDriver
             cost10 = pelnotecTask.Cost10 == null ? 0 : pelnotecTask.Cost10.Value;
             costVariance = pelnotecTask.CostVariance == null ? 0 : pelnotecTask.CostVariance.Value;
             created = pelnotecTask.CreatedDate == null ? DateTime.MinValue : pelnotecTask.CreatedDate.Value;
-            critical = pelnotecTask.IsCritical == null ? false : (bool)pelnotecTask.IsCritical.Value;
+            critical = pelnotecTask.IsCritical == null ? false : pelnotecTask.IsCritical.Value;
 
             date1 = pelnotecTask.Date1 == null ? DateTime.MinValue : pelnotecTask.Date1.Value;
             date2 = pelnotecTask.Date2 == null ? DateTime.MinValue : pelnotecTask.Date2.Value;
@@ -997,9 +997,9 @@ namespace ProjectTaskDriver
             durationVariance = pelnotecTask.DurationVariance == null ? 0 : ProjectTaskDriverUtils.ConvertPELNOTECDurationValue(pelnotecTask.DurationVariance.Value, hoursPerDay);
             earlyStart = pelnotecTask.EarlyStartDate == null ? DateTime.MinValue : pelnotecTask.EarlyStartDate.Value;
             earlyFinish = pelnotecTask.EarlyFinishDate == null ? DateTime.MinValue : pelnotecTask.EarlyFinishDate.Value;
-            effortDriven = pelnotecTask.IsEffortDriven == null ? false : (bool)pelnotecTask.IsEffortDriven.Value;
-            estimated = pelnotecTask.IsEstimated == null ? false : (bool)pelnotecTask.IsEstimated.Value;
-            externalTask = pelnotecTask.IsExternal == null ? false : (bool)pelnotecTask.IsExternal.Value;
+            effortDriven = pelnotecTask.IsEffortDriven == null ? false : pelnotecTask.IsEffortDriven.Value;
+            estimated = pelnotecTask.IsEstimated == null ? false : pelnotecTask.IsEstimated.Value;
+            externalTask = pelnotecTask.IsExternal == null ? false : pelnotecTask.IsExternal.Value;
             finish = pelnotecTask.FinishDate == null ? DateTime.MinValue : pelnotecTask.FinishDate.Value;
             finish1 = pelnotecTask.FinishDate1 == null ? DateTime.MinValue : pelnotecTask.FinishDate1.Value;
             finish2 = pelnotecTask.FinishDate2 == null ? DateTime.MinValue : pelnotecTask.FinishDate2.Value;
@@ -1045,41 +1045,41 @@ namespace ProjectTaskDriver
 
             lateFinish = pelnotecTask.LateFinishDate == null ? DateTime.MinValue : pelnotecTask.LateFinishDate.Value;
             lateStart = pelnotecTask.LateStartDate == null ? DateTime.MinValue : pelnotecTask.LateStartDate.Value;
-            levelIndividualAssignments = pelnotecTask.LevelAssignments == null ? false : (bool)pelnotecTask.LevelAssignments.Value;
-            levelingCanSplit = pelnotecTask.LevelingCanSplit == null ? false : (bool)pelnotecTask.LevelingCanSplit.Value;
+            levelIndividualAssignments = pelnotecTask.LevelAssignments == null ? false : pelnotecTask.LevelAssignments.Value;
+            levelingCanSplit = pelnotecTask.LevelingCanSplit == null ? false : pelnotecTask.LevelingCanSplit.Value;
             levelingDelay = pelnotecTask.LevelingDelay == null ? 0 : ProjectTaskDriverUtils.ConvertPELNOTECDurationValue(pelnotecTask.LevelingDelay.Value, hoursPerDay);
             // The fields set to constants in Convert, such as linkedFields, overallocated,
             // regularWork, the remaining overtime values, responsePending, updateNeeded and vac,
             // are not read from the file. Checks that use them always see these fixed values.
             linkedFields = false;
 
-            marked = pelnotecTask.IsMarked == null ? false : (bool)pelnotecTask.IsMarked.Value;
-            milestone = pelnotecTask.IsMilestone == null ? false : (bool)pelnotecTask.IsMilestone.Value;
+            marked = pelnotecTask.IsMarked == null ? false : pelnotecTask.IsMarked.Value;
+            milestone = pelnotecTask.IsMilestone == null ? false : pelnotecTask.IsMilestone.Value;
             name = pelnotecTask.Name == null ? "" : pelnotecTask.Name.Value;
             // The notes come from the RichText form of the field, so any markup it carries is kept
             // as it is.
             notes = pelnotecTask.Notes == null ? "" : pelnotecTask.Notes.RichText.Value;
 
-            number1 = pelnotecTask.Number1 == null ? 0 : (double)pelnotecTask.Number1.Value;
-            number2 = pelnotecTask.Number2 == null ? 0 : (double)pelnotecTask.Number2.Value;
-            number3 = pelnotecTask.Number3 == null ? 0 : (double)pelnotecTask.Number3.Value;
-            number4 = pelnotecTask.Number4 == null ? 0 : (double)pelnotecTask.Number4.Value;
-            number5 = pelnotecTask.Number5 == null ? 0 : (double)pelnotecTask.Number5.Value;
-            number6 = pelnotecTask.Number6 == null ? 0 : (double)pelnotecTask.Number6.Value;
-            number7 = pelnotecTask.Number7 == null ? 0 : (double)pelnotecTask.Number7.Value;
-            number8 = pelnotecTask.Number8 == null ? 0 : (double)pelnotecTask.Number8.Value;
-            number9 = pelnotecTask.Number9 == null ? 0 : (double)pelnotecTask.Number9.Value;
-            number10 = pelnotecTask.Number10 == null ? 0 : (double)pelnotecTask.Number10.Value;
-            number11 = pelnotecTask.Number11 == null ? 0 : (double)pelnotecTask.Number11.Value;
-            number12 = pelnotecTask.Number12 == null ? 0 : (double)pelnotecTask.Number12.Value;
-            number13 = pelnotecTask.Number13 == null ? 0 : (double)pelnotecTask.Number13.Value;
-            number14 = pelnotecTask.Number14 == null ? 0 : (double)pelnotecTask.Number14.Value;
-            number15 = pelnotecTask.Number15 == null ? 0 : (double)pelnotecTask.Number15.Value;
-            number16 = pelnotecTask.Number16 == null ? 0 : (double)pelnotecTask.Number16.Value;
-            number17 = pelnotecTask.Number17 == null ? 0 : (double)pelnotecTask.Number17.Value;
-            number18 = pelnotecTask.Number18 == null ? 0 : (double)pelnotecTask.Number18.Value;
-            number19 = pelnotecTask.Number19 == null ? 0 : (double)pelnotecTask.Number19.Value;
-            number20 = pelnotecTask.Number20 == null ? 0 : (double)pelnotecTask.Number20.Value;
+            number1 = pelnotecTask.Number1 == null ? 0 : pelnotecTask.Number1.Value;
+            number2 = pelnotecTask.Number2 == null ? 0 : pelnotecTask.Number2.Value;
+            number3 = pelnotecTask.Number3 == null ? 0 : pelnotecTask.Number3.Value;
+            number4 = pelnotecTask.Number4 == null ? 0 : pelnotecTask.Number4.Value;
+            number5 = pelnotecTask.Number5 == null ? 0 : pelnotecTask.Number5.Value;
+            number6 = pelnotecTask.Number6 == null ? 0 : pelnotecTask.Number6.Value;
+            number7 = pelnotecTask.Number7 == null ? 0 : pelnotecTask.Number7.Value;
+            number8 = pelnotecTask.Number8 == null ? 0 : pelnotecTask.Number8.Value;
+            number9 = pelnotecTask.Number9 == null ? 0 : pelnotecTask.Number9.Value;
+            number10 = pelnotecTask.Number10 == null ? 0 : pelnotecTask.Number10.Value;
+            number11 = pelnotecTask.Number11 == null ? 0 : pelnotecTask.Number11.Value;
+            number12 = pelnotecTask.Number12 == null ? 0 : pelnotecTask.Number12.Value;
+            number13 = pelnotecTask.Number13 == null ? 0 : pelnotecTask.Number13.Value;
+            number14 = pelnotecTask.Number14 == null ? 0 : pelnotecTask.Number14.Value;
+            number15 = pelnotecTask.Number15 == null ? 0 : pelnotecTask.Number15.Value;
+            number16 = pelnotecTask.Number16 == null ? 0 : pelnotecTask.Number16.Value;
+            number17 = pelnotecTask.Number17 == null ? 0 : pelnotecTask.Number17.Value;
+            number18 = pelnotecTask.Number18 == null ? 0 : pelnotecTask.Number18.Value;
+            number19 = pelnotecTask.Number19 == null ? 0 : pelnotecTask.Number19.Value;
+            number20 = pelnotecTask.Number20 == null ? 0 : pelnotecTask.Number20.Value;
             outlineLevel = pelnotecTask.OutlineLevel == null ? 0 : pelnotecTask.OutlineLevel.Value;
             // Cleared so that a re-used instance does not keep children from the previous task.
             // The outline hierarchy must be rebuilt by the caller after conversion.
@@ -1099,21 +1099,21 @@ namespace ProjectTaskDriver
             overtimeCost = pelnotecTask.OvertimeCost == null ? 0 : pelnotecTask.OvertimeCost.Value;
             overtimeWork = pelnotecTask.OvertimeWork == null ? 0 : ProjectTaskDriverUtils.ConvertPELNOTECDurationValue(pelnotecTask.OvertimeWork.Value, hoursPerDay);
 
-            percentComplete = pelnotecTask.PercentComplete == null ? 0 : (double)pelnotecTask.PercentComplete.Value;
-            percentWorkComplete = pelnotecTask.PercentWorkComplete == null ? 0 : (double)pelnotecTask.PercentWorkComplete.Value;
+            percentComplete = pelnotecTask.PercentComplete == null ? 0 : pelnotecTask.PercentComplete.Value;
+            percentWorkComplete = pelnotecTask.PercentWorkComplete == null ? 0 : pelnotecTask.PercentWorkComplete.Value;
 
             // Predecessors and successors use display IDs and may be prefixed with another
             // project's file name. The UniqueID variants further down never carry that prefix.
             predecessors = BuildLinks(pelnotecTask, true);
             preleveledFinish = pelnotecTask.PreleveledFinishDate == null ? DateTime.MinValue : pelnotecTask.PreleveledFinishDate.Value;
             preleveledStart = pelnotecTask.PreleveledStartDate == null ? DateTime.MinValue : pelnotecTask.PreleveledStartDate.Value;
-            priority = pelnotecTask.Priority == null ? 0 : (int)pelnotecTask.Priority.Value;
+            priority = pelnotecTask.Priority == null ? 0 : pelnotecTask.Priority.Value;
             // This can be null when any part of the project header path is missing, unlike the
             // text fields that fall back to "".
             project = GetTaskProjectName(pelnotecTask);
-            recurring = pelnotecTask.IsRecurring == null ? false : (bool)pelnotecTask.IsRecurring.Value;
+            recurring = pelnotecTask.IsRecurring == null ? false : pelnotecTask.IsRecurring.Value;
             regularWork = 0;
-            remainingCost = pelnotecTask.RemainingCost == null ? 0 : (double)pelnotecTask.RemainingCost.Value;
+            remainingCost = pelnotecTask.RemainingCost == null ? 0 : pelnotecTask.RemainingCost.Value;
             remainingDuration = pelnotecTask.RemainingDuration == null ? 0 : ProjectTaskDriverUtils.ConvertPELNOTECDurationValue(pelnotecTask.RemainingDuration.Value, hoursPerDay);
             remainingOvertimeCost = 0;
             remainingOvertimeWork = 0;
@@ -1125,7 +1125,7 @@ namespace ProjectTaskDriver
             resources = BuildResourceObjects(pelnotecTask);
             responsePending = false;
             resume = pelnotecTask.ResumeDate == null ? DateTime.MinValue : pelnotecTask.ResumeDate.Value;
-            rollup = pelnotecTask.IsRollup == null ? false : (bool)pelnotecTask.IsRollup.Value;
+            rollup = pelnotecTask.IsRollup == null ? false : pelnotecTask.IsRollup.Value;
             start = pelnotecTask.StartDate == null ? DateTime.MinValue : pelnotecTask.StartDate.Value;
             start1 = pelnotecTask.StartDate1 == null ? DateTime.MinValue : pelnotecTask.StartDate1.Value;
             start2 = pelnotecTask.StartDate2 == null ? DateTime.MinValue : pelnotecTask.StartDate2.Value;
@@ -1144,7 +1144,7 @@ namespace ProjectTaskDriver
             // file name, not its display name.
             subproject = pelnotecTask.SubProject == null ? "" : pelnotecTask.SubProject.Value.Header.FileName.FullFileName;
             successors = BuildLinks(pelnotecTask, false);
-            summary = pelnotecTask.IsSummary == null ? false : (bool)pelnotecTask.IsSummary.Value;
+            summary = pelnotecTask.IsSummary == null ? false : pelnotecTask.IsSummary.Value;
             text1 = pelnotecTask.Text1 == null ? "" : pelnotecTask.Text1.Value;
             text2 = pelnotecTask.Text2 == null ? "" : pelnotecTask.Text2.Value;
             text3 = pelnotecTask.Text3 == null ? "" : pelnotecTask.Text3.Value;

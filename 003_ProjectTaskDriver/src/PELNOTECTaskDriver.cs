@@ -739,8 +739,7 @@ namespace ProjectTaskDriver
         {
             var filters = this.GetFilters(projectItem);
 
-            var result = filters.Select(p => p.FilterName).ToList();
-            return result;
+            return filters.Select(p => p.FilterName).ToList();
         }
 
         private List<pelnotec.FilterItem> GetFilters(ProjectItemData projectItem)

@@ -57,7 +57,7 @@ namespace ProjectTaskDriver
         public string PSIAddress { get; set; }
         #endregion Custom
 
-        #region Imeplementation
+        #region Implementation
 
         public string Id
         {
@@ -1601,8 +1601,8 @@ namespace ProjectTaskDriver
             {
                 HadError = true;
                 // A SOAP fault fails the login with the fault's message.
-                PSClientError psclientxception = new PSClientError(e);
-                psclientxception.GetAllErrors();
+                PSClientError clientError = new PSClientError(e);
+                clientError.GetAllErrors();
                 LastError = e.Message;
                 retVal = false;
             }
@@ -1618,9 +1618,7 @@ namespace ProjectTaskDriver
 
         private Microsoft.Office.Interop.MSProject._MSProject GetApp()
         {
-            var proj = pculib.PCUtil.EnsureValidInstance();
-
-            return proj;
+            return pculib.PCUtil.EnsureValidInstance();
         }
 
         public bool CanRunFilter

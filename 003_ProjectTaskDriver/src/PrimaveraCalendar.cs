@@ -278,11 +278,11 @@ namespace ProjectTaskDriver
                     {
                         // Parts before one containing 's' are end times and parts after it are
                         // start times. For example, "(f|17:00|s|08:00" gives 17 - 8 = 9 hours.
-                        var boxers = entry.TokenData.Split('|').ToList();
+                        var parts = entry.TokenData.Split('|').ToList();
                         var isStart = false;
                         TimeSpan? endTime = null;
                         TimeSpan? startTime = null;
-                        foreach (var item in boxers)
+                        foreach (var item in parts)
                         {
                             if (item.Contains('s'))
                                 isStart = true;
@@ -303,11 +303,11 @@ namespace ProjectTaskDriver
                     {
                         // In this form times are starts until a part containing 'f' appears. After
                         // that they are ends.
-                        var skippers = entry.TokenData.Split('|').ToList();
+                        var parts = entry.TokenData.Split('|').ToList();
                         var isStart = true;
                         TimeSpan? endTime = null;
                         TimeSpan? startTime = null;
-                        foreach (var item in skippers)
+                        foreach (var item in parts)
                         {
                             if (item.Contains('f'))
                                 isStart = false;

@@ -416,14 +416,14 @@ namespace ProjectTaskDriver
             this.emailAddress = or.GetNullableValue<string>("EMAIL_ADDR");
 
             // Read as a raw string and mapped below to the two-valued ProjectResourceType.
-            string temp = or.GetNullableValue<string>("RSRC_TYPE");
+            string resourceTypeText = or.GetNullableValue<string>("RSRC_TYPE");
 
             // The comparison is case-insensitive through ToLower, so "RT_Labor" and "rt_labor"
             // both give Resource. Every other value becomes Material, for example "RT_Mat" or
             // "RT_Equip", so equipment-type rows are not told apart from material ones; so does a
             // row with no type string. ToLower uses the current culture, so a culture with unusual
             // casing rules could change the result of the match.
-            this.resourceType = (temp != null && temp.ToLower() == "rt_labor") ? ProjectResourceType.Resource : ProjectResourceType.Material;
+            this.resourceType = (resourceTypeText != null && resourceTypeText.ToLower() == "rt_labor") ? ProjectResourceType.Resource : ProjectResourceType.Material;
 
             // The budgeted cost from the source is stored as the resource's Cost. The Cost getter
             // reports the planned budget, not an actual or accrued cost.

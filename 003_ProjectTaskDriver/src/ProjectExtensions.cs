@@ -37,7 +37,7 @@ namespace ProjectTaskDriver
 
         #endregion // Interop Extensions
 
-        #region Bussiness Object Extensions
+        #region Business Object Extensions
 
         /// <summary>
         /// Converts a collection of tasks to a simple task list.
@@ -77,6 +77,6 @@ namespace ProjectTaskDriver
             return resourceList;
         }
 
-        #endregion // Bussiness Object Extensions
+        #endregion // Business Object Extensions
     }
 }

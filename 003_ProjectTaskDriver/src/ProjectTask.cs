@@ -2092,14 +2092,14 @@ namespace ProjectTaskDriver
             baselineWork = SPAInternal.ProjectUtils.ParseProjectDouble(task.BaselineWork);
             bcwp = Math.Round(SPAInternal.ProjectUtils.ParseProjectDouble(task.BCWP), 2);
             bcws = Math.Round(SPAInternal.ProjectUtils.ParseProjectDouble(task.BCWS), 2);
-            int temp = SPAInternal.ProjectUtils.ParseProjectInt(task.ConstraintType);
+            int constraintTypeCode = SPAInternal.ProjectUtils.ParseProjectInt(task.ConstraintType);
             calendar = task.Calendar;
             constraintType = ConstraintType.AsSoonAsPossible;
             constraintType2 = ConstraintType.AsSoonAsPossible;
             // Project's ConstraintType codes 0 through 7 map one to one onto the enum members named
             // in the cases. Any other value leaves the AsSoonAsPossible default set just above.
             // constraintType2 is always AsSoonAsPossible after Convert.
-            switch (temp)
+            switch (constraintTypeCode)
             {
                 case 0:
                     constraintType = ConstraintType.ASAP;

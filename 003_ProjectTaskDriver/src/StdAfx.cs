@@ -63,12 +63,12 @@ public class PELNOTECPayrate : SPACommon.IPayRate
 
 	public SPACommon.IPayRate Convert(object o)
 	{
-		pelnotec.CostRate CostRate = o as pelnotec.CostRate;
+		pelnotec.CostRate costRate = o as pelnotec.CostRate;
 		// A missing rate or per-use cost becomes 0.0, and a missing date becomes MinValue.
-		standardRate = ((CostRate.StandardRate == null) ? (0.0) : (CostRate.StandardRate.Rate.Value));
-		overtimeRate = ((CostRate.OvertimeRate == null) ? (0.0) : (CostRate.OvertimeRate.Rate.Value));
-		costPerUse = ((CostRate.CostPerUse == null) ? (0.0) : (CostRate.CostPerUse.Value));
-		effectiveDate = ((CostRate.EffectiveDate == null) ? (System.DateTime.MinValue) : (CostRate.EffectiveDate.Value));
+		standardRate = ((costRate.StandardRate == null) ? (0.0) : (costRate.StandardRate.Rate.Value));
+		overtimeRate = ((costRate.OvertimeRate == null) ? (0.0) : (costRate.OvertimeRate.Rate.Value));
+		costPerUse = ((costRate.CostPerUse == null) ? (0.0) : (costRate.CostPerUse.Value));
+		effectiveDate = ((costRate.EffectiveDate == null) ? (System.DateTime.MinValue) : (costRate.EffectiveDate.Value));
 		// The clone is a snapshot. Its fields are all value types, so a later Convert on this
 		// instance does not change objects already returned.
 		return (SPACommon.IPayRate)this.MemberwiseClone();

@@ -19,8 +19,8 @@ namespace ProjectTaskDriver
     {
         string _schemaVersion = "D10A";
         bool _validateEveryRun = true;
-        double _daysPerWeek = 5;
-        double _weeksPerMonth = 4;
+        double _daysPerWeek = UNCEFACTDataConstants.UNCEFACTDaysPerWeek;
+        double _weeksPerMonth = UNCEFACTDataConstants.UNCEFACTWeeksPerMonth;
         string spvRegistryKey = @"SOFTWARE\Belrovel Software\Belrovel Project Viewer";
 
         private ProjectItemData activeProject;
@@ -170,10 +170,10 @@ namespace ProjectTaskDriver
             }
 
             projectInfo.ProjectName = string.IsNullOrEmpty(projectData.Name) ? projectData.Filename.raw() : projectData.Name.raw();
-            double tempDayDuration = UNCEFACTDataTransformations.UNCEFACTDurationStringToMinutes(projectData.HoursPerDay.raw(), 8);
+            double dayMinutes = UNCEFACTDataTransformations.UNCEFACTDurationStringToMinutes(projectData.HoursPerDay.raw(), UNCEFACTDataConstants.UNCEFACTHoursPerDay);
             // If the hours-per-day value cannot be read (-1), the day length falls back to 8
             // hours. Otherwise minutes are turned into hours, so 450 becomes 7.5.
-            projectInfo.DayDuration = tempDayDuration == -1 ? 8 : tempDayDuration / 60.0;
+            projectInfo.DayDuration = dayMinutes == -1 ? UNCEFACTDataConstants.UNCEFACTHoursPerDay : dayMinutes / 60.0;
 
             projectInfo.StatusDate = string.IsNullOrEmpty(projectData.FileEffectiveFinish) ? DateTime.MinValue : DateTime.Parse(projectData.FileEffectiveFinish.raw());
             projectInfo.BaselineStartDate = string.IsNullOrEmpty(projectData.BaselineStart) ? DateTime.MinValue : DateTime.Parse(projectData.BaselineStart.raw());
@@ -687,7 +687,7 @@ namespace ProjectTaskDriver
         {
             // Minutes become calendar days at a fixed 8-hour day, with no weekends skipped. For
             // example, 960 minutes adds 2 days and 240 minutes adds 0.5 days.
-            double fullDaysToOffset = minutes / 60 / 8;
+            double fullDaysToOffset = minutes / 60 / UNCEFACTDataConstants.UNCEFACTHoursPerDay;
             return date.AddDays(fullDaysToOffset);
         }
 
