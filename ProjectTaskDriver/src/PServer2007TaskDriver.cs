@@ -278,7 +278,7 @@ namespace ProjectTaskDriver
 
                     // A missing status date becomes DateTime.MinValue. Every converted task takes
                     // this value as its StatusDate.
-                    var lastSaveDate = ds.Project[0].IsPROJ_INFO_STATUS_DATENull()
+                    var statusDate = ds.Project[0].IsPROJ_INFO_STATUS_DATENull()
                                            ? DateTime.MinValue
                                            : ds.Project[0].PROJ_INFO_STATUS_DATE;
 
@@ -379,7 +379,7 @@ namespace ProjectTaskDriver
 
                             if (addTask)
                             {
-                                convertedTask.StatusDate = lastSaveDate;
+                                convertedTask.StatusDate = statusDate;
                                 tasks.Add(convertedTask);
                                 // Adding to the dictionary throws if two rows share a TASK_UID.
                                 // That can happen after the rewrite above, because every unmatched
@@ -430,7 +430,7 @@ namespace ProjectTaskDriver
 
                             if (convertedTask != null)
                             {
-                                convertedTask.StatusDate = lastSaveDate;
+                                convertedTask.StatusDate = statusDate;
                                 tasks.Add(convertedTask);
                                 convertedTasks.Add(task.TASK_UID, convertedTask);
                                 lastConvertedTask = convertedTask;
@@ -573,7 +573,7 @@ namespace ProjectTaskDriver
                         return false;
                     }
 
-                    var lastSaveDate = ds.Project[0].IsPROJ_INFO_STATUS_DATENull()
+                    var statusDate = ds.Project[0].IsPROJ_INFO_STATUS_DATENull()
                                            ? DateTime.MinValue
                                            : ds.Project[0].PROJ_INFO_STATUS_DATE;
 
@@ -633,7 +633,7 @@ namespace ProjectTaskDriver
                     // it reads "NA".
                     if (proj.ActiveProject.StatusDate != null && proj.ActiveProject.StatusDate.ToString() != "NA")
                     {
-                        lastSaveDate = Convert.ToDateTime(proj.ActiveProject.StatusDate);
+                        statusDate = Convert.ToDateTime(proj.ActiveProject.StatusDate);
                     }
 
                     if (!projectInfo.ContainsKey(projectItem.FileName))
@@ -731,7 +731,7 @@ namespace ProjectTaskDriver
 
                                             if (addTask)
                                             {
-                                                convertedTask.StatusDate = lastSaveDate;
+                                                convertedTask.StatusDate = statusDate;
                                                 tasks.Add(convertedTask);
                                             }
                                         }
@@ -826,8 +826,8 @@ namespace ProjectTaskDriver
                 return false;
             }
 
-            var ProjectApp = pculib.PCUtil.EnsureValidInstance();
-            if (ProjectApp != null)
+            var projectApp = pculib.PCUtil.EnsureValidInstance();
+            if (projectApp != null)
             {
                 if (retVal)
                 {
@@ -846,7 +846,7 @@ namespace ProjectTaskDriver
                     try
                     {
                         ProjectUtils.ToggleAutoCalculation(false);
-                        foreach (Microsoft.Office.Interop.MSProject.Task task in ProjectApp.ActiveProject.Tasks)
+                        foreach (Microsoft.Office.Interop.MSProject.Task task in projectApp.ActiveProject.Tasks)
                         {
                             if (task != null)
                             {
@@ -885,7 +885,7 @@ namespace ProjectTaskDriver
 
                     ProjectUtils.TryApplyAllTasksFilter();
                     ProjectUtils.RunMarkedTaskFilter(HighlightTasks);
-                    OfficeUtils.ForceProjectToForeground(ProjectApp.Application);
+                    OfficeUtils.ForceProjectToForeground(projectApp.Application);
                 }
             }
 
@@ -902,9 +902,9 @@ namespace ProjectTaskDriver
             ProjectDataSet ds = projectClient.ReadProject(new Guid(projectItem.ProjectData), dataStore);
 
             //open project
-            var ProjectApp = pculib.PCUtil.EnsureValidInstance();
+            var projectApp = pculib.PCUtil.EnsureValidInstance();
 
-            if (ProjectApp == null)
+            if (projectApp == null)
             {
                 HadError = true;
                 LastError = "Could not start or access Microsoft Project.";
@@ -954,12 +954,12 @@ namespace ProjectTaskDriver
             }
 
 
-            var ProjectApp = pculib.PCUtil.EnsureValidInstance();
+            var projectApp = pculib.PCUtil.EnsureValidInstance();
 
-            ProjectApp.SelectAll();
+            projectApp.SelectAll();
 
             tasks = new List<IBelrovelTask>();
-            foreach (Microsoft.Office.Interop.MSProject.Task task in ProjectApp.ActiveSelection.Tasks)
+            foreach (Microsoft.Office.Interop.MSProject.Task task in projectApp.ActiveSelection.Tasks)
             {
                 if (task != null)
                 {
@@ -1012,9 +1012,9 @@ namespace ProjectTaskDriver
         public int CountByFilter(string filterName, List<string> filteredIds)
         {
             ClearError();
-            var ProjectApp = pculib.PCUtil.EnsureValidInstance();
+            var projectApp = pculib.PCUtil.EnsureValidInstance();
             int count = 0;
-            if (ProjectApp == null)
+            if (projectApp == null)
             {
                 HadError = true;
                 LastError = "Could not start or access Microsoft Project.";
@@ -1023,16 +1023,16 @@ namespace ProjectTaskDriver
 
             try
             {
-                ProjectApp.FilterApply(filterName, false, "", "");
-                ProjectApp.SelectSheet();
+                projectApp.FilterApply(filterName, false, "", "");
+                projectApp.SelectSheet();
 
                 // With no ID list, the count is the whole filtered selection. Otherwise only the
                 // selected tasks whose UniqueID is in the list are counted.
                 if (filteredIds.IsNullOrEmpty())
-                    count = ProjectApp.ActiveSelection.Tasks == null ? 0 : ProjectApp.ActiveSelection.Tasks.Count;
+                    count = projectApp.ActiveSelection.Tasks == null ? 0 : projectApp.ActiveSelection.Tasks.Count;
                 else
                 {
-                    foreach (Microsoft.Office.Interop.MSProject.Task task in ProjectApp.ActiveSelection.Tasks)
+                    foreach (Microsoft.Office.Interop.MSProject.Task task in projectApp.ActiveSelection.Tasks)
                     {
                         if (task != null)
                         {
@@ -1266,10 +1266,10 @@ namespace ProjectTaskDriver
                 foreach (CustomFieldDataSet.CustomFieldsRow row in ds.CustomFields)
                 {
                     //list only task custom fields
-                    Guid tasks = new Guid(Microsoft.Office.Project.Server.Library.EntityCollection.Entities.TaskEntity.UniqueId);
+                    Guid taskEntityUid = new Guid(Microsoft.Office.Project.Server.Library.EntityCollection.Entities.TaskEntity.UniqueId);
                     // Only fields whose entity type is the task entity are listed. The GUIDs are
                     // compared as lower-case strings.
-                    if (row["MD_ENT_TYPE_UID"].ToString().ToLower() == tasks.ToString().ToLower())
+                    if (row["MD_ENT_TYPE_UID"].ToString().ToLower() == taskEntityUid.ToString().ToLower())
                     {
                         var definition = new CriteriaFieldDefinition(CriteriaFieldType.ProjectTaskField, CriteriaInputType.Text, CriteriaFieldDesignation.CustomField, row["MD_PROP_NAME"].ToString());
                         items.Add(definition);
