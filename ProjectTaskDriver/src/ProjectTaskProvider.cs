@@ -147,8 +147,8 @@ namespace ProjectTaskDriver
             Dictionary<string, ProjectInformation> projectInfo, ProjectSetPackage projectSet, Dictionary<ExtractedTaskInformation, List<string>> externalTaskUIDsByProject)
         {
             ClearError();
-            bool returnValue = false;
-            _MSProject activeProject = PCUtil.EnsureValidInstance();
+            bool failed = false;
+            _MSProject application = PCUtil.EnsureValidInstance();
             // Read once before the loop, so each finally restores the user's setting rather than
             // the off state set for the previous project.
             PjCalculation existingCalculationSetting = ProjectUtils.GetCalculationSetting();
@@ -158,7 +158,7 @@ namespace ProjectTaskDriver
                 // Holds the UIDs left visible by Project's global prefilter for this project; it
                 // stays empty when that prefilter is not used.
                 Dictionary<string, string> filteredTasks = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-                string FileName = projectItem.FileName;
+                string fileName = projectItem.FileName;
 
                 if (this.ExtractionUpdate != null)
                 {
@@ -177,7 +177,6 @@ namespace ProjectTaskDriver
 
                 try
                 {
-                    Object value = Missing.Value;
                     // Calculation stays off while tasks are read; the finally block decides
                     // whether to turn it back on.
                     ProjectUtils.ToggleAutoCalculation(false);
@@ -186,24 +185,24 @@ namespace ProjectTaskDriver
                     // no file is opened and no window is activated.
                     if (!projectSet.CurrentProjectPlaceHolder)
                     {
-                        string returnValueOfOpenFile = ProjectUtils.TryOpenFile(FileName, false);
+                        string returnValueOfOpenFile = ProjectUtils.TryOpenFile(fileName, false);
                         if (!string.IsNullOrEmpty(returnValueOfOpenFile))
                         {
-                            returnValue = true;
+                            failed = true;
                             LastError = returnValueOfOpenFile;
                             HadError = true;
                             return false;
                         }
                     }
 
-                    // Try turing off any (global, project, group) filters currently on the requested projects
+                    // Try turning off any (global, project, group) filters currently on the requested projects
                     string filterResult = ProjectUtils.TryApplyAllTasksFilter();
                     // Filters are cleared and all tasks shown before SelectAll, so the selection
                     // covers every task rather than what a saved view hid. Any failure message
                     // ends the whole conversion.
                     if (!string.IsNullOrEmpty(filterResult))
                     {
-                        returnValue = true;
+                        failed = true;
                         LastError = filterResult;
                         HadError = true;
                         return false;
@@ -212,7 +211,7 @@ namespace ProjectTaskDriver
                     filterResult = ProjectUtils.TryShowAllTasks();
                     if (!string.IsNullOrEmpty(filterResult))
                     {
-                        returnValue = true;
+                        failed = true;
                         HadError = true;
                         LastError = filterResult;
                         return false;
@@ -247,14 +246,14 @@ namespace ProjectTaskDriver
                             {
                                 this.HadError = true;
                                 this.LastError = filterResult;
-                                returnValue = true;
+                                failed = true;
                                 return false;
                             }
 
-                            activeProject.SelectAll();
-                            if (activeProject.ActiveSelection != null && activeProject.ActiveSelection.Tasks != null)
+                            application.SelectAll();
+                            if (application.ActiveSelection != null && application.ActiveSelection.Tasks != null)
                             {
-                                foreach (Task taskFilter in activeProject.ActiveSelection.Tasks)
+                                foreach (Task taskFilter in application.ActiveSelection.Tasks)
                                 {
                                     // The dictionary serves as a set of UIDs. Add throws on a
                                     // repeated UID, which fails this project through the catch
@@ -272,26 +271,26 @@ namespace ProjectTaskDriver
                     {
                         // Activates the file's window so ActiveProject and ActiveSelection below
                         // refer to this file.
-                        activeProject.WindowActivate(FileName, value, value);
+                        application.WindowActivate(fileName, missing, missing);
                     }
                                       
                     // An unset date comes back as the text "NA"; then the status date stays
                     // DateTime.MinValue, and that value is stamped on every kept task.
-                    if (activeProject.ActiveProject.StatusDate != null && activeProject.ActiveProject.StatusDate.ToString() != "NA")
+                    if (application.ActiveProject.StatusDate != null && application.ActiveProject.StatusDate.ToString() != "NA")
                     {
-                        projectStatusDate = Convert.ToDateTime(activeProject.ActiveProject.StatusDate);
+                        projectStatusDate = Convert.ToDateTime(application.ActiveProject.StatusDate);
                     }
 
                     // Keyed by file name; when the same file appears twice in the set, the first
                     // entry is kept.
-                    if (!projectInfo.ContainsKey(FileName))
+                    if (!projectInfo.ContainsKey(fileName))
                     {
                         ProjectInformation pInfo = GetProjectInformation(projectItem.CreateProjectItemData());
-                        projectInfo.Add(FileName, pInfo);
+                        projectInfo.Add(fileName, pInfo);
                     }
 
-                    activeProject.SelectAll();
-                    if (activeProject.ActiveSelection == null || activeProject.ActiveSelection.Tasks == null)
+                    application.SelectAll();
+                    if (application.ActiveSelection == null || application.ActiveSelection.Tasks == null)
                     {
                         this.HadError = true;
                         this.LastError = "Error obtaining the active selection.";
@@ -299,7 +298,7 @@ namespace ProjectTaskDriver
                     }
 
                     // An empty project fails the whole call, including any projects after it.
-                    if (activeProject.ActiveSelection.Tasks == null || activeProject.ActiveSelection.Tasks.Count == 0)
+                    if (application.ActiveSelection.Tasks == null || application.ActiveSelection.Tasks.Count == 0)
                     {
                         this.HadError = true;
                         this.LastError = "No tasks found to analyze";
@@ -309,20 +308,20 @@ namespace ProjectTaskDriver
                     if (projectSet.CurrentProjectPlaceHolder)
                     {
                         // For a placeholder the set takes the name of the active project.
-                        projectSet.ProjectSetName = activeProject.ActiveProject.Name;
+                        projectSet.ProjectSetName = application.ActiveProject.Name;
                     }
 
                     if (this.ExtractionUpdate != null)
                     {
                         // TaskCount counts every selected entry, including null entries and tasks
                         // the SPA filter later drops.
-                        this.ExtractionUpdate(this, new TaskExtractionArgs() { ProjectName = RenderItemShortName(projectItem.CreateProjectItemData()), TaskExtracted = false, TaskCount = activeProject.ActiveSelection.Tasks.Count });
+                        this.ExtractionUpdate(this, new TaskExtractionArgs() { ProjectName = RenderItemShortName(projectItem.CreateProjectItemData()), TaskExtracted = false, TaskCount = application.ActiveSelection.Tasks.Count });
                     }
 
                     Task lastTask = null;
-                    string projectFileNameWithoutBackslashes = ProjectUtils.GetFullyQualifiedName(FileName);
+                    string qualifier = ProjectUtils.GetFullyQualifiedName(fileName);
                     ProjectUtils.ToggleAutoCalculation(false);
-                    foreach (Task task in activeProject.ActiveSelection.Tasks)
+                    foreach (Task task in application.ActiveSelection.Tasks)
                     {
                         if (task != null)
                         {
@@ -342,7 +341,7 @@ namespace ProjectTaskDriver
                             {
                                 string msg = "Converting Task: " + task.Name + "  UID: " + id;
                                 Globals.Log.WriteLogLine(LogType.Debug, msg);
-                                result = this.ConvertTask(task, FileName, filteredTasks);
+                                result = this.ConvertTask(task, fileName, filteredTasks);
 
                                 if (this.ExtractionUpdate != null)
                                 {
@@ -356,7 +355,7 @@ namespace ProjectTaskDriver
                                     }
                                     else
                                     {
-                                        this.ExtractionUpdate(this, new TaskExtractionArgs() { ProjectName = FileName, TaskExtracted = true, StatusText = "Extracted task: " + result.Name });
+                                        this.ExtractionUpdate(this, new TaskExtractionArgs() { ProjectName = fileName, TaskExtracted = true, StatusText = "Extracted task: " + result.Name });
                                         this.ExtractionUpdate(this, new TaskExtractionArgs() { HadWarning = false, StatusText = result.LastMessage });
                                     }
                                 }
@@ -368,7 +367,7 @@ namespace ProjectTaskDriver
                             // with a qualified name "X" and UID 42 it becomes "X|42".
                             // taskDictionary keeps the bare id, so its lookups on later iterations
                             // are unaffected.
-                            result.UniqueID = projectFileNameWithoutBackslashes + "|" + id;
+                            result.UniqueID = qualifier + "|" + id;
                             Globals.Log.WriteLogLine(LogType.Debug, "Task converted, final unique ID: " + result.UniqueID);
 
                             if (result != null)
@@ -421,7 +420,7 @@ namespace ProjectTaskDriver
                     // An exception fails only the current project; the loop continues with the
                     // next one, but the method still returns false at the end.
                     this.HadError = true;
-                    returnValue = true;
+                    failed = true;
                     this.LastError = ex.ToFormattedExceptionString();
                 }
                 finally
@@ -437,10 +436,9 @@ namespace ProjectTaskDriver
                 }
             }
 
-            // returnValue records that a failure happened, so the result is inverted: true only
-            // when no project failed. The early returns inside the loop give false directly and
-            // skip any remaining projects.
-            return !returnValue;
+            // The result is true only when no project failed. The early returns inside the loop
+            // give false directly and skip any remaining projects.
+            return !failed;
         }
 
         /// <summary>
@@ -1171,7 +1169,7 @@ namespace ProjectTaskDriver
         [SuppressMessage("StyleCop.CSharp.ReadabilityRules", "SA1129:DoNotUseDefaultValueTypeConstructors", Justification = "Reviewed. Suppression is OK here.")]
         private bool CreateFilter(string name)
         {
-            _MSProject activeProject = PCUtil.EnsureValidInstance();
+            _MSProject application = PCUtil.EnsureValidInstance();
 
             // "SPA: Effort Tasks" gets two criteria joined by "And": Duration greater than 0, then
             // Summary equals no, added by the second call with Create set to false. Only this name
@@ -1179,18 +1177,18 @@ namespace ProjectTaskDriver
             // other name does nothing.
             if (name == "SPA: Effort Tasks")
             {
-                activeProject.FilterEdit(name, true, true, true, false, String.Empty, "Duration", string.Empty, "is greater than", 0, "And", false, false);
-                activeProject.FilterEdit(name, true, false, true, false, String.Empty, string.Empty, "Summary", "equals", "no", "And", false, false);
+                application.FilterEdit(name, true, true, true, false, String.Empty, "Duration", string.Empty, "is greater than", 0, "And", false, false);
+                application.FilterEdit(name, true, false, true, false, String.Empty, string.Empty, "Summary", "equals", "no", "And", false, false);
                 return true;
             }
             else if (name == "SPA: Marked Tasks")
             {
-                activeProject.FilterEdit(name, true, true, true, false, String.Empty, "Marked", string.Empty, "equals", "Yes", "And", false, false);
+                application.FilterEdit(name, true, true, true, false, String.Empty, "Marked", string.Empty, "equals", "Yes", "And", false, false);
             }
 
             if (name == "SPA: All Tasks")
             {
-                activeProject.FilterEdit(name, true, true, true, false, String.Empty, String.Empty, "Name", String.Empty, "does not equal", string.Empty, false, true);
+                application.FilterEdit(name, true, true, true, false, String.Empty, String.Empty, "Name", String.Empty, "does not equal", string.Empty, false, true);
             }
 
             return false;
