@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows;
 using Microsoft.Office.Interop.MSProject;
@@ -563,12 +562,11 @@ namespace ProjectTaskDriver
                     ErrorTasks = new List<ErrorTask>();
                     try
                     {
-                        Object value = Missing.Value;
                         // Calculation is off while marks change and is restored in finally only if
                         // it was automatic. Failures to clear filters or show all tasks are
                         // ignored here, unlike in ConvertTasks.
                         ProjectUtils.ToggleAutoCalculation(false);
-                        // Try turing off any project filters currently on the requested projects
+                        // Try turning off any project filters currently on the requested projects
                         ProjectUtils.TryApplyAllTasksFilter();
                         ProjectUtils.TryShowAllTasks();
                         project.SelectAll();
@@ -913,10 +911,10 @@ namespace ProjectTaskDriver
             _MSProject project = PCUtil.EnsureValidInstance();
             ProjectInformation pInfo = new ProjectInformation();
 
-            string retval = ProjectUtils.TryOpenFile(projectItemData.Name, false);
-            if (!string.IsNullOrEmpty(retval))
+            string error = ProjectUtils.TryOpenFile(projectItemData.Name, false);
+            if (!string.IsNullOrEmpty(error))
             {
-                LastError = retval;
+                LastError = error;
                 HadError = true;
                 return null;
             }
@@ -965,7 +963,7 @@ namespace ProjectTaskDriver
             pInfo.ProjectName = project.ActiveProject.Name;
             pInfo.LastModificationDate = ProjectUtils.ParseProjectDate(project.ActiveProject.LastSaveDate);
             // DayDuration and TaskProvider are set only when the open succeeded.
-            if (string.IsNullOrEmpty(retval))
+            if (string.IsNullOrEmpty(error))
             {
                 pInfo.DayDuration = project.ActiveProject.HoursPerDay;
                 pInfo.TaskProvider = this;
@@ -1113,9 +1111,9 @@ namespace ProjectTaskDriver
             bool result = false;
             _MSProject project = PCUtil.EnsureValidInstance();
             // Exact, case-sensitive match against the active project's task filter names.
-            foreach (string list in project.ActiveProject.TaskFilterList)
+            foreach (string filter in project.ActiveProject.TaskFilterList)
             {
-                if (list == filterName)
+                if (filter == filterName)
                 {
                     result = true;
                     break;
@@ -1149,9 +1147,9 @@ namespace ProjectTaskDriver
 
             if (convertedTask.OutlineChildren != null && convertedTask.OutlineChildren.Count > 0)
             {
-                foreach (IBelrovelTask outlineChildren in convertedTask.OutlineChildren)
+                foreach (IBelrovelTask outlineChild in convertedTask.OutlineChildren)
                 {
-                    this.AddToTaskDictionary(outlineChildren.UniqueID, taskDictionary, outlineChildren);
+                    this.AddToTaskDictionary(outlineChild.UniqueID, taskDictionary, outlineChild);
                 }
             }
         }
@@ -1181,7 +1179,7 @@ namespace ProjectTaskDriver
                 application.FilterEdit(name, true, false, true, false, String.Empty, string.Empty, "Summary", "equals", "no", "And", false, false);
                 return true;
             }
-            else if (name == "SPA: Marked Tasks")
+            else if (name == ProjectUtils.MarkedTaskFilterName)
             {
                 application.FilterEdit(name, true, true, true, false, String.Empty, "Marked", string.Empty, "equals", "Yes", "And", false, false);
             }
