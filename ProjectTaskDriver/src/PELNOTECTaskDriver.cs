@@ -77,7 +77,7 @@ namespace ProjectTaskDriver
 			ProjectSetPackage projectSet, Dictionary<ExtractedTaskInformation, List<string>> externalTaskUIDsByProject)
 	    {
             ClearError();
-            bool success = false;
+            bool failed = false;
 
 			try
 			{
@@ -101,13 +101,13 @@ namespace ProjectTaskDriver
 					}
 
 					tasksForFile = new List<IBelrovelTask>();
-					var globalProject = new ProjectItemData();
-					globalProject.Name = projectItem.FileName;
-					globalProject.ProjectData = projectItem.Identifier;
+					var projectItemData = new ProjectItemData();
+					projectItemData.Name = projectItem.FileName;
+					projectItemData.ProjectData = projectItem.Identifier;
                     
                     var projectInfoKey = ExtractedTaskInformation.FromProject(projectItem, Id, true);
 
-					projectInfoKey.ProjectInformation = this.GetProjectInformation(globalProject);
+					projectInfoKey.ProjectInformation = this.GetProjectInformation(projectItemData);
 
                     SPAInternal.Objects.FilterItem prefilterItem = null;
 			        SPAInternal.FilterEvaluator evaluator = null;
@@ -293,20 +293,20 @@ namespace ProjectTaskDriver
 					reader = null;
 				}
 			}
-			catch (PELNOTECException pelnotec)
+			catch (PELNOTECException pelnotecEx)
 			{
-				LastError = pelnotec.Message;
-				success = true;
+				LastError = pelnotecEx.Message;
+				failed = true;
 			}
 			catch (Exception e)
 			{
 				LastError = e.ToFormattedExceptionString();
-				success = true;
+				failed = true;
 			}
-            // success is set to true only by the two catch blocks, so the negation returns true
-            // when every file converted and false after any exception. The early returns inside
-            // the loop bypass this and return false directly.
-            return !success;
+            // failed is set only by the two catch blocks, so the result is true when every file
+            // converted and false after any exception. The early returns inside the loop bypass
+            // this and return false directly.
+            return !failed;
 	    }
 
         private void AddTaskRecursive(List<IBelrovelTask> tasks, IBelrovelTask root)
@@ -524,7 +524,7 @@ namespace ProjectTaskDriver
                 pelnotec.ConnectorRegistry.Register(new MPXJConnectorType(), new MPXJTypeMap());
             }
 
-		    var project = reader.Read(projectItem.Name, (List<string>)null);
+		    var project = reader.Read(projectItem.Name, null);
 
 			return GetProjectInformation(project, projectItem);
 		}
@@ -556,7 +556,6 @@ namespace ProjectTaskDriver
 
 			Globals.Log.WriteLogLine(LogType.Debug, "# of tasks to filter: " + tasks.Count);
 
-			PCUtil.EnsureValidInstance();
 			_MSProject msp = PCUtil.EnsureValidInstance();
 			if (msp != null)
 			{
@@ -594,8 +593,6 @@ namespace ProjectTaskDriver
 					ErrorTasks = new List<ErrorTask>();
 					try
 					{
-						var missing = System.Reflection.Missing.Value;
-
                         // Auto calculation is switched off while every task's Marked flag changes.
                         // The all-tasks filter and show-all make SelectAll cover hidden and
                         // collapsed tasks too.
@@ -774,7 +771,7 @@ namespace ProjectTaskDriver
             }
             else
             {
-                project = reader.Read(projectItem.Name, (List<string>)null);
+                project = reader.Read(projectItem.Name, null);
             }
 
             
