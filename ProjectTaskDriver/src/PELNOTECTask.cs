@@ -1224,7 +1224,7 @@ namespace ProjectTaskDriver
         /// </summary>
         string BuildResources(pelnotec.Task pelnotecTask, bool initialsOnly)
         {
-            string str = "";
+            string names = "";
             
             if (taskAssignments != null)
             {
@@ -1234,14 +1234,14 @@ namespace ProjectTaskDriver
                     {
                         if (asn.Resource != null && asn.Resource.Value != null && asn.Resource.Value.Initials != null)
                         {
-                            str += asn.Resource.Value.Initials.Value + ",";
+                            names += asn.Resource.Value.Initials.Value + ",";
                         }
                     }
                     else
                     {
                         if (asn.Resource != null && asn.Resource.Value != null && asn.Resource.Value.Name != null)
                         {
-                            str += asn.Resource.Value.Name.Value + ",";
+                            names += asn.Resource.Value.Name.Value + ",";
                         }
                     }
                 }
@@ -1249,8 +1249,8 @@ namespace ProjectTaskDriver
 
             // TrimEnd removes every trailing comma, not only the last separator. For example
             // "AB,," becomes "AB", so empty values at the end also disappear.
-            str = str.TrimEnd(new char[] { ','});
-            return str;
+            names = names.TrimEnd(new char[] { ','});
+            return names;
         }
 
         /// <summary>

@@ -214,11 +214,11 @@ namespace ProjectTaskDriver {
 		/// null.
 		/// </summary>
 		public bool CanConvert (Object o) {
-			bool flag = false;
+			bool canConvert = false;
 			if (o is PDS.ProjectResourceRow) {
-				flag= true;
+				canConvert= true;
 			}
-			return flag;
+			return canConvert;
 		}
 		/// <summary>
 		/// Fills every field from the row passed in `o` and returns this same instance. Each call
