@@ -12,65 +12,65 @@ namespace ProjectTaskDriver
         /// </summary>
         public static string RunProjectGlobalPrefilter(ProjectFileSet projectSet)
         {
-            string projectTaskFilterFound = "";
+            string error = "";
             if (projectSet.UsingPrefilter)
             {
                 // A custom filter is applied by name as it already stands in the plan. No filter
                 // is created or changed in this case.
                 if (!projectSet.UseQuickFilter)
                 {
-                    projectTaskFilterFound = ProjectUtils.TryFilterApply(projectSet.CustomFilterName, false, "", "");
-                    if (!string.IsNullOrEmpty(projectTaskFilterFound))
+                    error = ProjectUtils.TryFilterApply(projectSet.CustomFilterName, false, "", "");
+                    if (!string.IsNullOrEmpty(error))
                     {
-                        return projectTaskFilterFound;
+                        return error;
                     }
-                    return projectTaskFilterFound;
+                    return error;
                 }
                 // An operator not listed below leaves the literal "=", not the word form the
                 // filter call is given for the other operators.
-                string text2 = "=";
+                string filterOperator = "=";
                 switch (projectSet.OperatorType)
                 {
                     case "=":
-                        text2 = "equals";
+                        filterOperator = "equals";
                         break;
 
                     case "<>":
-                        text2 = "does not equal";
+                        filterOperator = "does not equal";
                         break;
 
                     case "<":
-                        text2 = "is less than";
+                        filterOperator = "is less than";
                         break;
 
                     case "<=":
-                        text2 = "is less than or equal to";
+                        filterOperator = "is less than or equal to";
                         break;
 
                     case ">":
-                        text2 = "is greater than";
+                        filterOperator = "is greater than";
                         break;
 
                     case ">=":
-                        text2 = "is greater than or equal to";
+                        filterOperator = "is greater than or equal to";
                         break;
                 }
                 // Creates or overwrites the shared filter named "SPA: Global Filter" from the
                 // quick-filter field, operator and value. Applying that same name next relies on
                 // this edit having succeeded, so the order of the two calls matters.
-                projectTaskFilterFound = ProjectUtils.TryFilterEdit("SPA: Global Filter", true, true, true, false, "", projectSet.QuickFilterName, "", text2, projectSet.QuickFilterValue, "And", false, false);
+                error = ProjectUtils.TryFilterEdit("SPA: Global Filter", true, true, true, false, "", projectSet.QuickFilterName, "", filterOperator, projectSet.QuickFilterValue, "And", false, false);
                 // The filter is applied only if the edit returned no message. Otherwise the edit's
                 // message is returned and the filter is never applied.
-                if (string.IsNullOrEmpty(projectTaskFilterFound))
+                if (string.IsNullOrEmpty(error))
                 {
-                    projectTaskFilterFound = ProjectUtils.TryFilterApply("SPA: Global Filter", false, "", "");
-                    if (!string.IsNullOrEmpty(projectTaskFilterFound))
+                    error = ProjectUtils.TryFilterApply("SPA: Global Filter", false, "", "");
+                    if (!string.IsNullOrEmpty(error))
                     {
-                        return projectTaskFilterFound;
+                        return error;
                     }
                 }
             }
-            return projectTaskFilterFound;
+            return error;
         }
     }
 }
