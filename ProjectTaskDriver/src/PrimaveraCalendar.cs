@@ -128,7 +128,7 @@ namespace ProjectTaskDriver
         {
             Tokens = new List<Token>();
             var level = 0;
-            var TokenBuffer = new Dictionary<int, Token>();
+            var tokenBuffer = new Dictionary<int, Token>();
 
             //Parse Tokens
             for (int x = 0; x < data.Length; x++)
@@ -140,19 +140,19 @@ namespace ProjectTaskDriver
                         level++;
                         // StartIndex points at the '(' itself. Each nesting level holds one open
                         // token at a time, so levels act as a stack.
-                        TokenBuffer.Add(level, new Token() {Level = level, StartIndex = x});
+                        tokenBuffer.Add(level, new Token() {Level = level, StartIndex = x});
                         continue;
                     case ')':
                         // A ')' with no matching open '(' throws KeyNotFoundException here. Empty
                         // "()" pairs are dropped and never become tokens.
-                        if (x - TokenBuffer[level].StartIndex > 1)
+                        if (x - tokenBuffer[level].StartIndex > 1)
                         {
-                            TokenBuffer[level].EndIndex = x;
+                            tokenBuffer[level].EndIndex = x;
                             // Tokens are added in closing order, inner before outer. Later queries
                             // therefore sort by StartIndex to get document order.
-                            Tokens.Add(TokenBuffer[level]);
+                            Tokens.Add(tokenBuffer[level]);
                         }
-                        TokenBuffer.Remove(level);
+                        tokenBuffer.Remove(level);
                         level--;
                         break;
                     default:

@@ -403,12 +403,12 @@ namespace ProjectTaskDriver
                 this.baselineWork = reader.GetNullableValue<double>("base_work_cost");
 
                 //Fixed Duration Percent Complete
-                string completePctType = reader.GetNullableValue<string>("ev_compute_type");
+                string evComputeType = reader.GetNullableValue<string>("ev_compute_type");
                 // Fixed-duration percent complete is assumed unless ev_compute_type is present and
                 // differs from "ec_cmp_pct" (compared case-insensitively); an empty or null type
                 // keeps the default of true.
                 bool fdPrctComplete = true;
-                if (!string.IsNullOrEmpty(completePctType) && completePctType.ToLower() != "ec_cmp_pct")
+                if (!string.IsNullOrEmpty(evComputeType) && evComputeType.ToLower() != "ec_cmp_pct")
                 {
                     fdPrctComplete = false;
                 }
