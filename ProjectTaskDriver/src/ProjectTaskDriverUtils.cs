@@ -29,7 +29,7 @@ namespace ProjectTaskDriver
             // back wrong by a factor.
             double minutes = timeValue.Value;
             // Minutes in one calendar day (24 * 60), used only by the elapsed units.
-            double minutesPerDay = 1440.0;
+            double minutesPerCalendarDay = 1440.0;
             // The type checks are exact, not "is", so a subclass of Day or the other units falls
             // through unscaled. Only one branch can match for a given object.
             if (timeValue.GetType() == typeof(Day))
@@ -60,24 +60,24 @@ namespace ProjectTaskDriver
             }
             if (timeValue.GetType() == typeof(ElapsedDay))
             {
-                minutes *= minutesPerDay;
+                minutes *= minutesPerCalendarDay;
             }
             if (timeValue.GetType() == typeof(ElapsedWeek))
             {
                 // An elapsed week is 7 * 1440 = 10080 minutes.
-                minutes *= minutesPerDay * 7.0;
+                minutes *= minutesPerCalendarDay * 7.0;
             }
             if (timeValue.GetType() == typeof(ElapsedMonth))
             {
                 // An elapsed month is fixed at 30 calendar days, so 1 elapsed month gives 43200
                 // minutes.
-                minutes *= minutesPerDay * 30.0;
+                minutes *= minutesPerCalendarDay * 30.0;
             }
             if (timeValue.GetType() == typeof(ElapsedYear))
             {
                 // An elapsed year is fixed at 365 days, so leap years are not counted. 1 elapsed
                 // year gives 525600 minutes.
-                minutes *= minutesPerDay * 365.0;
+                minutes *= minutesPerCalendarDay * 365.0;
             }
             // Math.Round uses banker's rounding by default, so 2.5 minutes becomes 2 and 3.5
             // becomes 4.
